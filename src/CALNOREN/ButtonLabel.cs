@@ -1,0 +1,175 @@
+namespace CALNOREN
+{
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.ComponentModel;
+    using System.Drawing;
+    using System.Windows.Forms;
+
+    [DefaultEvent("Click")]
+    public class ButtonLabel : Label
+    {
+        private System.Drawing.Color m_ForeColorMouseDown;
+        private Color m_ForeColorMouseEnter;
+        private Color m_ForeColorMouseLeave;
+        private Color m_ForeColorOnMouseUp;
+        private string m_LanTag;
+        private string m_OriginalText;
+        /// <summary>
+        /// True by default, but the mouse-up handler is attached only by the EnabledMouseUp setter,
+        /// so the mouse-up colour does not apply until that setter runs with true.
+        /// </summary>
+        private bool m_EnabledMouseUp = true;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ButtonLabel()
+        {
+            // All four state colours start as the ForeColor in effect at construction, so they do
+            // not follow a later change to ForeColor unless set themselves.
+            this.m_ForeColorMouseEnter = base.ForeColor;
+            this.m_ForeColorMouseDown = base.ForeColor;
+            this.m_ForeColorMouseLeave = base.ForeColor;
+            this.m_ForeColorOnMouseUp = base.ForeColor;
+            // Hand cursor and auto-sizing make the label look and size like a link-style button.
+            base.Cursor = Cursors.Hand;
+            base.AutoSize = true;
+            this.TextAlign = ContentAlignment.MiddleCenter;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ButtonLabel_MouseUp(object sender, MouseEventArgs e)
+        {
+            base.ForeColor = this.m_ForeColorOnMouseUp;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            // The colour is set before the base call, so MouseDown handlers already see the
+            // pressed colour.
+            base.ForeColor = this.m_ForeColorMouseDown;
+            base.OnMouseDown(e);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void OnMouseEnter(EventArgs e)
+        {
+            // Set before raising MouseEnter so handlers see the hover colour.
+            base.ForeColor = this.m_ForeColorMouseEnter;
+            base.OnMouseEnter(e);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void OnMouseLeave(EventArgs e)
+        {
+            // Set before raising MouseLeave so handlers see the resting colour.
+            base.ForeColor = this.m_ForeColorMouseLeave;
+            base.OnMouseLeave(e);
+        }
+
+        public bool EnabledMouseUp
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.m_EnabledMouseUp;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this.m_EnabledMouseUp = value;
+                if (this.m_EnabledMouseUp)
+                {
+                    // Each assignment of true adds another subscription, and false neither adds
+                    // nor removes one, so the mouse-up colour stays active once true has been set.
+                    this.MouseUp += new MouseEventHandler(this.ButtonLabel_MouseUp);
+                }
+            }
+        }
+
+        [Browsable(true), DefaultValue((string)null)]
+        public string LanTag
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.m_LanTag;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this.m_LanTag = value;
+            }
+        }
+
+        [DefaultValue((string)null), Browsable(true)]
+        public string OriginalText
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.m_OriginalText;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this.m_OriginalText = value;
+            }
+        }
+
+        public System.Drawing.Color ForeColorMouseDown
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.m_ForeColorMouseDown;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this.m_ForeColorMouseDown = value;
+            }
+        }
+
+        public System.Drawing.Color ForeColorMouseEnter
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.m_ForeColorMouseEnter;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this.m_ForeColorMouseEnter = value;
+            }
+        }
+
+        public System.Drawing.Color ForeColorMouseLeave
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.m_ForeColorMouseLeave;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this.m_ForeColorMouseLeave = value;
+            }
+        }
+
+        public System.Drawing.Color ForeColorOnMouseUp
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return this.m_ForeColorOnMouseUp;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this.m_ForeColorOnMouseUp = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,145 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using CALNOREN;
+
+namespace CALNOREN
+{
+    /// <summary>
+    /// This type shares its name with the Windows Forms Label. Code in the CALNOREN namespace gets this
+    /// one.
+    /// </summary>
+    public class Label : UserControl
+    {
+        private SolidBrush m_SolidBrush;
+
+        private bool m_AutoSize;
+
+        private ContentAlignment m_TextAlign = ContentAlignment.MiddleLeft;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Label()
+        {
+            // The brush is created once, and its color is refreshed from ForeColor on every paint.
+            m_SolidBrush = new SolidBrush(ForeColor);
+        }
+
+        [Description("自动大小")]
+        [DefaultValue(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+        [Browsable(true)]
+        public bool AutoSizeAdv
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return m_AutoSize;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                // No Invalidate here, so the new setting shows at the next paint.
+                m_AutoSize = value;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            m_SolidBrush.Color = ForeColor;
+            Graphics graph = e.Graphics;
+            SizeF sizeStr = new SizeF();
+            sizeStr = graph.MeasureString(Text, Font);
+            // Text wider than the control always widens it, whatever AutoSizeAdv says. AutoSizeAdv
+            // additionally shrinks the control to the text width. Changing Width here causes
+            // another layout and paint.
+            if (sizeStr.Width > Width)
+            {
+                Width = (int)sizeStr.Width;
+            }
+            if (m_AutoSize)
+            {
+                Width = (int)sizeStr.Width;
+            }
+            float offX = 0, offY = 0;
+            // Offsets place the measured text inside the control. E.g. width 100, text 60 wide:
+            // MiddleCenter gives offX 20.
+            switch (m_TextAlign)
+            {
+                case ContentAlignment.TopLeft:
+                    break;
+                case ContentAlignment.TopCenter:
+                    offX = (Width - sizeStr.Width) / 2;
+                    break;
+                case ContentAlignment.TopRight:
+                    break;
+                case ContentAlignment.MiddleLeft:
+                    offY = (Height - sizeStr.Height) / 2;
+                    break;
+                case ContentAlignment.MiddleCenter:
+                    offX = (Width - sizeStr.Width) / 2;
+                    offY = (Height - sizeStr.Height) / 2;
+                    break;
+                case ContentAlignment.MiddleRight:
+                    // Right alignment uses the full gap. E.g. width 100, text 60 wide gives offX
+                    // 40.
+                    offX = Width - sizeStr.Width;
+                    offY = (Height - sizeStr.Height) / 2;
+                    break;
+                case ContentAlignment.BottomLeft:
+                    break;
+                case ContentAlignment.BottomCenter:
+                    break;
+                case ContentAlignment.BottomRight:
+                    break;
+                default:
+                    break;
+            }
+            // Text is drawn before base.OnPaint, so Paint event handlers draw on top of it.
+            graph.DrawString(Text, Font, m_SolidBrush, offX, offY);
+            base.OnPaint(e);
+        }
+
+        [DefaultValue(null)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+        [Browsable(true)]
+        [Description("显示文本")]
+        public string Text
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return base.Text;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                base.Text = value;
+                // Repaints so the new text is measured and drawn at once.
+                Invalidate();
+            }
+        }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+        [Browsable(true)]
+        [DefaultValue(ContentAlignment.MiddleLeft)]
+        [Description("文本对齐方式")]
+        public ContentAlignment TextAlign
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return m_TextAlign;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                m_TextAlign = value;
+                // Repaints so the new alignment applies immediately.
+                Invalidate();
+            }
+        }
+    }
+}

@@ -1,0 +1,56 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using CALNOREN.Properties;
+using ECo8dAxFuP8Y8VDWW5;
+
+namespace CALNOREN
+{
+	/// <summary>
+	/// Base for tab pages that report their progress through WorkAction.
+	/// </summary>
+	public class UserControlTab : UserControl
+	{
+		internal delegate void WorkActionDelegate(WorkState eWorkState);
+
+		internal enum WorkState
+		{
+			Running,
+			Finished
+		}
+
+		private WorkActionDelegate aj;
+
+		internal event WorkActionDelegate WorkAction
+		{
+			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+			add
+			{
+				aj = (WorkActionDelegate)Delegate.Combine(aj, value);
+			}
+			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+			remove
+			{
+				aj = (WorkActionDelegate)Delegate.Remove(aj, value);
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal virtual void Active()
+		{
+		}
+
+		/// <summary>
+		/// Overrides must call this base method, or WorkAction subscribers never hear the state
+		/// change.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal virtual void Work(WorkState eWorkState)
+		{
+			if (aj != null)
+			{
+				aj(eWorkState);
+			}
+		}
+	}
+}

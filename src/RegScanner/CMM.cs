@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Security.Principal;
+using System.Windows.Forms;
+using CALNOREN.Properties;
+using ICSharpCode.SharpZipLib.Zip;
+using IWshRuntimeLibrary;
+using Microsoft.Win32;
+
+namespace RegScanner
+{
+	/// <summary>
+	/// Static state shared by every caller in the process.
+	/// </summary>
+	internal class CMM
+	{
+		public static List<ExcludeItem> arrayExcludeList = new List<ExcludeItem>();
+
+		/// <summary>
+		/// Starts true until a caller changes it.
+		/// </summary>
+		private static bool m_OptionsRemMedia = true;
+
+		public static bool OptionsRemMedia
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get
+			{
+				return m_OptionsRemMedia;
+			}
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			set
+			{
+				m_OptionsRemMedia = value;
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static bool IsOnIgnoreList(string strFileName)
+		{
+			bool flag = false;
+			return flag;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static void LaunchURI(string WebAddress)
+		{
+			// Form.ActiveForm is null when none of this application's forms has focus.
+			Help.ShowHelp(Form.ActiveForm, string.Copy(WebAddress));
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static void StoreInvalidKey(string strInvalidFile, string strRegKeyName, string strFilePath)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public CMM()
+		{
+		}
+	}
+}

@@ -1,0 +1,1073 @@
+using System;
+using System.Collections.Generic;
+using Microsoft.Win32;
+using System.IO;
+using System.Threading;
+using System.Runtime.CompilerServices;
+
+namespace RegScanner
+{
+    public class Scanner
+    {
+        /// <summary>
+        /// The reader and registry helper are created once per Scanner and reused by every
+        /// StarRestore call on this instance.
+        /// </summary>
+        private xmlReader xmlReader = new xmlReader();
+        private xmlRegistry xmlReg = new xmlRegistry();
+        public Scanner.ScannerState	m_ScannerState;
+	    private Scanner.UpdateScannerPathDelegate m_UpdatePathHandler;
+	    private Scanner.InvalidKeyDelegate m_InvalidKeyHandler;
+	    private Scanner.StartNewSectionDelegate m_StartNewSectionHandler;
+        private Scanner.FinishedScanDelegate m_FinishedScanHandler;
+        private Scanner.RecycleReaderDelegate m_RecycleReaderHandler;
+        private Scanner.StartScanPathDelegate m_StartScanPathHandler;
+	    private Thread m_MainThread;
+	    private bool m_EnSharedDll;
+	    private bool m_EnActivexComObjects;
+	    private bool m_EnWindowsHelpFiles;
+	    private bool m_EnApplicationInfo;
+	    private bool m_EnApplicationPaths;
+	    private bool m_EnApplicationSettings;
+	    private bool m_EnRecentDocs;
+	    private bool m_EnStartupFiles;
+	    private bool m_EnSystemDrivers;
+	    private bool m_EnWindowsFonts;
+	    private bool m_EnWindowsSounds;
+	    private bool m_EnMUICache;
+	    private bool m_EnFilesTypes;
+	    private bool m_EnUserTraces;
+	    private bool m_EnEmptyRegistryKey;
+	    private bool m_EnInvalidTypeLib;
+	    private long m_ItemNum;
+	    private long m_ItemNumTotal;
+	    /// <summary>
+	    /// Time interval in milliseconds, defaulting to 1000.
+	    /// </summary>
+	    private int m_RecycleTimerInternal = 1000;
+	    private Scanner.ScannerSectionType m_ScannerSectionTypeCur;
+	    private Object m_ObjValue;
+
+        public event Scanner.UpdateScannerPathDelegate UpdatePath
+        {
+            // Synchronized locks on this Scanner instance, so subscribing from the UI thread while
+            // the worker raises events cannot lose a handler in the += or -= of the delegate
+            // field.
+            [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+            add { m_UpdatePathHandler += value; }
+            [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+            remove { m_UpdatePathHandler -= value; }
+        }
+
+        public event Scanner.InvalidKeyDelegate InvalidKey
+        {
+            [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+            add { m_InvalidKeyHandler += value; }
+            [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+            remove { m_InvalidKeyHandler -= value; }
+        }
+
+        public event Scanner.StartNewSectionDelegate StartNewSection
+        {
+            [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+            add { m_StartNewSectionHandler += value; }
+            [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+            remove { m_StartNewSectionHandler -= value; }
+        }
+
+        public event Scanner.FinishedScanDelegate FinishedScan
+        {
+            [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+            add { m_FinishedScanHandler += value; }
+            [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+            remove { m_FinishedScanHandler -= value; }
+        }
+
+        public event Scanner.RecycleReaderDelegate RecycleReader
+        {
+            [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+            add { m_RecycleReaderHandler += value; }
+            [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+            remove { m_RecycleReaderHandler -= value; }
+        }
+
+        public event Scanner.StartScanPathDelegate StartScanPath
+        {
+            [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+            add { m_StartScanPathHandler += value; }
+            [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+            remove { m_StartScanPathHandler -= value; }
+        }
+
+        /// Instantiate a new instance of Scanner.
+        /// 
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Scanner()
+        {
+        }
+
+	    /// Method to get or sets the invalid type librery status.
+	    /// <value>true to enable invalid type librery else false.</value>
+        public bool EnInvalidTypeLib
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return m_EnInvalidTypeLib; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { m_EnInvalidTypeLib = value; }
+        }
+
+	    /// Method to get or sets the invalid registry key status.
+	    /// <value>true to enable invalid registry key else false.</value>
+        public bool EnEmptyRegistryKey
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return m_EnEmptyRegistryKey; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { m_EnEmptyRegistryKey = value; }
+        }
+
+	    /// Method to get or sets the user traces status.
+	    /// <value>true to enable user traces else false.</value>
+        public bool EnUserTraces
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return m_EnUserTraces; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { m_EnUserTraces = value; }
+        }
+	    /// Method to get the number of items found in the current section.
+	    /// <value>long value.</value>
+        public long GetItemNum
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return m_ItemNum; }
+        }
+	    /// Method to get total registry key.
+	    /// <value>long value.</value>
+        public long GetItemNumTotal
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return m_ItemNumTotal; }
+        }
+	    /// Method to get or sets the recycle internal.
+	    /// <value>integer value.</value>
+        public int RecycleTimerInternal
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return m_RecycleTimerInternal; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { m_RecycleTimerInternal = value; }
+        }
+	    /// Method to get or sets the file association status.
+	    /// <value>true to enable file association else false.</value>
+        public bool EnFilesTypes
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return m_EnFilesTypes; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { m_EnFilesTypes = value; }
+        }
+
+	    /// Method to get or sets the MUI cache status.
+	    /// <value>true to enable MUI cache else false.</value>
+        public bool EnMUICache
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return m_EnMUICache; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { m_EnMUICache = value; }
+        }
+	    /// Method to get or sets the shared DLL status.
+	    /// <value>true to enable sharrd DLL else false.</value>
+        public bool EnSharedDll
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return m_EnSharedDll; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { m_EnSharedDll = value; }
+        }
+	    /// Method to get or sets the activex com-objects status.
+	    /// <value>true to enable activex com-objects else false.</value>
+        public bool EnActivexComObjects
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return m_EnActivexComObjects; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { m_EnActivexComObjects = value; }
+        }
+
+	    /// Method to get or sets the help files status.
+	    /// <value>true to enable help files else false.</value>
+        public bool EnWindowsHelpFiles
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return m_EnWindowsHelpFiles; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { m_EnWindowsHelpFiles = value; }
+        }
+	    /// Method to get or sets the application info.
+	    /// <value>true to enable application info else false.</value>
+        public bool EnApplicationInfo
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return m_EnApplicationInfo; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { m_EnApplicationInfo = value; }
+        }
+
+	    /// Method to get or sets the application paths status.
+	    /// <value>true to enable application paths else false.</value>
+        public bool EnApplicationPaths
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return m_EnApplicationPaths; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { m_EnApplicationPaths = value; }
+        }
+	    /// Method to get or sets the application settings status.
+	    /// <value>true to enable application settings else false.</value>
+        public bool EnApplicationSettings
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return m_EnApplicationSettings; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { m_EnApplicationSettings = value; }
+        }
+	    /// Method to get or sets the recent docs status.
+	    /// <value>true to enable recent docs else false.</value>
+        public bool EnRecentDocs
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return m_EnRecentDocs; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { m_EnRecentDocs = value; }
+        }
+	    /// Method to get or sets the startup files status.
+	    /// <value>true to enable startup files else false.</value>
+        public bool EnStartupFiles
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return m_EnStartupFiles; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { m_EnStartupFiles = value; }
+        }
+
+	    /// Method to get or sets the system drivers status.
+	    /// <value>true to enable system drivers else false.</value>
+        public bool EnSystemDrivers
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return m_EnSystemDrivers; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { m_EnSystemDrivers = value; }
+        }
+	    /// Method to get or sets the windows fonts status.
+	    /// <value>true to enable windows fonts else false.</value>
+        public bool EnWindowsFonts
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return m_EnWindowsFonts; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { m_EnWindowsFonts = value; }
+        }
+	    /// Method to get or sets the window sounds status.
+	    /// <value>true to enable window sounds else false.</value>
+        public bool EnWindowsSounds
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return m_EnWindowsSounds; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { m_EnWindowsSounds = value; }
+        }
+	    /// Method to get or sets the section type.
+	    /// <value>Section type.</value>
+        public Scanner.ScannerSectionType ScannerSectionTypeCur
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return m_ScannerSectionTypeCur; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { m_ScannerSectionTypeCur = value; }
+        }
+	    /// Method to get value of any object.
+	    /// <value>Object value.</value>
+        public object GetObjValue
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return m_ObjValue; }
+        }
+
+	    /// Method to start scanning in orgenized list order.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Start(Scanner.ScannerSectionType eScannerSectionType, object objValue)
+        {
+            // The value is stored before scanning, so GetObjValue returns it to event handlers
+            // while the section runs.
+            this.m_ObjValue = objValue;
+            this.m_ScannerSectionTypeCur = eScannerSectionType;
+            switch (eScannerSectionType)
+            {
+                case Scanner.ScannerSectionType.ActivexComObjects:
+                    // m_ItemNum counts only the current section and is reset here. m_ItemNumTotal
+                    // is left running across calls. For example, 3 problems in one section and 2
+                    // in the next give GetItemNum 2 and GetItemNumTotal 5.
+                    m_ItemNum = 0L;
+                    m_ScannerSectionTypeCur = eScannerSectionType;
+                    StartScanNewSection(Scanner.ScannerSectionType.ActivexComObjects);
+                    ScanActivexComObjects();
+                    break;
+                case Scanner.ScannerSectionType.ApplicationInfo:
+                    m_ItemNum = 0L;
+                    m_ScannerSectionTypeCur = eScannerSectionType;
+                    StartScanNewSection(Scanner.ScannerSectionType.ApplicationInfo);
+                    this.ScanApplicationInfo();
+                    break;
+                case Scanner.ScannerSectionType.ApplicationPaths:
+                    m_ItemNum = 0L;
+                    m_ScannerSectionTypeCur = eScannerSectionType;
+                    StartScanNewSection(Scanner.ScannerSectionType.ApplicationPaths);
+                    this.ScanApplicationPaths();
+                    break;
+                case Scanner.ScannerSectionType.ApplicationSettings:
+                    m_ItemNum = 0L;
+                    m_ScannerSectionTypeCur = eScannerSectionType;
+                    StartScanNewSection(Scanner.ScannerSectionType.ApplicationSettings);
+                    this.ScanApplicationSettings();
+                    break;
+                case Scanner.ScannerSectionType.SharedDLLs:
+                    m_ItemNum = 0L;
+                    m_ScannerSectionTypeCur = eScannerSectionType;
+                    StartScanNewSection(Scanner.ScannerSectionType.SharedDLLs);
+                    this.ScanSharedDLL();
+                    break;
+                case Scanner.ScannerSectionType.StartupFiles:
+                    m_ItemNum = 0L;
+                    m_ScannerSectionTypeCur = eScannerSectionType;
+                    StartScanNewSection(Scanner.ScannerSectionType.StartupFiles);
+                    this.ScanStartupFiles();
+                    break;
+                case Scanner.ScannerSectionType.HelpFiles:
+                    m_ItemNum = 0L;
+                    m_ScannerSectionTypeCur = eScannerSectionType;
+                    StartScanNewSection(Scanner.ScannerSectionType.HelpFiles);
+                    this.ScanWindowsHelpFiles();
+                    break;
+                case Scanner.ScannerSectionType.SoundEvents:
+                    m_ItemNum = 0L;
+                    m_ScannerSectionTypeCur = eScannerSectionType;
+                    StartScanNewSection(Scanner.ScannerSectionType.SoundEvents);
+                    this.ScanWindowsSounds();
+                    break;
+                case Scanner.ScannerSectionType.SystemDrivers:
+                    m_ItemNum = 0L;
+                    m_ScannerSectionTypeCur = eScannerSectionType;
+                    StartScanNewSection(Scanner.ScannerSectionType.SystemDrivers);
+                    this.ScanSystemDrivers();
+                    break;
+                case Scanner.ScannerSectionType.HistoryList:
+                    m_ItemNum = 0L;
+                    m_ScannerSectionTypeCur = eScannerSectionType;
+                    StartScanNewSection(Scanner.ScannerSectionType.HistoryList);
+                    this.ScanRecentDocs();
+                    break;
+                case Scanner.ScannerSectionType.WindowsFonts:
+                    m_ItemNum = 0L;
+                    m_ScannerSectionTypeCur = eScannerSectionType;
+                    StartScanNewSection(Scanner.ScannerSectionType.WindowsFonts);
+                    this.ScanWindowsFonts();
+                    break;
+                case Scanner.ScannerSectionType.MUICache:
+                    m_ItemNum = 0L;
+                    m_ScannerSectionTypeCur = eScannerSectionType;
+                    StartScanNewSection(Scanner.ScannerSectionType.MUICache);
+                    this.ScanMUICache();
+                    break;
+                case Scanner.ScannerSectionType.FilesTypes:
+                    m_ItemNum = 0L;
+                    m_ScannerSectionTypeCur = eScannerSectionType;
+                    StartScanNewSection(Scanner.ScannerSectionType.FilesTypes);
+                    this.ScanFilesTypes();
+                    break;
+                case Scanner.ScannerSectionType.UserTraces:
+                    m_ItemNum = 0L;
+                    m_ScannerSectionTypeCur = eScannerSectionType;
+                    StartScanNewSection(Scanner.ScannerSectionType.UserTraces);
+                    this.ScanUserTrace();
+                    break;
+                case Scanner.ScannerSectionType.EmptyRegistryKey:
+                    m_ItemNum = 0L;
+                    m_ScannerSectionTypeCur = eScannerSectionType;
+                    StartScanNewSection(Scanner.ScannerSectionType.EmptyRegistryKey);
+                    this.ScanEmptyReistryKey();
+                    break;
+                case Scanner.ScannerSectionType.InvalidTypeLib:
+                    m_ItemNum = 0L;
+                    m_ScannerSectionTypeCur = eScannerSectionType;
+                    StartScanNewSection(Scanner.ScannerSectionType.InvalidTypeLib);
+                    this.ScanInvalidTypeLib();
+                    break;
+            }
+            if (m_FinishedScanHandler != null)
+	    	{
+	    	    m_FinishedScanHandler(this, Scanner.ScannerState.Success);
+	    	}
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void StartScanNewSection(Scanner.ScannerSectionType strSectionName)
+        {
+	    	if (m_StartNewSectionHandler != null)
+	    	{
+	    	    // Sends the enum member name, for example "SharedDLLs" for
+	    	    // ScannerSectionType.SharedDLLs, so renaming an enum member changes what
+	    	    // subscribers receive.
+	    	    m_StartNewSectionHandler(strSectionName.ToString());
+	    	}
+        }
+
+	    /// Method to start the scan when it is added as an item.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Start()
+        {
+            // The scan runs on a background thread, so Start() returns at once and the process can
+            // exit without waiting for it. Every event below is raised on that worker thread, so
+            // Windows Forms handlers must marshal back to the UI thread before touching controls.
+            m_MainThread = new Thread(new ThreadStart(this.StartScanning));
+            m_MainThread.IsBackground = true;
+            m_MainThread.Start();
+        }
+
+	    /// Method to stop the scan.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Stop()
+        {
+            try
+            {
+                // Abort is issued only when ThreadState is exactly Running. A worker that is
+                // sleeping, waiting or blocked in a registry call reports another state and is
+                // left alone, and any exception from the check or the abort is swallowed.
+                if (m_MainThread != null && m_MainThread.ThreadState == ThreadState.Running)
+                {
+                    m_MainThread.Abort(); // force to kill this scan
+                }
+            }
+            catch
+            {
+            }
+        }
+
+	    /// Method to pause the scan.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Pause()
+        {
+            try
+            {
+                // This uses the same condition and the same Abort as Stop(). The thread is ended,
+                // not suspended, so a later scan needs a fresh Start().
+                if (m_MainThread != null && m_MainThread.ThreadState == ThreadState.Running)
+                {
+                    m_MainThread.Abort(); // force to kill this scan
+                }
+            }
+            catch
+            {
+            }
+        }
+
+	    /// Method which fires the scan for all sections.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void StartScanning()
+        {
+            DateTime timeStart = System.DateTime.Now; // starting time.
+            // Marks the scan as a critical region, so the host knows an abort or failure here
+            // could leave shared state half-updated. It is paired with EndCriticalRegion at the
+            // end of this method.
+            Thread.BeginCriticalRegion();
+
+            #region scan methods
+            
+            // Sections run in this fixed order, which differs from the enum order. Any exception
+            // from one section skips all later sections and goes to the catch, which reports Error
+            // instead of Success.
+            try
+            {
+                // Each section runs only when its En* flag was set before Start(). Flags left
+                // false cost nothing, and with no flags set the scan reports Success at once.
+                if (m_EnFilesTypes)
+                {
+                    if (m_StartNewSectionHandler != null)
+                    {
+                        m_StartNewSectionHandler("FilesTypes");
+                    }
+                    this.ScanFilesTypes();
+                }
+
+                if (m_EnMUICache)
+                {
+                    if (m_StartNewSectionHandler != null)
+                    {
+                        m_StartNewSectionHandler("MUICache");
+                    }
+                    this.ScanMUICache();
+                }
+
+                if (m_EnSharedDll)
+                {
+                    if (m_StartNewSectionHandler != null)
+                    {
+                        m_StartNewSectionHandler("SharedDLLs");
+                    }
+                    ScanSharedDLL();
+                }
+                if (m_EnActivexComObjects)
+                {
+                    if (m_StartNewSectionHandler != null)
+                    {
+                        // This name differs from the ScannerSectionType name that Start(section,
+                        // value) sends ("ActivexComObjects"). A handler that matches section names
+                        // must accept both forms.
+                        m_StartNewSectionHandler("ActiveX/COM");
+                    }
+                    ScanActivexComObjects();
+                }
+                if (m_EnWindowsHelpFiles)
+                {
+                    if (m_StartNewSectionHandler != null)
+                    {
+                        m_StartNewSectionHandler("HelpFiles");
+                    }
+                    ScanWindowsHelpFiles();
+                }
+                if (m_EnApplicationInfo)
+                {
+                    if (m_StartNewSectionHandler != null)
+                    {
+                        m_StartNewSectionHandler("ApplicationInfo");
+                    }
+                    ScanApplicationInfo();
+                }
+                if (m_EnApplicationPaths)
+                {
+                    if (m_StartNewSectionHandler != null)
+                    {
+                        m_StartNewSectionHandler("ApplicationPaths");
+                    }
+                    ScanApplicationPaths();
+                }
+                if (m_EnApplicationSettings)
+                {
+                    if (m_StartNewSectionHandler != null)
+                    {
+                        m_StartNewSectionHandler("ApplicationSettings");
+                    }
+                    ScanApplicationSettings();
+                }
+                if (m_EnRecentDocs)
+                {
+                    if (m_StartNewSectionHandler != null)
+                    {
+                        m_StartNewSectionHandler("HistoryList");
+                    }
+                    ScanRecentDocs();
+                }
+                if (m_EnStartupFiles)
+                {
+                    if (m_StartNewSectionHandler != null)
+                    {
+                        m_StartNewSectionHandler("StartupFiles");
+                    }
+                    ScanStartupFiles();
+                }
+                if (m_EnSystemDrivers)
+                {
+                    if (m_StartNewSectionHandler != null)
+                    {
+                        m_StartNewSectionHandler("SystemDrivers");
+                    }
+                    ScanSystemDrivers();
+                }
+                if (m_EnWindowsFonts)
+                {
+                    if (m_StartNewSectionHandler != null)
+                    {
+                        m_StartNewSectionHandler("WindowsFonts");
+                    }
+                    ScanWindowsFonts();
+                }
+                if (m_EnWindowsSounds)
+                {
+                    if (m_StartNewSectionHandler != null)
+                    {
+                        m_StartNewSectionHandler("SoundEvents");
+                    }
+                    ScanWindowsSounds();
+                }
+                if (m_EnUserTraces)
+                {
+                    if (m_StartNewSectionHandler != null)
+                    {
+                        m_StartNewSectionHandler("UserTraces");
+                    }
+                    ScanUserTrace();
+                }
+                if (m_EnEmptyRegistryKey)
+                {
+                    if (m_StartNewSectionHandler != null)
+                    {
+                        m_StartNewSectionHandler("EmptyRegistryKey");
+                    }
+                    ScanEmptyReistryKey();
+                }
+                if (m_EnInvalidTypeLib)
+                {
+                    if (m_StartNewSectionHandler != null)
+                    {
+                        m_StartNewSectionHandler("InvalidTypeLib");
+                    }
+                    ScanInvalidTypeLib();
+                }
+
+                if (m_FinishedScanHandler != null)
+                {
+                    m_FinishedScanHandler(this, Scanner.ScannerState.Success); // fires the scanner finished.
+                }
+            }
+            catch
+            {
+                // The catch checks the stored worker thread before anything else, so FinishedScan
+                // is raised from this point only when that thread is no longer alive.
+                if (m_MainThread.IsAlive)
+                {
+                    m_MainThread.Abort(); // force to kill me.
+                }
+
+                if (m_FinishedScanHandler != null)
+                {
+                    m_FinishedScanHandler(this, Scanner.ScannerState.Error); // fires the scanner finished.
+                }
+            }
+     
+            #endregion
+
+            // This is reached only when the try or catch completes normally. A
+            // ThreadAbortException raised inside them is rethrown by the runtime at the end of the
+            // catch, which skips this line.
+            Thread.EndCriticalRegion();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ScanFilesTypes()
+        {
+            // A new section scanner is created for each run, so handlers attached here do not pile
+            // up across repeated scans. The scanner is dropped after Scan() returns.
+            FilesTypes clsFilesType = new FilesTypes(); // Make FilesTypes class calling
+            clsFilesType.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
+            clsFilesType.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
+            clsFilesType.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsFilesTypes_StartScanPath);
+            clsFilesType.Scan(); // Start Scan
+        }
+
+        /// <summary>
+        /// This forwarder calls StartScanPath without a null check, as do the other per-section
+        /// forwarders except clsACObject_StartScanPath. A StartScanPath subscriber must be attached
+        /// before scanning, or a NullReferenceException ends the scan with Error.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void clsFilesTypes_StartScanPath(int iTotal)
+        {
+            m_StartScanPathHandler(iTotal);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ScanMUICache()
+        {
+            MUICache clsMuiCache = new MUICache(); // Make MUICache class calling
+            clsMuiCache.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
+            clsMuiCache.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
+            clsMuiCache.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsMUICache_StartScanPath);
+            clsMuiCache.Scan(); // Start Scan
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void clsMUICache_StartScanPath(int iTotal)
+        {
+            m_StartScanPathHandler(iTotal);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ScanUserTrace()
+        {
+            UserTraces clsUserTraces = new UserTraces(); // Make UserTraces class calling
+            clsUserTraces.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
+            clsUserTraces.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
+            clsUserTraces.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsUserTrace_StartScanPath);
+            clsUserTraces.Scan(); // Start Scan
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void clsUserTrace_StartScanPath(int iTotal)
+        {
+            m_StartScanPathHandler(iTotal);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ScanEmptyReistryKey()
+        {
+            EmptyRegistryKey clsEmptyReistryKey = new EmptyRegistryKey(); // Make EmptyRegistryKey class calling
+            clsEmptyReistryKey.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
+            clsEmptyReistryKey.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
+            clsEmptyReistryKey.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsEmptyReistryKey_StartScanPath);
+            clsEmptyReistryKey.Scan(); // Start Scan
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void clsEmptyReistryKey_StartScanPath(int iTotal)
+        {
+            m_StartScanPathHandler(iTotal);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ScanInvalidTypeLib()
+        {
+            InvalidTypeLib clsInvalidTypeLib = new InvalidTypeLib(); // Make InvalidTypeLib class calling
+            clsInvalidTypeLib.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
+            clsInvalidTypeLib.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
+            clsInvalidTypeLib.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsEmptyReistryKey_StartScanPath);
+            clsInvalidTypeLib.Scan(); // Start Scan
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void clsInvalidTypeLib_StartScanPath(int iTotal)
+        {
+            m_StartScanPathHandler(iTotal);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ScanSharedDLL()
+        {
+            SharedDLL clsSharedDLLs = new SharedDLL(); // Make SharedDLL class calling
+            clsSharedDLLs.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
+            clsSharedDLLs.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
+            clsSharedDLLs.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsSharedDLLs_StartScanPath);
+            clsSharedDLLs.Scan(); // Start Scan
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void clsSharedDLLs_StartScanPath(int iTotal)
+        {
+            m_StartScanPathHandler(iTotal);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ScanWindowsHelpFiles()
+        {
+            WindowsHelpFiles clsWindowsHelpFiles = new WindowsHelpFiles(); // Make WindowsHelpFiles class calling
+            clsWindowsHelpFiles.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
+            clsWindowsHelpFiles.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
+            clsWindowsHelpFiles.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsWinHelpFiles_StartScanPath);
+            clsWindowsHelpFiles.Scan(); // Start Scan
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void clsWinHelpFiles_StartScanPath(int iTotal)
+        {
+            m_StartScanPathHandler(iTotal);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ScanActivexComObjects()
+        {
+            ActivexComObjects clsActivexComObjects = new ActivexComObjects(); // Make ActiveX/COM class calling
+            clsActivexComObjects.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
+            clsActivexComObjects.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
+            clsActivexComObjects.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsACObject_StartScanPath);
+            clsActivexComObjects.Scan(); // Start Scan
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void clsACObject_StartScanPath(int iTotal)
+        {
+            // The ActiveX/COM forwarder alone tolerates a missing StartScanPath subscriber.
+            if (m_StartScanPathHandler != null)
+            {
+                m_StartScanPathHandler(iTotal);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ScanApplicationInfo()
+        {
+            ApplicationInfo clsApplicationInfo = new ApplicationInfo(); // Make ApplicationInfo class calling
+            clsApplicationInfo.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
+            clsApplicationInfo.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
+            clsApplicationInfo.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsAppInfo_StartScanPath);
+            clsApplicationInfo.Scan(); // Start Scan
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void clsAppInfo_StartScanPath(int iTotal)
+        {
+            m_StartScanPathHandler(iTotal);
+        }
+
+        /// Method to that starts the scanning of the ApplicationPaths.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ScanApplicationPaths()
+        {
+            ApplicationPaths clsApplicationPaths = new ApplicationPaths(); // Make ApplicationPaths class calling
+            clsApplicationPaths.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
+            clsApplicationPaths.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
+            clsApplicationPaths.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsAppPath_StartScanPath);
+            clsApplicationPaths.Scan(); // Start Scan
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void clsAppPath_StartScanPath(int iTotal)
+        {
+            m_StartScanPathHandler(iTotal);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ScanApplicationSettings()
+        {
+            ApplicationSettings clsAppSettings = new ApplicationSettings(); // Make ApplicationSettings class calling
+            clsAppSettings.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
+            clsAppSettings.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
+            clsAppSettings.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsAppSetting_StartScanPath);
+            clsAppSettings.Scan(); // Start Scan
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void clsAppSetting_StartScanPath(int iTotal)
+        {
+            m_StartScanPathHandler(iTotal);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ScanRecentDocs()
+        {
+            RecentDocs clsRecDocs = new RecentDocs();
+            clsRecDocs.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
+            clsRecDocs.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
+            clsRecDocs.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsRecDocs_StartScanPath);
+            clsRecDocs.Scan();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void clsRecDocs_StartScanPath(int iTotal)
+        {
+            m_StartScanPathHandler(iTotal);
+        }
+
+        /// Method that starts the scanning of the start up files.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ScanStartupFiles()
+        {
+            StartupFiles clsStartupFiles = new StartupFiles();
+            clsStartupFiles.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
+            clsStartupFiles.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
+            clsStartupFiles.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsStartupFiles_StartScanPath);
+            clsStartupFiles.Scan();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void clsStartupFiles_StartScanPath(int iTotal)
+        {
+            m_StartScanPathHandler(iTotal);
+        }
+        
+        /// Method that starts the scanning of the system drivers.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ScanSystemDrivers()
+        {
+            SystemDrivers clsSysDriver = new SystemDrivers();
+            clsSysDriver.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
+            clsSysDriver.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
+            clsSysDriver.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsSysDrivers_StartScanPath);
+            clsSysDriver.Scan();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void clsSysDrivers_StartScanPath(int iTotal)
+        {
+            m_StartScanPathHandler(iTotal);
+        }
+
+        /// Method that starts the scanning of the windows fonts.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ScanWindowsFonts()
+        {
+            WindowsFonts clsWinFonts = new WindowsFonts();
+            clsWinFonts.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
+            clsWinFonts.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
+            clsWinFonts.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsWinFonts_StartScanPath);
+            clsWinFonts.Scan();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void clsWinFonts_StartScanPath(int iTotal)
+        {
+            m_StartScanPathHandler(iTotal);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ScanWindowsSounds()
+        {
+            WindowsSounds clsWinSounds = new WindowsSounds();
+            clsWinSounds.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
+            clsWinSounds.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
+            clsWinSounds.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsWinSounds_StartScanPath);
+            clsWinSounds.Scan();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void clsWinSounds_StartScanPath(int iTotal)
+        {
+            m_StartScanPathHandler(iTotal);
+        }
+        
+        /// <summary>
+        /// Every section scanner reports problems through this one handler. Both counters go up
+        /// before the event fires, so a subscriber reading GetItemNum inside InvalidKey already
+        /// sees the count including this problem.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void Setion_InvalidKey(String strProblem, String strRegPath, String strBaseKey, String strSubKey, String strValueName)
+        {
+            // The counters are plain increments with no lock. They are written only on the
+            // scanning thread, and readers on other threads may see a slightly stale value.
+            m_ItemNum++;
+            m_ItemNumTotal++;
+            if (m_InvalidKeyHandler != null)
+            {
+                m_InvalidKeyHandler(this, strProblem, strRegPath, strBaseKey, strSubKey, strValueName);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void Setion_UpdatePath(String strPath)
+        {
+            if (m_UpdatePathHandler != null)
+            {
+                m_UpdatePathHandler(strPath);
+            }
+        }
+
+	    /// Method to Delete bad registry key in array list.
+	    /// @param lstBadRegistryKey It is BaseKey List
+	    /// @param strBackupFile It is the backupfile path
+	    /// @return true if All bad registryentries are backuped and deleted.
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Boolean StarFixProblem(List<BadRegistryKey> lstBadRegistryKey, String strBackupFile)
+        {
+            bool bStatus = false;
+            long dwSeqNumber = 0;
+            xmlRegistry clsXmlReg = new xmlRegistry();
+
+            //System restore start
+            SysRestore.StartRestore("xml restore", out dwSeqNumber);
+
+            // Returns true only when all listed keys were backed up to strBackupFile and deleted.
+            // An empty list is passed through unchanged.
+            bStatus = clsXmlReg.DeleteAndCreatXml(lstBadRegistryKey, strBackupFile);
+
+            SysRestore.EndRestore(dwSeqNumber);
+
+            return bStatus;
+        }
+
+	    /// Method to read xml file
+	    /// @return true
+	    /// @param strFilePath File path of the xml file
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool StarRestore(String strFilePath)
+        {
+	        long dwSeqNumber = 0;
+	        Boolean isRead = false;
+
+            //System restore start
+	        SysRestore.StartRestore("xml read", out dwSeqNumber);
+
+            if (xmlReg.loadAsXml(xmlReader, strFilePath))
+            {
+                isRead = true;
+            }
+            else
+            {
+                isRead = false;
+            }
+
+            isRead = true;
+
+            SysRestore.EndRestore(dwSeqNumber);
+
+            return isRead;
+        }
+
+	    /// Method to convert a file size to string
+	    /// @param Length File size
+	    /// @return Return a file size
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public String ConvertFileSizeToString(long Length)
+        {
+	        // The long is narrowed to uint, so sizes of 4 GiB or more wrap around. For example,
+	        // 5,000,000,000 bytes is formatted as 705,032,704 bytes, and negative lengths become
+	        // large positive values.
+	        return Utils.ConvertSizeToString((uint)Length);
+        }
+
+        /// <summary>
+        /// Member names are sent as section names by Start(section, value) through ToString, so
+        /// they act as part of the event contract.
+        /// </summary>
+        public enum ScannerSectionType
+        {
+            None,
+            ActivexComObjects,
+            ApplicationInfo,
+            ApplicationPaths,
+            ApplicationSettings,
+            SharedDLLs,
+            StartupFiles,
+            HelpFiles,
+            SoundEvents,
+            SystemDrivers,
+            HistoryList,
+            WindowsFonts,
+            FilesTypes,
+            MUICache,
+            UserTraces,
+            EmptyRegistryKey,
+            InvalidTypeLib
+        }
+
+        /// <summary>
+        /// Only Success and Error are raised by the code shown. The other states are available for
+        /// callers to track their own view of the scan.
+        /// </summary>
+        public enum ScannerState
+        {
+            None,      // default value
+            Running,   // after scanner started.
+            Stop,      // cranner stoped.
+            Pause,     // scanner paused
+            Cleaning,  // cleaning data
+            Success,   // scanner finished succeccfuly
+            Error      // scanner finished with errors.
+        }
+
+        /// @see RegScanner.Scanner.UpdateScannerPathDelegate#UpdatePath
+        public delegate void UpdateScannerPathDelegate(String strPath);
+        /// @see RegScanner.Scanner.InvalidKeyDelegate#InvalidKey
+        public delegate void InvalidKeyDelegate(Scanner scanner, String strProblem, String strRegPath, String strBaseKey, String strSubKey, String strValueName);
+        /// @see RegScanner.Scanner.StartNewSectionDelegate#StartNewSection
+        public delegate void StartNewSectionDelegate(String strSectionName);
+        /// @see RegScanner.Scanner.FinishedScanDelegate#FinishedScan
+        public delegate void FinishedScanDelegate(Scanner clsScanner, ScannerState scannerState);
+        /// @see RegScanner.Scanner.RecycleReaderDelegate#RecycleReader
+        public delegate void RecycleReaderDelegate(Scanner regScanner);
+        /// @see RegScanner.Scanner.StartScanPathDelegate#StartScanPath
+        public delegate void StartScanPathDelegate(int iTotal);
+
+    }
+
+}

@@ -1,0 +1,100 @@
+using System.IO;
+using Microsoft.Win32;
+using System.Runtime.CompilerServices;
+
+namespace RegScanner
+{
+    /// <summary>
+    /// HelpFiles
+    /// </summary>
+    class WindowsHelpFiles : RegScannerBase
+    {
+        /// <summary>
+        /// scan
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Scan()
+        {
+            string[] arrCurrValueNames = null;
+            string[] arrLocalMachineValueNames = null;
+            RegistryKey currUserknn = null;
+            RegistryKey localMachinekey = null;
+
+            currUserknn = OperateReg.OpenSubKey(OperateReg.RegType.LocalMachine, CodedStrings.GetString((int)Cryptogram.CodedStrIndex.Help));
+            localMachinekey = OperateReg.OpenSubKey(OperateReg.RegType.LocalMachine, CodedStrings.GetString((int)Cryptogram.CodedStrIndex.HelpLocalMachine));
+
+            /* Count the total number of settings */
+            if ( currUserknn != null )
+            {
+                arrCurrValueNames = OperateReg.GetValueNames(currUserknn);
+                m_Total = arrCurrValueNames.Length;
+            }
+
+            if ( localMachinekey != null )
+            {
+                arrLocalMachineValueNames = OperateReg.GetValueNames(localMachinekey);
+                m_Total += arrLocalMachineValueNames.Length;
+            }
+
+            /* scan */
+            if ( currUserknn != null )
+            {
+                CheckHelpFiles(arrCurrValueNames, currUserknn);
+            }
+
+            if ( localMachinekey != null )
+            {
+                CheckHelpFiles(arrLocalMachineValueNames, localMachinekey);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void CheckHelpFiles(string[] arrValueNames, RegistryKey regKey)
+        {
+            string strValue;
+
+            foreach ( string valueName in regKey.GetValueNames() )
+            {
+                Step(m_Total);
+                strValue = regKey.GetValue(valueName) as string;
+                UpdateScannerPath(strValue);
+
+                if ( ! HelpFileExists(valueName, strValue) )
+                {
+                    StoreInvalidKey(CodedStrings.GetString((int)Cryptogram.CodedStrIndex.chkInvalidHelpDir), regKey.ToString(), valueName);
+                }
+            } // End for
+
+            regKey.Close();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static bool HelpFileExists(string helpFile, string helpPath)
+        {
+            if ( string.IsNullOrEmpty(helpFile) || string.IsNullOrEmpty(helpPath) )
+            {
+                return true;
+            }
+
+            /* Example: %SystemRoot%\Help\Sysplay.hlp */
+            if ( Utils.FileExists(helpPath) ) // absolute path
+            {
+                return true;
+            }
+
+            /* Example: Sysplay.hlp */
+            if ( Utils.FileExists(helpFile) ) // current directory
+            {
+                return true;
+            }
+
+            /* Example: Sysplay.hlp */
+            if ( Utils.FileExists(Path.Combine(helpPath, helpFile)) ) // registered directory
+            {
+                return true;
+            }
+
+            return false;
+        }
+    } // End class
+} // End namespace
