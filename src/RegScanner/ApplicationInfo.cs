@@ -78,7 +78,7 @@ namespace RegScanner
                                     // NotExistingUninstallers.
                                     if (progInfo.UninstallString.IndexOf("%") < 0)
                                     {
-                                        if (!File.Exists(CMM.GetSystem32Path + "\\" + progInfo.UninstallString))
+                                        if (!File.Exists(CALNOREN.CMM.GetSystem32Path + "\\" + progInfo.UninstallString))
                                         {
                                             StoreInvalidKey("Application.NoPathUninstallers", subKey.ToString(), "File not found");
                                         }
@@ -89,8 +89,8 @@ namespace RegScanner
                                     }
 
                                     //uninst.exe /custom:env/InstallFile.sip
-                                    string strPath = progInfo.UninstallString.Replace("open", "").Replace("%system32_folder%", CMM.GetSystem32Path);
-                                    strPath = CMM.GetFullFileName(strPath);
+                                    string strPath = progInfo.UninstallString.Replace("open", "").Replace("%system32_folder%", CALNOREN.CMM.GetSystem32Path);
+                                    strPath = CALNOREN.CMM.GetFullFileName(strPath);
 
                                     if (strPath.Length > 0 && !(File.Exists(strPath)))
                                     {

@@ -76,12 +76,13 @@ namespace RegScanner
             {
                 if (IsEmptyRegistryKey(OperateReg.OpenSubKey(baseRegKey, strSubKeyName)))
                 {
-                    StoreInvalidKey("应用程序使用的已丢失/无效的注册表项", baseRegKey.Name + " -> " + strSubKeyName);
+                    StoreInvalidKey("应用程序使用的已丢失/无效的注册表项", baseRegKey.Name + @"\" + strSubKeyName);
                 }
             }
             // Closes the base key after its subkeys are scanned, so each base key is used for one
-            // scan only.
-            baseRegKey.Close();
+            // scan only. A Wow6432Node key that is missing comes here as null with no subkeys.
+            if (baseRegKey != null)
+                baseRegKey.Close();
         }
 
         /// <summary>

@@ -4,7 +4,7 @@ using Microsoft.Win32;
 using System.Collections.Generic;
 using ICSharpCode.SharpZipLib.Zip;
 using IWshRuntimeLibrary;
-using Scanner;
+using ScannerSectionType = RegScanner.Scanner.ScannerSectionType;
 
 namespace RegScanner
 {

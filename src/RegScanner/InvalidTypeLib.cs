@@ -155,6 +155,17 @@ namespace RegScanner
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Scan()
 		{
+			LoadRootTypeLib();
+			LoadRootInterface();
+			LoadRootClsId();
+			LoadRootProgId();
+			LoadLocalMachineTypeLib();
+			LoadCurrentUserTypeLib();
+			m_Total = 2;
+			Step(m_Total);
+			ScanInvalidRootInterface();
+			Step(m_Total);
+			ScanInvalidClsId();
 		}
 
 		/// <summary>

@@ -46,7 +46,7 @@ namespace RegScanner
                     filePath = filePath.Replace(StringTable.Get(137028), "");
                     // Names without a directory or drive root, such as bare file names, are
                     // skipped, so only absolute paths whose file is missing are reported.
-                    if (!string.IsNullOrEmpty(System.IO.Path.GetDirectoryName(filePath)) && !string.IsNullOrEmpty(System.IO.Path.GetPathRoot(filePath)) && !CALNOREN.Utils.FileExists(filePath))
+                    if (!string.IsNullOrEmpty(System.IO.Path.GetDirectoryName(filePath)) && !string.IsNullOrEmpty(System.IO.Path.GetPathRoot(filePath)) && !Utils.FileExists(filePath))
                     {
                         base.StoreInvalidKey(StringTable.Get(137036), registryKey.Name, valueName);
                     }

@@ -39,8 +39,8 @@ namespace RegScanner
 
                 // The ".Current" and ".Default" keys are leaves. Their unnamed default value holds
                 // the sound file path, so they are checked directly and never recursed into.
-                if (strSubKeyName.CompareTo(".Current") == 0
-                    || strSubKeyName.CompareTo(".Default") == 0)
+                if (string.Compare(strSubKeyName, ".Current", true) == 0
+                    || string.Compare(strSubKeyName, ".Default", true) == 0)
                 {
                     RegistryKey enableKey = OperateReg.OpenSubKey(regKey, strSubKeyName);
                     if (enableKey != null)
