@@ -234,7 +234,7 @@ namespace CALNOREN
 
         }
 
-        private Label labState;
+        private System.Windows.Forms.Label labState;
         private CALNOREN.ButtonAdvB btnOK;
         private System.Windows.Forms.Timer tmrStart;
         private System.Windows.Forms.Panel panBG;

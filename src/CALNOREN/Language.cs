@@ -14,25 +14,25 @@ namespace CALNOREN
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string GetStringOptimizUC(string strLanTag)
         {
-            return OptimizUC.ResourceManager.GetString(strLanTag);
+            return language.en.OptimizUC.ResourceManager.GetString(strLanTag);
         }
     
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string GetStringScanUC(string strLanTag)
         {
-            return ScanUC.ResourceManager.GetString(strLanTag);
+            return language.en.ScanUC.ResourceManager.GetString(strLanTag);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string GetStringOverviewUC(string strLanTag)
         {
-            return OverviewUC.ResourceManager.GetString(strLanTag);
+            return language.en.OverviewUC.ResourceManager.GetString(strLanTag);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string GetStringCleanRegRubbishForm(string strLanTag)
         {
-            return CleanRegRubbishForm.ResourceManager.GetString(strLanTag);
+            return language.en.CleanRegRubbishForm.ResourceManager.GetString(strLanTag);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -40,38 +40,38 @@ namespace CALNOREN
         {
             // Callers pass control names such as "btnRestore" as tags, so renaming a control
             // changes its lookup key.
-            return BackupUC.ResourceManager.GetString(strLanTag);
+            return language.en.BackupUC.ResourceManager.GetString(strLanTag);
         }
     
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string GetStringMainForm(string strLanTag)
         {
-            return MainForm.ResourceManager.GetString(strLanTag);
+            return language.en.MainForm.ResourceManager.GetString(strLanTag);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string GetStringOptionForm(string strLanTag)
         {
-            return OptionForm.ResourceManager.GetString(strLanTag);
+            return language.en.OptionForm.ResourceManager.GetString(strLanTag);
         }
     
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string GetStringRegisterForm(string strLanTag)
         {
-            return RegisterForm.ResourceManager.GetString(strLanTag);
+            return language.en.RegisterForm.ResourceManager.GetString(strLanTag);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string GetStringCommon(string strLanTag)
         {
             // Holds strings shared across forms rather than tied to one of them.
-            return Common.ResourceManager.GetString(strLanTag);
+            return language.en.Common.ResourceManager.GetString(strLanTag);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string GetStringRegisterInfoForm(string strLanTag)
         {
-            return RegisterInfoForm.ResourceManager.GetString(strLanTag);
+            return language.en.RegisterInfoForm.ResourceManager.GetString(strLanTag);
         }
         #endregion
     }

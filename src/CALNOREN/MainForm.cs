@@ -23,7 +23,7 @@ namespace CALNOREN
         private OptimizUC optimizUC1;
         private BackupUC backupUC1;
         private ScanUC scanUC1;
-        private Label label1;
+        private System.Windows.Forms.Label label1;
 
         TabButtonAdv[] m_arrTabButtonAdv;
 
@@ -450,7 +450,7 @@ namespace CALNOREN
 
         private void TabControl_WorkAction(UserControlTab.WorkState eWorkState)
         {
-            if (eWorkState == UserControlTab.WorkState.IsWorking)
+            if (eWorkState == UserControlTab.WorkState.Running)
             {
                 // While any page reports work in progress, all four tabs are disabled so the
                 // running page cannot be switched away from.

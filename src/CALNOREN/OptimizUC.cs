@@ -23,7 +23,7 @@ namespace CALNOREN
         private CALNOREN.CheckBoxAdv chkSelectAll;
         private CALNOREN.LineAdv lineAdv2;
         private CALNOREN.LineAdv lineAdv1;
-        private CALNOREN.LabelAdvB labTotalItems;
+        private CALNOREN.Label labTotalItems;
         private CALNOREN.Label labItems;
         private CALNOREN.Label labLastOptimizeTime;
         private CALNOREN.Label labLastOpt;
@@ -579,7 +579,7 @@ namespace CALNOREN
             this.labNeedRepair = new CALNOREN.Label();
             this.labLastOptimizeTime = new CALNOREN.Label();
             this.labLastOpt = new CALNOREN.Label();
-            this.labTotalItems = new CALNOREN.LabelAdvB();
+            this.labTotalItems = new CALNOREN.Label();
             this.labItems = new CALNOREN.Label();
             this.lineAdv2 = new CALNOREN.LineAdv();
             this.lineAdv1 = new CALNOREN.LineAdv();

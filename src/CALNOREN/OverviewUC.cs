@@ -195,7 +195,6 @@ namespace CALNOREN
             g.DrawLine(pen, 10, 120, 498, 120);
             g.DrawLine(pen, 10, 165, 498, 165);
 
-            g.Dispose();
             pen.Dispose();
         }
 

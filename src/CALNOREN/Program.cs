@@ -8,6 +8,9 @@ namespace CALNOREN
 {
     static class Program
     {
+        /// <summary>The program's version number, sent with bug reports.</summary>
+        internal const int iCurrentVersion = 1;
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [STAThread]
         static void Main(string[] arrgs)

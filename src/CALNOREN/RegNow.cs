@@ -18,7 +18,7 @@ namespace CALNOREN
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private bool ValidateRegCode(string strEmail, string strCode)
+		internal bool ValidateRegCode(string strEmail, string strCode)
 		{
 			bool result = false;
 			return result;

@@ -16,7 +16,6 @@ namespace CALNOREN
         /// ³ÌÐò½á¹ûÎÄÕÂ
         /// </summary>
         /// <param name="scanResultView">Õû»úÉ¨Ãè½á¹ûÊÓÍ¼</param>
-        [System.Reflection.Obfuscation(Exclude=true)]
         public ScanResultForm
         (
             DataView scanResultView

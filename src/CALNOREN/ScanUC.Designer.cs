@@ -22,7 +22,7 @@ namespace CALNOREN {
             this.picLevel = new System.Windows.Forms.PictureBox();
             this.labDamageLevel = new System.Windows.Forms.Label();
             this.labDesc = new System.Windows.Forms.Label();
-            this.labTotalErrors = new LabelAdvB();
+            this.labTotalErrors = new Label();
             this.lineAdv2 = new CALNOREN.LineAdv();
             this.lineAdv1 = new CALNOREN.LineAdv();
             this.pictureBox2 = new System.Windows.Forms.PictureBox();

@@ -63,7 +63,7 @@ namespace CALNOREN
         private LineAdv lineAdv2;
         private System.Windows.Forms.PictureBox pictureBox1;
         private System.Windows.Forms.PictureBox pictureBox2;
-        private LabelAdvB labTotalErrors;
+        private Label labTotalErrors;
         private ButtonAdvB btnViewDetail;
         private ButtonAdvB btnReScan;
         private Label labLow;

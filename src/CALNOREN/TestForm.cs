@@ -104,7 +104,7 @@ namespace CALNOREN
 
         private void AddControl()
         {
-            ListViewItemA item = new ListViewItemA();
+            ScanResultItem item = new ScanResultItem();
             panel1.Controls.Add(item);
             item.Dock = DockStyle.Top;
         }
