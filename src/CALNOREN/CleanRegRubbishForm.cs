@@ -80,17 +80,17 @@ namespace CALNOREN
             RegScanner.Scanner regScanner = new RegScanner.Scanner();
             List<RegScanner.BadRegistryKey> regKeyList = new List<RegScanner.BadRegistryKey>();
             // Only ticked rows are collected and deleted. The filter stays on the view afterwards.
-            m_ScanResultView.RowFilter = "Check=True";
+            m_ScanResultView.RowFilter = "Selected=True";
             foreach (DataRowView dataRowView in m_ScanResultView)
             {
 
                 RegScanner.BadRegistryKey regKey = new RegScanner.BadRegistryKey();
                 regKeyList.Add(regKey);
-                regKey.Add(dataRowView["ScannerGroup"].ToString(),
-                    dataRowView["KeyPath"].ToString(),
-                    dataRowView["ValueName"].ToString(),
-                    dataRowView["LocalData"].ToString(),
-                    dataRowView["ErrorData"].ToString());
+                regKey.Add(dataRowView["Problem"].ToString(),
+                    dataRowView["RegPath"].ToString(),
+                    dataRowView["BaseKey"].ToString(),
+                    dataRowView["SubKey"].ToString(),
+                    dataRowView["FileName"].ToString());
                 // This counts rows handed to the fix, not confirmed removals.
                 cleanCount++;
 

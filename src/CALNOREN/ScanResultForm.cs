@@ -126,7 +126,7 @@ namespace CALNOREN
         )
         {
             // Ñ¡ÖÐµÄ×¢²á±íÏî¼ûÕûÐÐÑ¡ÖÐ¼ÇÂ¼
-            sender.GetDataRowView.Row["ScanItemChecked"] = bCheck;
+            sender.GetDataRowView.Row["Selected"] = bCheck;
             // EndEdit commits the change to the row, so filters and later scans of the table see
             // the new value.
             sender.GetDataRowView.EndEdit();
@@ -444,7 +444,7 @@ namespace CALNOREN
                 item.OriginalText = strSectionName;
                 // The filter is set here only to count the rows of each category. It is cleared
                 // after the loop so the view shows all results again.
-                m_ScanResultView.RowFilter = "ScanItemType='" + strSectionName + "'";
+                m_ScanResultView.RowFilter = "SectionName='" + strSectionName + "'";
                 if (m_ScanResultView.Count > 0)
                 {
                     item.ImageKey = "spyScanSafe.ico";
@@ -482,7 +482,7 @@ namespace CALNOREN
             // filter still keep Clean enabled.
             foreach (DataRow row in m_ScanResultView.Table.Rows)
             {
-                if (Convert.ToBoolean(row["ScanItemChecked"]))
+                if (Convert.ToBoolean(row["Selected"]))
                 {
                     bChecked = true;
                     break;
@@ -504,7 +504,7 @@ namespace CALNOREN
             foreach (DataRowView dataRowView in m_ScanResultView)
             {
                 dr = dataRowView;
-                if (Convert.ToBoolean(dr.Row["ScanItemChecked"]))
+                if (Convert.ToBoolean(dr.Row["Selected"]))
                 {
                     iTotalChecked ++;
                 }
@@ -535,7 +535,7 @@ namespace CALNOREN
         {
             // The handler is detached while Checked is set, so that syncing the box to the rows
             // does not fire chkSelectAll_CheckedChange. That handler would otherwise rewrite
-            // ScanItemChecked on every row in the view. It is attached again straight after.
+            // Selected on every row in the view. It is attached again straight after.
             chkSelectAll.CheckedChange -= new CheckBoxAdv.CheckedChangeDelegate(chkSelectAll_CheckedChange);
             chkSelectAll.Checked = bChecked;
             chkSelectAll.CheckedChange += new CheckBoxAdv.CheckedChangeDelegate(chkSelectAll_CheckedChange);
@@ -571,7 +571,7 @@ namespace CALNOREN
             }
             else
             {
-                m_ScanResultView.RowFilter = "ScanItemType='" + strRowFilter + "'";
+                m_ScanResultView.RowFilter = "SectionName='" + strRowFilter + "'";
             }
 
             // È¡Ïû¹ö¶¯ÊÂ¼þ
@@ -668,7 +668,7 @@ namespace CALNOREN
             {
                 // Only rows visible under the current filter are changed. Other categories keep
                 // their ticks.
-                dr.Row["ScanItemChecked"] = bChecked;
+                dr.Row["Selected"] = bChecked;
                 dr.EndEdit();
             }
 
@@ -692,7 +692,7 @@ namespace CALNOREN
                 // categories must still enable Clean, so the whole table is searched.
                 foreach(DataRow row in m_ScanResultView.Table.Rows)
                 {
-                    if (Convert.ToBoolean(row["ScanItemChecked"]))
+                    if (Convert.ToBoolean(row["Selected"]))
                     {
                         bEnableBtnClean = true;
                         break;
