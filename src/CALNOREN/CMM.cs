@@ -532,7 +532,7 @@ namespace CALNOREN
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
-                return Application.StartupPath;
+                return Application.StartupPath + Path.DirectorySeparatorChar;
             }
         }
         /// <summary>

@@ -484,20 +484,19 @@ namespace CALNOREN
 
         void overviewUC1_ButtonClickEvent(string strButtonName)
         {
-            // The overview page passes its button text key, not the caption shown, so these
-            // strings must match the keys it sends.
-            if (strButtonName == "overviewUC1.ScanButton.Text")
+            // The overview page passes the Name of the button that was clicked.
+            if (strButtonName == "btnScan")
             {
                 this.tabOerview_Click(this.tabScan, null);
                 // Starting a scan from the overview runs it straight away on the scan tab, with
                 // the auto-clean setting left as it is.
                 this.scanUC1.btnStartScan_Click(null, null);
             }
-            else if (strButtonName == "overviewUC1.OptimizButton.Text")
+            else if (strButtonName == "btnOptimize")
             {
                 this.tabOerview_Click(this.tabOptimiz, null);
             }
-            else if (strButtonName == "overviewUC1.BackupButton.Text")
+            else if (strButtonName == "btnBackup")
             {
                 this.tabOerview_Click(this.tabBackup, null);
             }

@@ -149,7 +149,7 @@ namespace CALNOREN
         private void StartLoad()
         {
             //从注册表中读取上次优化时间
-            m_LastOptimizeTime = CMM.ReadOptionUser("OptiTime", "OPTION_PLACEHOLDER");
+            m_LastOptimizeTime = CMM.ReadOptionUser("SystemOptimize", "LastSysOptimizeTime");
             // An empty stored value means tuning has never run, so a localized word is shown
             // instead of a blank label.
             if (m_LastOptimizeTime.Length == 0)

@@ -104,18 +104,19 @@ namespace CALNOREN
         {
             m_InfoView.NeedSysOptimize = false;
             m_InfoView.LastScanRegErroeNum = CMM.GetLastCheckErrorsNum();
+            int.TryParse(CMM.ReadOptionUser("RegistryClean", "CleanRegNum"), out m_InfoView.TotalRegNum);
             m_InfoView.NeedSysOptimize = false;
             // 注册表扫描
-            string strRegScanTime = CMM.ReadOptionUser("InitializeData", "LastScanTime");
+            string strRegScanTime = CMM.ReadOptionUser("RegistryScan", "LastRegScanTime");
             m_InfoView.LastRegScanTime = strRegScanTime;
             // 注册表备份
-            string strLastBackupTime = CMM.ReadOptionUser("InitializeData", "LastBackupTime");
+            string strLastBackupTime = CMM.ReadOptionUser("RegistryBackup", "LastRegBackupTime");
             m_InfoView.LastRegBackupTime = strLastBackupTime;
             // 备份类型
-            string strLastBackupType = CMM.ReadOptionUser("InitializeData", "LastBackupType");
+            string strLastBackupType = CMM.ReadOptionUser("RegistryBackup", "LastBackupType");
             m_InfoView.LastBackupType = strLastBackupType;
             // 系统优化
-            string strLastOpt = CMM.ReadOptionUser("InitializeData", "LastOptimizeTime");
+            string strLastOpt = CMM.ReadOptionUser("SystemOptimize", "LastSysOptimizeTime");
             m_InfoView.LastOptimizeTime = strLastOpt;
 
             RefreshView();

@@ -65,8 +65,8 @@ namespace CALNOREN
         public void InitStructAutoTimeTickCount()
         {
             //Registry
-            m_StructAutoTimeTickCount.AutoRackupTimeTick = LoadTimeTickCount("Option", "RegistryBackupTime");
-            m_StructAutoTimeTickCount.AutoCleanTimeTick = LoadTimeTickCount("Option", "RegistryScanTime");
+            m_StructAutoTimeTickCount.AutoRackupTimeTick = LoadTimeTickCount("RegistryBackup", "LastRegBackupTime");
+            m_StructAutoTimeTickCount.AutoCleanTimeTick = LoadTimeTickCount("RegistryScan", "LastRegScanTime");
         }
         public static void InitCenter()
         {

@@ -21,6 +21,9 @@ namespace CALNOREN.Tests
         internal static void Seed()
         {
             RegistryKey hklm = Registry.LocalMachine, hkcu = Registry.CurrentUser, hkcr = Registry.ClassesRoot;
+            // A clean in an earlier test may have removed these through another path: start afresh.
+            Reg.Remove(hkcu, @"AppEvents\Schemes\Apps\CalnorenApp");
+            Reg.Remove(hkcu, @"Software\CalnorenEmpty");
             Reg.Set(hklm, SharedDlls, Reg.Missing + ".dll", 1);
             Reg.Set(hklm, SharedDlls, "/bin/sh", 1);
             Reg.Set(hkcu, Run, "CalnorenBad", Reg.Missing + ".exe -silent");
