@@ -46,6 +46,8 @@ namespace RegScanner
         /// </summary>
         protected void StoreInvalidKey(string strProblem, string strRegPath, string strValueName)
         {
+            // A key opened by a path with a trailing backslash is named with a doubled one.
+            strRegPath = strRegPath.Replace(@"\\", @"\");
             int iPos = strRegPath.IndexOf('\\');
             string strBaseKey = iPos < 0 ? strRegPath : strRegPath.Substring(0, iPos);
             string strSubKey = iPos < 0 ? "" : strRegPath.Substring(iPos + 1);
