@@ -307,6 +307,7 @@ namespace CALNOREN
                 // Control updates from this worker are queued onto the UI thread.
                 this.BeginInvoke(new MethodInvoker(delegate()
                 {
+                    btnBackupRegFull.Enabled = true;
                     if (CMM.FileExist(strFullFileName) == false)
                     {//文件 Delete
                         DeleteBackupItem(Language.GetStringBackupUC("FileBackupErr"));
@@ -350,7 +351,6 @@ namespace CALNOREN
                     }
                     catch
                     { }
-                    btnBackupRegFull.Enabled = true;
                 }));
             }
             catch { }

@@ -3,6 +3,7 @@
  * jobs reach are here: INI files, the administrator check and privileges, memory status,
  * WinExec and the fonts folder. Paths arrive as the program wrote them, with backslashes. */
 #define _GNU_SOURCE
+#include <dirent.h>
 #include <dlfcn.h>
 #include <signal.h>
 #include <spawn.h>
@@ -277,7 +278,8 @@ void GlobalMemoryStatus(MEMORYSTATUS *m)
 }
 
 /* ---- kernel32 WinExec: runs the command line, found first in the folder this library (and the
- * program) was loaded from, then on PATH; returns when it ends or after 30 s, > 31 on success. */
+ * program) was loaded from, whatever the case of its name, then on PATH; returns when it ends or
+ * after 30 s, > 31 on success. */
 
 int WinExec(const char *cmd, int show)
 {
@@ -298,9 +300,18 @@ int WinExec(const char *cmd, int show)
     char prog[4096] = "";
     Dl_info info;
     if (dladdr((void *)WinExec, &info) && info.dli_fname && strchr(info.dli_fname, '/')) {
-        snprintf(prog, sizeof prog, "%s", info.dli_fname);
-        snprintf(strrchr(prog, '/') + 1, sizeof prog - (strrchr(prog, '/') + 1 - prog), "%s", argv[0]);
-        if (access(prog, X_OK) != 0) prog[0] = 0;
+        /* Windows finds programs whatever the case of their names (REGEDIT is regedit). */
+        char dir[4096];
+        snprintf(dir, sizeof dir, "%s", info.dli_fname);
+        *strrchr(dir, '/') = 0;
+        DIR *d = opendir(dir);
+        for (struct dirent *e; d && (e = readdir(d));)
+            if (strcasecmp(e->d_name, argv[0]) == 0) {
+                snprintf(prog, sizeof prog, "%s/%s", dir, e->d_name);
+                if (access(prog, X_OK) == 0) break;
+                prog[0] = 0;
+            }
+        if (d) closedir(d);
     }
     pid_t pid;
     int rc = prog[0] ? posix_spawn(&pid, prog, NULL, NULL, argv, environ)

@@ -16,8 +16,13 @@ namespace CALNOREN.Tests
 
         public static void Set(RegistryKey root, string path, string name, object value)
         {
+            // Flushed at once: Mono writes a changed key some seconds later, which would undo a
+            // change that another process (the regedit stand-in) makes meanwhile.
             using (RegistryKey key = root.CreateSubKey(path))
+            {
                 key.SetValue(name, value);
+                key.Flush();
+            }
         }
 
         public static void Remove(RegistryKey root, string path)
