@@ -30,11 +30,10 @@ namespace CALNOREN.Tests
             return Ui.Field<MainForm>(context, "m_MainForm");
         }
 
-        [Fact]
-        public void ScanFindsTheSeededEntriesAndARegisteredCleanBacksThemUpAndRemovesThem()
+        /// <summary>Seeds the registry and scans every section through the scan tab.</summary>
+        private static DataView ScanThroughTheTab(MainForm form)
         {
             ScannerTests.Seed();
-            MainForm form = OpenMainForm();
             ScanUC scan = Ui.Field<ScanUC>(form, "scanUC1");
             Ui.Click(Ui.Field<TabButtonAdv>(form, "tabScan"));
             bool finished = false;
@@ -43,8 +42,15 @@ namespace CALNOREN.Tests
             scan.btnStartScan_Click(null, null);
             WaitFor(() => finished && !CMM.IsBeingScan);
             Application.DoEvents();
+            return Ui.Field<DataView>(scan, "m_ScanResultView");
+        }
 
-            DataView results = Ui.Field<DataView>(scan, "m_ScanResultView");
+        [Fact]
+        public void ScanFindsTheSeededEntriesARegisteredCleanRemovesThemAndRestoreLastBringsThemBack()
+        {
+            MainForm form = OpenMainForm();
+            ScanUC scan = Ui.Field<ScanUC>(form, "scanUC1");
+            DataView results = ScanThroughTheTab(form);
             Assert.Contains(results.Cast<DataRowView>(), r => (string)r["SectionName"] == "StartupFiles" && (string)r["FileName"] == "CalnorenBad");
             Assert.DoesNotContain(results.Cast<DataRowView>(), r => (string)r["FileName"] == "CalnorenGood");
             Assert.Equal(results.Count.ToString(), Ui.Field<Control>(scan, "labTotalErrors").Text);
@@ -73,6 +79,52 @@ namespace CALNOREN.Tests
                 Assert.Null(run.GetValue("CalnorenBad"));
             Assert.True(Reg.Exists(Registry.CurrentUser, @"Software\CalnorenEmpty"));
             Assert.Equal(ticked.ToString(), CMM.ReadOptionUser("RegistryClean", "CleanRegNum"));
+
+            // Restore last, from the backup tab: the newest clean's backup goes back and is deleted.
+            BackupUC backup = Ui.Field<BackupUC>(form, "backupUC1");
+            Ui.Click(Ui.Field<TabButtonAdv>(form, "tabBackup"));
+            Control restoreLast = Ui.Field<Control>(backup, "btnRestoreLast");
+            Assert.True(restoreLast.Enabled);
+            using (new Dialogs(DialogResult.Yes))
+                Ui.Click(restoreLast);
+            using (RegistryKey run = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run"))
+                Assert.Equal(Reg.Missing + ".exe -silent", run.GetValue("CalnorenBad"));
+            Assert.Equal(before.Length, Directory.GetFiles(CMM.GetRegBackupPathInc).Length);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void TheDetailViewFiltersBySectionUnticksRowsAndOpensTheEditorAtTheKey()
+        {
+            MainForm form = OpenMainForm();
+            DataView results = ScanThroughTheTab(form);
+            int total = results.Count;
+            ScanResultForm detail = new ScanResultForm(results);
+            detail.Show();
+            Application.DoEvents();
+
+            ListView sections = Ui.Field<ListView>(detail, "lstScanItem");
+            Assert.Equal(1 + CMM.GetScannerSectionType.Length, sections.Items.Count);
+            Assert.EndsWith(" : " + total, sections.Items[0].Text);
+            ListViewItem startup = sections.Items.Cast<ListViewItem>().Single(i => i.Text.StartsWith(Language.GetStringScanUC("ListViewItemStartupFiles")));
+            int inSection = results.Cast<DataRowView>().Count(r => (string)r["SectionName"] == "StartupFiles");
+            Assert.EndsWith(" : " + inSection, startup.Text);
+            Assert.True(Ui.Field<ScanResultItem>(detail, "scanResultItem7").Visible);
+
+            startup.Focused = true;
+            startup.Selected = true;
+            Application.DoEvents();
+            Assert.Equal(inSection, results.Count);
+            ScanResultItem first = Ui.Field<ScanResultItem>(detail, "scanResultItem1");
+            Assert.Contains(@"\run", first.KeyText, StringComparison.OrdinalIgnoreCase);
+            Assert.False(Ui.Field<ScanResultItem>(detail, "scanResultItem7").Visible);
+
+            first.Checked = false;
+            Assert.False((bool)first.GetDataRowView["Selected"]);
+
+            Ui.Call(first, "OnDoubleClick", EventArgs.Empty);
+            Assert.Equal(@"Computer\" + first.KeyText, Registry.GetValue(@"HKEY_CURRENT_USER\Software\Microsoft\Windows\CurrentVersion\Applets\Regedit", "LastKey", null));
+            detail.Dispose();
             form.Dispose();
         }
     }
