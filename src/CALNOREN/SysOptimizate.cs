@@ -967,5 +967,220 @@ namespace CALNOREN
             }
             return flag;
         }
+
+
+        #region The items of the optimisation tab (OptimizUC calls Tag(bool) and getTag() by name)
+        private const string DESKTOP = @"Control Panel\Desktop";
+        private const string EXPLORER = @"Software\Microsoft\Windows\CurrentVersion\Explorer";
+        private const string POLICIES = @"Software\Microsoft\Windows\CurrentVersion\Policies";
+
+        /// <summary>One registry setting: where it lives, its kind, the optimised value and Windows' default.</summary>
+        private class Setting
+        {
+            public OperateReg.RegType Root;
+            public string Path, Name;
+            public RegistryValueKind Kind;
+            public object Applied, Default;
+
+            public Setting(OperateReg.RegType root, string path, string name, RegistryValueKind kind, object applied, object defaultValue)
+            {
+                Root = root; Path = path; Name = name; Kind = kind; Applied = applied; Default = defaultValue;
+            }
+        }
+
+        private static readonly System.Collections.Generic.Dictionary<string, Setting> Settings = new System.Collections.Generic.Dictionary<string, Setting>
+        {
+            // ClearType rather than standard font smoothing.
+            { "ClearTypeFont", new Setting(OperateReg.RegType.CurrentUser, DESKTOP, "FontSmoothingType", RegistryValueKind.DWord, 2, 1) },
+            // The parental controls service: disabled (4) rather than started on demand (3).
+            { "DisableFamilyParent", new Setting(OperateReg.RegType.LocalMachine, @"SYSTEM\CurrentControlSet\Services\WPCSvc", "Start", RegistryValueKind.DWord, 4, 3) },
+            // Start-up programs run at once, not after Explorer's delay of about ten seconds.
+            { "OptimStartProgram", new Setting(OperateReg.RegType.CurrentUser, EXPLORER + @"\Serialize", "StartupDelayInMSec", RegistryValueKind.DWord, 0, 10000) },
+            // Menus open after 100 ms rather than 400 ms.
+            { "OptimWin7StartWait", new Setting(OperateReg.RegType.CurrentUser, DESKTOP, "MenuShowDelay", RegistryValueKind.String, "100", "400") },
+            // At shutdown, programs get 2 s rather than 20 s to end.
+            { "OptimWin7ExitWait", new Setting(OperateReg.RegType.CurrentUser, DESKTOP, "WaitToKillAppTimeout", RegistryValueKind.String, "2000", "20000") },
+            // The foreground program gets the longer, variable time slices (0x26) rather than the default (2).
+            { "OptimWin7Resp", new Setting(OperateReg.RegType.LocalMachine, @"SYSTEM\CurrentControlSet\Control\PriorityControl", "Win32PrioritySeparation", RegistryValueKind.DWord, 0x26, 2) },
+            // Taskbar thumbnails show after 100 ms rather than 400 ms.
+            { "OptimShowTask", new Setting(OperateReg.RegType.CurrentUser, EXPLORER + @"\Advanced", "ExtendedUIHoverTime", RegistryValueKind.DWord, 100, 400) },
+            // A disk that does not answer holds shutdown 10 s rather than 60 s.
+            { "OptimWin7DiskOff", new Setting(OperateReg.RegType.LocalMachine, @"SYSTEM\CurrentControlSet\Services\Disk", "TimeOutValue", RegistryValueKind.DWord, 10, 60) },
+            // A program may take the foreground at once rather than after 200000 ms of no input.
+            { "OptimWin7DeskResp", new Setting(OperateReg.RegType.CurrentUser, DESKTOP, "ForegroundLockTimeout", RegistryValueKind.DWord, 0, 200000) },
+            // The desktop shows without waiting 5 s for the system to finish loading.
+            { "OptimBootWait", new Setting(OperateReg.RegType.LocalMachine, POLICIES + @"\System", "DelayedDesktopSwitchTimeout", RegistryValueKind.DWord, 0, 5) },
+            // Start-up and logon do not wait for the network.
+            { "OptimBootNetWaitTime", new Setting(OperateReg.RegType.LocalMachine, @"SOFTWARE\Policies\Microsoft\Windows NT\CurrentVersion\Winlogon", "SyncForegroundPolicy", RegistryValueKind.DWord, 0, 1) },
+            // Logon does not wait for the first-logon animation.
+            { "OptimLogonNoWaitNet", new Setting(OperateReg.RegType.LocalMachine, POLICIES + @"\System", "EnableFirstLogonAnimation", RegistryValueKind.DWord, 0, 1) },
+            // A hung program is ended after 1 s rather than 5 s.
+            { "OptimAppHangTime", new Setting(OperateReg.RegType.CurrentUser, DESKTOP, "HungAppTimeout", RegistryValueKind.String, "1000", "5000") },
+            // At shutdown, services get 5 s rather than 12 s to stop.
+            { "OptimWaitToKillServiseTime", new Setting(OperateReg.RegType.LocalMachine, @"SYSTEM\CurrentControlSet\Control", "WaitToKillServiceTimeout", RegistryValueKind.String, "5000", "12000") },
+            // At shutdown, programs that do not end are ended without asking.
+            { "OptimKillProcessAfterShutdown", new Setting(OperateReg.RegType.CurrentUser, DESKTOP, "AutoEndTasks", RegistryValueKind.String, "1", "0") },
+            // The start menu does not track the most used programs.
+            { "OptimStartMenuMFU", new Setting(OperateReg.RegType.CurrentUser, EXPLORER + @"\Advanced", "Start_TrackProgs", RegistryValueKind.DWord, 0, 1) },
+            // The start menu does not track recently opened items.
+            { "OptimStartMenuMRU", new Setting(OperateReg.RegType.CurrentUser, EXPLORER + @"\Advanced", "Start_TrackDocs", RegistryValueKind.DWord, 0, 1) },
+            // The start menu's recent list is cleared on exit.
+            { "OptimDisRecentPrograms", new Setting(OperateReg.RegType.CurrentUser, POLICIES + @"\Explorer", "ClearRecentDocsOnExit", RegistryValueKind.DWord, 1, 0) },
+            // Explorer does not search the network for shared folders and printers.
+            { "OptimDisDirectoryWeb", new Setting(OperateReg.RegType.CurrentUser, POLICIES + @"\Explorer", "NoNetCrawling", RegistryValueKind.DWord, 1, 0) },
+            // The SMB client does not throttle its bandwidth.
+            { "OptimNetSMBSlow", new Setting(OperateReg.RegType.LocalMachine, @"SYSTEM\CurrentControlSet\Services\LanmanWorkstation\Parameters", "DisableBandwidthThrottling", RegistryValueKind.DWord, 1, 0) },
+            // This program's own choice to clean up when it exits.
+            { "OptimCalnorenExitClean", new Setting(OperateReg.RegType.CurrentUser, @"Software\CALNOREN", "ExitClean", RegistryValueKind.DWord, 1, 0) },
+        };
+
+        /// <summary>Writes the item's optimised value, or its default to undo it.</summary>
+        private bool SetSetting(string strTag, bool isNewValue)
+        {
+            Setting setting = Settings[strTag];
+            string strRoot = setting.Root == OperateReg.RegType.CurrentUser ? "HKEY_CURRENT_USER\\" : "HKEY_LOCAL_MACHINE\\";
+            return this.SetRegistryValue(isNewValue, strRoot + setting.Path, setting.Name, setting.Applied, setting.Default, setting.Kind);
+        }
+
+        /// <summary>True when the item's value exists with its kind and holds the optimised value.</summary>
+        private static bool GetSetting(string strTag)
+        {
+            Setting setting = Settings[strTag];
+            RegistryKey subKey = OperateReg.OpenSubKey(setting.Root, setting.Path);
+            if (subKey == null)
+                return false;
+            bool flag = false;
+            string[] valueNames = OperateReg.GetValueNames(subKey);
+            if (valueNames.Length > 0 && IfExistName(valueNames, setting.Name) && subKey.GetValueKind(setting.Name) == setting.Kind)
+                flag = subKey.GetValue(setting.Name).ToString().Trim().Equals(setting.Applied.ToString());
+            subKey.Close();
+            return flag;
+        }
+
+        /// <summary>
+        /// The folder and file mask of each cleaning item. Folders this system does not have (an
+        /// empty path, or one that does not exist) are skipped.
+        /// </summary>
+        private static string[] CleanTarget(string strTag)
+        {
+            switch (strTag)
+            {
+                case "CleanTemp":
+                    return new[] { System.IO.Path.GetTempPath(), "*" };
+                case "CleanPrefetch":
+                    return new[] { Environment.GetFolderPath(Environment.SpecialFolder.Windows) + @"\Prefetch", "*" };
+                case "CleanRecycle":
+                    return new[] { Environment.GetEnvironmentVariable("SystemDrive") + @"\$Recycle.Bin", "*" };
+                case "CleanExporerPicture":
+                    return new[] { CMM.GetUserLocalApplicationDataPath + @"\Microsoft\Windows\Explorer", "thumbcache_*.db" };
+                default:
+                    return new[] { Environment.GetFolderPath(Environment.SpecialFolder.Recent), "*" };
+            }
+        }
+
+        /// <summary>True when nothing is left to clean in the item's folder.</summary>
+        private static bool IsClean(string strTag)
+        {
+            string[] target = CleanTarget(strTag);
+            return target[0].StartsWith(@"\") || !System.IO.Directory.Exists(target[0])
+                || System.IO.Directory.GetFileSystemEntries(target[0], target[1]).Length == 0;
+        }
+
+        /// <summary>Deletes what the item's folder holds; a clean cannot be undone.</summary>
+        private static bool Clean(string strTag, bool isNewValue)
+        {
+            if (!isNewValue)
+                return false;
+            string[] target = CleanTarget(strTag);
+            if (!IsClean(strTag) && target[1] == "*")
+                CMM.DeleteFiles(target[0]);
+            else if (!IsClean(strTag))
+                foreach (string strFile in System.IO.Directory.GetFiles(target[0], target[1]))
+                    CMM.DeleteFile(strFile);
+            return IsClean(strTag);
+        }
+
+        /// <summary>The shortcuts on the desktop and in the start menu whose target is gone.</summary>
+        private static System.Collections.Generic.List<string> UselessShortcuts()
+        {
+            System.Collections.Generic.List<string> listFile = new System.Collections.Generic.List<string>();
+            System.Collections.Generic.List<string> listUseless = new System.Collections.Generic.List<string>();
+            foreach (string strFolder in new[] { Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), Environment.GetFolderPath(Environment.SpecialFolder.StartMenu) })
+                if (strFolder != "" && System.IO.Directory.Exists(strFolder))
+                    CMM.GetDirectoryFiles(strFolder, listFile, "*.lnk", true);
+            foreach (string strLink in listFile)
+            {
+                string strTarget = LnkFileLib.GetLnkFileInfoTargetPath(strLink);
+                if (!string.IsNullOrEmpty(strTarget) && !System.IO.File.Exists(strTarget) && !System.IO.Directory.Exists(strTarget))
+                    listUseless.Add(strLink);
+            }
+            return listUseless;
+        }
+
+        public bool CleanTemp(bool isNewValue) { return Clean("CleanTemp", isNewValue); }
+        public bool getCleanTemp() { return IsClean("CleanTemp"); }
+        public bool CleanPrefetch(bool isNewValue) { return Clean("CleanPrefetch", isNewValue); }
+        public bool getCleanPrefetch() { return IsClean("CleanPrefetch"); }
+        public bool CleanRecycle(bool isNewValue) { return Clean("CleanRecycle", isNewValue); }
+        public bool getCleanRecycle() { return IsClean("CleanRecycle"); }
+        public bool CleanExporerPicture(bool isNewValue) { return Clean("CleanExporerPicture", isNewValue); }
+        public bool getCleanExporerPicture() { return IsClean("CleanExporerPicture"); }
+        public bool CleanStartMenuRecent(bool isNewValue) { return Clean("CleanStartMenuRecent", isNewValue); }
+        public bool getCleanStartMenuRecent() { return IsClean("CleanStartMenuRecent"); }
+
+        public bool CleanUselessShortcut(bool isNewValue)
+        {
+            if (!isNewValue)
+                return false;
+            foreach (string strLink in UselessShortcuts())
+                CMM.DeleteFile(strLink);
+            return UselessShortcuts().Count == 0;
+        }
+
+        public bool getCleanUselessShortcut() { return UselessShortcuts().Count == 0; }
+
+        public bool ClearTypeFont(bool isNewValue) { return SetSetting("ClearTypeFont", isNewValue); }
+        public bool getClearTypeFont() { return GetSetting("ClearTypeFont"); }
+        public bool DisableFamilyParent(bool isNewValue) { return SetSetting("DisableFamilyParent", isNewValue); }
+        public bool getDisableFamilyParent() { return GetSetting("DisableFamilyParent"); }
+        public bool OptimStartProgram(bool isNewValue) { return SetSetting("OptimStartProgram", isNewValue); }
+        public bool getOptimStartProgram() { return GetSetting("OptimStartProgram"); }
+        public bool OptimWin7StartWait(bool isNewValue) { return SetSetting("OptimWin7StartWait", isNewValue); }
+        public bool getOptimWin7StartWait() { return GetSetting("OptimWin7StartWait"); }
+        public bool OptimWin7ExitWait(bool isNewValue) { return SetSetting("OptimWin7ExitWait", isNewValue); }
+        public bool getOptimWin7ExitWait() { return GetSetting("OptimWin7ExitWait"); }
+        public bool OptimWin7Resp(bool isNewValue) { return SetSetting("OptimWin7Resp", isNewValue); }
+        public bool getOptimWin7Resp() { return GetSetting("OptimWin7Resp"); }
+        public bool OptimShowTask(bool isNewValue) { return SetSetting("OptimShowTask", isNewValue); }
+        public bool getOptimShowTask() { return GetSetting("OptimShowTask"); }
+        public bool OptimWin7DiskOff(bool isNewValue) { return SetSetting("OptimWin7DiskOff", isNewValue); }
+        public bool getOptimWin7DiskOff() { return GetSetting("OptimWin7DiskOff"); }
+        public bool OptimWin7DeskResp(bool isNewValue) { return SetSetting("OptimWin7DeskResp", isNewValue); }
+        public bool getOptimWin7DeskResp() { return GetSetting("OptimWin7DeskResp"); }
+        public bool OptimBootWait(bool isNewValue) { return SetSetting("OptimBootWait", isNewValue); }
+        public bool getOptimBootWait() { return GetSetting("OptimBootWait"); }
+        public bool OptimBootNetWaitTime(bool isNewValue) { return SetSetting("OptimBootNetWaitTime", isNewValue); }
+        public bool getOptimBootNetWaitTime() { return GetSetting("OptimBootNetWaitTime"); }
+        public bool OptimLogonNoWaitNet(bool isNewValue) { return SetSetting("OptimLogonNoWaitNet", isNewValue); }
+        public bool getOptimLogonNoWaitNet() { return GetSetting("OptimLogonNoWaitNet"); }
+        public bool OptimAppHangTime(bool isNewValue) { return SetSetting("OptimAppHangTime", isNewValue); }
+        public bool getOptimAppHangTime() { return GetSetting("OptimAppHangTime"); }
+        public bool OptimWaitToKillServiseTime(bool isNewValue) { return SetSetting("OptimWaitToKillServiseTime", isNewValue); }
+        public bool getOptimWaitToKillServiseTime() { return GetSetting("OptimWaitToKillServiseTime"); }
+        public bool OptimKillProcessAfterShutdown(bool isNewValue) { return SetSetting("OptimKillProcessAfterShutdown", isNewValue); }
+        public bool getOptimKillProcessAfterShutdown() { return GetSetting("OptimKillProcessAfterShutdown"); }
+        public bool OptimStartMenuMFU(bool isNewValue) { return SetSetting("OptimStartMenuMFU", isNewValue); }
+        public bool getOptimStartMenuMFU() { return GetSetting("OptimStartMenuMFU"); }
+        public bool OptimStartMenuMRU(bool isNewValue) { return SetSetting("OptimStartMenuMRU", isNewValue); }
+        public bool getOptimStartMenuMRU() { return GetSetting("OptimStartMenuMRU"); }
+        public bool OptimDisRecentPrograms(bool isNewValue) { return SetSetting("OptimDisRecentPrograms", isNewValue); }
+        public bool getOptimDisRecentPrograms() { return GetSetting("OptimDisRecentPrograms"); }
+        public bool OptimDisDirectoryWeb(bool isNewValue) { return SetSetting("OptimDisDirectoryWeb", isNewValue); }
+        public bool getOptimDisDirectoryWeb() { return GetSetting("OptimDisDirectoryWeb"); }
+        public bool OptimNetSMBSlow(bool isNewValue) { return SetSetting("OptimNetSMBSlow", isNewValue); }
+        public bool getOptimNetSMBSlow() { return GetSetting("OptimNetSMBSlow"); }
+        public bool OptimCalnorenExitClean(bool isNewValue) { return SetSetting("OptimCalnorenExitClean", isNewValue); }
+        public bool getOptimCalnorenExitClean() { return GetSetting("OptimCalnorenExitClean"); }
+        #endregion
     }
 }
