@@ -59,9 +59,13 @@ namespace CALNOREN
                 if (!CMM.DeleteFile(strServerXmlFile))
                     return;
 
-                //download server xml file
+                //download server xml file; an unreachable server ends the check as failed
                 if (!DownloadFile(strServerXml, strServerXmlFile))
+                {
+                    if (Finished != null)
+                        Finished(false);
                     return;
+                }
 
                 //Get Server Fx ver
                 m_MainSetServer.ReadXml(strServerXmlFile);
@@ -123,7 +127,7 @@ namespace CALNOREN
 
             //保存文件的本地完整路径
             String strSaveAsFile = strDownloadFolder + @"\" + strPackageName;
-            String strFullFolder = Path.GetFullPath(strDownloadFolder).TrimEnd('\\') + @"\";
+            String strFullFolder = Path.GetFullPath(strDownloadFolder).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             if (!Path.GetFullPath(strSaveAsFile).StartsWith(strFullFolder, StringComparison.OrdinalIgnoreCase))
                 return false;
             return DownloadFile(strPackageUrl, strSaveAsFile);

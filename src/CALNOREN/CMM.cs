@@ -193,9 +193,8 @@ namespace CALNOREN
                     {
                         StreamReader sReader = new StreamReader(GetProductApplicationDataPath + CO.UPDATE_LIST_FILE);
                         bool usefulLogFind = false;
-                        while (sReader.ReadLine() != null)
+                        while ((strValue = sReader.ReadLine()) != null)
                         {
-                            strValue = sReader.ReadLine();
                             // Only a line containing the product code counts; its code and version
                             // prefixes are stripped and the rest is returned.
                             if (strValue.IndexOf(CMM.GetProductCode) != -1)
@@ -238,9 +237,8 @@ namespace CALNOREN
                     {
                         StreamReader sReader = new StreamReader(GetProductApplicationDataPath + CO.UPATE_LASTUPDATE_FILE);
                         bool usefulLogFind = false;
-                        while (sReader.ReadLine() != null)
+                        while ((strValue = sReader.ReadLine()) != null)
                         {
-                            strValue = sReader.ReadLine();
                             if (strValue.IndexOf(CMM.GetProductCode) != -1)
                             {
                                 strValue = strValue.Replace(CO.UPDATE_PRODUCTCODE, "").Replace(CO.LASTUPDATETIME, "");

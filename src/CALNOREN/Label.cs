@@ -122,6 +122,16 @@ namespace CALNOREN
             }
         }
 
+        /// <summary>
+        /// With AutoSize the label takes its text's size, as OnPaint would widen it; Mono sizes a
+        /// user control without children to nothing, and nothing is then painted.
+        /// </summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            using (Graphics graph = CreateGraphics())
+                return Size.Ceiling(graph.MeasureString(Text, Font));
+        }
+
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         [Browsable(true)]
         [DefaultValue(ContentAlignment.MiddleLeft)]

@@ -533,6 +533,7 @@ namespace CALNOREN
             // 
             // panVersionInfo
             // 
+            // Its labels are 16 high: Mono draws no text in a label lower than the font's line.
             this.panVersionInfo.Controls.Add(this.labLastUpdate);
             this.panVersionInfo.Controls.Add(this.labLastUpdateText);
             this.panVersionInfo.Controls.Add(this.labVersion);
@@ -548,7 +549,7 @@ namespace CALNOREN
             this.labLastUpdate.ForeColor = Color.FromArgb(44, 143, 13);
             this.labLastUpdate.Location = new Point(13, 113);
             this.labLastUpdate.Name = "labLastUpdate";
-            this.labLastUpdate.Size = new Size(184, 14);
+            this.labLastUpdate.Size = new Size(184, 16);
             this.labLastUpdate.TabIndex = 0;
             this.labLastUpdate.TextAlign = ContentAlignment.MiddleCenter;
             // 
@@ -557,7 +558,7 @@ namespace CALNOREN
             this.labLastUpdateText.Font = new Font(UiFontFamily, 9F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
             this.labLastUpdateText.Location = new Point(13, 88);
             this.labLastUpdateText.Name = "labLastUpdateText";
-            this.labLastUpdateText.Size = new Size(184, 14);
+            this.labLastUpdateText.Size = new Size(184, 16);
             this.labLastUpdateText.TabIndex = 0;
             this.labLastUpdateText.TextAlign = ContentAlignment.MiddleCenter;
             // 
@@ -566,7 +567,7 @@ namespace CALNOREN
             this.labVersion.ForeColor = Color.FromArgb(44, 143, 13);
             this.labVersion.Location = new Point(13, 63);
             this.labVersion.Name = "labVersion";
-            this.labVersion.Size = new Size(184, 14);
+            this.labVersion.Size = new Size(184, 16);
             this.labVersion.TabIndex = 0;
             this.labVersion.TextAlign = ContentAlignment.MiddleCenter;
             // 
@@ -575,7 +576,7 @@ namespace CALNOREN
             this.labVersionText.Font = new Font(UiFontFamily, 9F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
             this.labVersionText.Location = new Point(13, 38);
             this.labVersionText.Name = "labVersionText";
-            this.labVersionText.Size = new Size(184, 14);
+            this.labVersionText.Size = new Size(184, 16);
             this.labVersionText.TabIndex = 0;
             this.labVersionText.TextAlign = ContentAlignment.MiddleCenter;
             // 
@@ -584,7 +585,7 @@ namespace CALNOREN
             this.labNoNewVersion.Font = new Font(UiFontFamily, 9F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
             this.labNoNewVersion.Location = new Point(13, 13);
             this.labNoNewVersion.Name = "labNoNewVersion";
-            this.labNoNewVersion.Size = new Size(184, 14);
+            this.labNoNewVersion.Size = new Size(184, 16);
             this.labNoNewVersion.TabIndex = 0;
             this.labNoNewVersion.TextAlign = ContentAlignment.MiddleCenter;
             // 
