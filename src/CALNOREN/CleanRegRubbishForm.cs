@@ -108,8 +108,9 @@ namespace CALNOREN
             {
                 m_ScanResultView.Delete(0);
             }
-            // The file is named by the time to the minute plus ".reg". "hh" is the 12-hour clock.
-            string backupFileName = DateTime.Now.ToString("yyyyMMddhhmm") + ".reg";
+            // The file is named by the time to the minute plus ".reg", on the 24-hour clock so that
+            // restore-last, which takes the largest number, finds the newest.
+            string backupFileName = DateTime.Now.ToString("yyyyMMddHHmm") + ".reg";
             string backupFile = CMM.GetRegBackupPathInc + @"\" + backupFileName;
             regScanner.StarFixProblem(regKeyList, backupFile);
             CMM.IsBeingClean = false;

@@ -61,7 +61,11 @@ namespace CALNOREN.Tests
             kept["Selected"] = false;
             kept.EndEdit();
             int ticked = results.Cast<DataRowView>().Count(r => (bool)r["Selected"]);
-            string[] before = Directory.GetFiles(CMM.GetRegBackupPathInc);
+            // A clean's backup is named by the minute: earlier tests' backups are cleared first.
+            foreach (string file in Directory.GetFiles(CMM.GetRegBackupPathInc))
+                File.Delete(file);
+            int cleanedBefore;
+            int.TryParse(CMM.ReadOptionUser("RegistryClean", "CleanRegNum"), out cleanedBefore);
 
             CMM.RegisterUser = true;
             try
@@ -74,11 +78,11 @@ namespace CALNOREN.Tests
                 CMM.RegisterUser = false;
             }
 
-            Assert.Single(Directory.GetFiles(CMM.GetRegBackupPathInc).Except(before));
+            Assert.Single(Directory.GetFiles(CMM.GetRegBackupPathInc));
             using (RegistryKey run = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run"))
                 Assert.Null(run.GetValue("CalnorenBad"));
             Assert.True(Reg.Exists(Registry.CurrentUser, @"Software\CalnorenEmpty"));
-            Assert.Equal(ticked.ToString(), CMM.ReadOptionUser("RegistryClean", "CleanRegNum"));
+            Assert.Equal((cleanedBefore + ticked).ToString(), CMM.ReadOptionUser("RegistryClean", "CleanRegNum"));
 
             // Restore last, from the backup tab: the newest clean's backup goes back and is deleted.
             BackupUC backup = Ui.Field<BackupUC>(form, "backupUC1");
@@ -89,7 +93,7 @@ namespace CALNOREN.Tests
                 Ui.Click(restoreLast);
             using (RegistryKey run = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run"))
                 Assert.Equal(Reg.Missing + ".exe -silent", run.GetValue("CalnorenBad"));
-            Assert.Equal(before.Length, Directory.GetFiles(CMM.GetRegBackupPathInc).Length);
+            Assert.Empty(Directory.GetFiles(CMM.GetRegBackupPathInc));
             form.Dispose();
         }
 
