@@ -70,6 +70,24 @@ namespace CALNOREN.Tests
         }
 
         [Fact]
+        public void ABackupUnderOneKilobyteIsNotListedAndTheButtonWorksAgain()
+        {
+            foreach (string user in Registry.Users.GetSubKeyNames())
+                Reg.Remove(Registry.Users, user);
+            MainForm form = ScanTabTests.OpenMainForm();
+            BackupUC backup = Ui.Field<BackupUC>(form, "backupUC1");
+            Control button = Ui.Field<Control>(backup, "btnBackupRegFull");
+            using (Dialogs dialogs = new Dialogs(DialogResult.OK))
+            {
+                Ui.Click(button);
+                ScanTabTests.WaitFor(() => dialogs.Saw("MessageBoxForm"));
+            }
+            Assert.DoesNotContain(Rows(backup), r => r.m_IsBeingBackup);
+            Assert.True(button.Enabled);
+            form.Dispose();
+        }
+
+        [Fact]
         public void ARegisteredRestoreImportsTheBackupAndRemoveDeletesIt()
         {
             MainForm form = ScanTabTests.OpenMainForm();
