@@ -968,7 +968,6 @@ namespace CALNOREN
             return flag;
         }
 
-
         #region The items of the optimisation tab (OptimizUC calls Tag(bool) and getTag() by name)
         private const string DESKTOP = @"Control Panel\Desktop";
         private const string EXPLORER = @"Software\Microsoft\Windows\CurrentVersion\Explorer";
@@ -1091,10 +1090,12 @@ namespace CALNOREN
         {
             if (!isNewValue)
                 return false;
+            if (IsClean(strTag))
+                return true;
             string[] target = CleanTarget(strTag);
-            if (!IsClean(strTag) && target[1] == "*")
+            if (target[1] == "*")
                 CMM.DeleteFiles(target[0]);
-            else if (!IsClean(strTag))
+            else
                 foreach (string strFile in System.IO.Directory.GetFiles(target[0], target[1]))
                     CMM.DeleteFile(strFile);
             return IsClean(strTag);
