@@ -38,10 +38,12 @@ namespace CALNOREN.Tests
             {
                 Tick();
                 Assert.Equal(new[] { TaskPlanCenter.TaskType.RegScan, TaskPlanCenter.TaskType.RegBackup }, fired.ToArray());
+                // The clean starts only after the scan has finished and saved its time, so the
+                // wait is for its effect: the invalid Run entry gone.
                 ScanTabTests.WaitFor(() => Directory.GetFiles(CMM.GetRegBackupPathAll).Length > before.Length
-                    && CMM.ReadOptionUser("RegistryScan", "LastRegScanTime") != "" && !CMM.IsBeingScan && !CMM.IsBeingClean && !CMM.IsBeingBackup);
-                using (RegistryKey run = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run"))
-                    Assert.Null(run.GetValue("CalnorenBad"));
+                    && Registry.GetValue(@"HKEY_CURRENT_USER\Software\Microsoft\Windows\CurrentVersion\Run", "CalnorenBad", null) == null
+                    && !CMM.IsBeingScan && !CMM.IsBeingClean && !CMM.IsBeingBackup);
+                Assert.NotEqual("", CMM.ReadOptionUser("RegistryScan", "LastRegScanTime"));
                 Assert.NotEqual("", CMM.ReadOptionUser("RegistryBackup", "LastRegBackupTime"));
                 form.Dispose();
 
