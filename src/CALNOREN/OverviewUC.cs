@@ -410,6 +410,14 @@ namespace CALNOREN
             {
                 CheckAppUpdate(0);
             }
+            else
+            {
+                // The link works at once; a probe that finds the network checks quietly.
+                btnCheckUpdate.Enabled = true;
+                URLChecker clsURLChecker = new URLChecker();
+                clsURLChecker.Finished += delegate(bool bSuccess) { this.BeginInvoke(new URLChecker.FinishedDelegate(clsURLChecker_Finished), bSuccess); };
+                clsURLChecker.Check("");
+            }
         }
 
         #region Component Designer generated code

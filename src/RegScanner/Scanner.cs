@@ -976,7 +976,7 @@ namespace RegScanner
         }
 
 	    /// Method to read xml file
-	    /// @return true
+	    /// @return true when the file was read back into the registry
 	    /// @param strFilePath File path of the xml file
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool StarRestore(String strFilePath)
@@ -995,8 +995,6 @@ namespace RegScanner
             {
                 isRead = false;
             }
-
-            isRead = true;
 
             SysRestore.EndRestore(dwSeqNumber);
 

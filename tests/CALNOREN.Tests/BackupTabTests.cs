@@ -88,6 +88,33 @@ namespace CALNOREN.Tests
         }
 
         [Fact]
+        public void RestoreLastOfAnUnreadableBackupReportsFailureAndKeepsTheFile()
+        {
+            Ui.StartProgram();
+            // Registry-file text, not the XML a clean writes, named as the newest clean backup.
+            string file = CMM.GetRegBackupPathInc + "/999912312359.reg";
+            File.WriteAllText(file, "REGEDIT4\r\n\r\n[HKEY_CURRENT_USER\\Software\\CalnorenUnread]\r\n\"Name\"=\"x\"\r\n");
+            MainForm form = ScanTabTests.OpenMainForm();
+            BackupUC backup = Ui.Field<BackupUC>(form, "backupUC1");
+            Ui.Click(Ui.Field<TabButtonAdv>(form, "tabBackup"));
+            try
+            {
+                using (Dialogs dialogs = new Dialogs(DialogResult.Yes))
+                {
+                    Ui.Click(Ui.Field<Control>(backup, "btnRestoreLast"));
+                    Assert.Equal(Language.GetStringBackupUC("RstdiagMessage2"), dialogs.Messages.Last());
+                }
+                Assert.True(File.Exists(file));
+                Assert.False(Reg.Exists(Registry.CurrentUser, @"Software\CalnorenUnread"));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+            form.Dispose();
+        }
+
+        [Fact]
         public void ARegisteredRestoreImportsTheBackupAndRemoveDeletesIt()
         {
             MainForm form = ScanTabTests.OpenMainForm();

@@ -114,8 +114,10 @@ namespace CALNOREN.Tests
         [Fact]
         public void CheckForUpdateUnzipsANewerPackageAndWithNoServerGoesBackToTheVersion()
         {
+            // A fresh options file: the automatic check is off, and the link is usable after load.
             Ui.StartProgram();
-            Paras.AutoCheckUpdate = false;
+            File.Delete(CMM.GetProductApplicationDataPath + CO.FOLDER_REG + "/options.ini");
+            Assert.False(Paras.AutoCheckUpdate);
             string url;
             HttpListener server = Serve(out url);
             File.WriteAllText(CMM.GetAppUpdate + "Update.xml",
@@ -125,6 +127,7 @@ namespace CALNOREN.Tests
             MainForm form = ScanTabTests.OpenMainForm();
             OverviewUC overview = Overview(form);
             Control button = Ui.Field<Control>(overview, "btnCheckUpdate");
+            ScanTabTests.WaitFor(() => button.Enabled);
 
             using (Dialogs dialogs = new Dialogs(DialogResult.No))
             {

@@ -38,13 +38,13 @@ namespace CALNOREN.Tests
             {
                 Tick();
                 Assert.Equal(new[] { TaskPlanCenter.TaskType.RegScan, TaskPlanCenter.TaskType.RegBackup }, fired.ToArray());
-                // The clean starts only after the scan has finished and saved its time, so the
-                // wait is for its effect: the invalid Run entry gone.
+                // The wait is for what is asserted: the clean's effect (the invalid Run entry
+                // gone) and the two saved times, which callbacks queued by the workers write.
                 ScanTabTests.WaitFor(() => Directory.GetFiles(CMM.GetRegBackupPathAll).Length > before.Length
                     && Registry.GetValue(@"HKEY_CURRENT_USER\Software\Microsoft\Windows\CurrentVersion\Run", "CalnorenBad", null) == null
-                    && !CMM.IsBeingScan && !CMM.IsBeingClean && !CMM.IsBeingBackup);
-                Assert.NotEqual("", CMM.ReadOptionUser("RegistryScan", "LastRegScanTime"));
-                Assert.NotEqual("", CMM.ReadOptionUser("RegistryBackup", "LastRegBackupTime"));
+                    && !CMM.IsBeingScan && !CMM.IsBeingClean && !CMM.IsBeingBackup
+                    && CMM.ReadOptionUser("RegistryScan", "LastRegScanTime") != ""
+                    && CMM.ReadOptionUser("RegistryBackup", "LastRegBackupTime") != "");
                 form.Dispose();
 
                 // After a restart the scheduler counts from the runs just saved: nothing is due.

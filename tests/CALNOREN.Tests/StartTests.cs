@@ -1,3 +1,7 @@
+using System.Collections;
+using System.Globalization;
+using System.Linq;
+using System.Resources;
 using System.Windows.Forms;
 using Xunit;
 
@@ -25,6 +29,23 @@ namespace CALNOREN.Tests
                     Assert.Equal(other == name, Ui.Field<TabButtonAdv>(form, other).Checked);
             }
             form.Dispose();
+        }
+
+        [Fact]
+        public void TheEnglishTablesHoldPlainEnglishAndTheScheduleLabelsNameTheirTasks()
+        {
+            foreach (System.Type table in typeof(Language).Assembly.GetTypes().Where(t => t.Namespace == "CALNOREN.language.en"))
+            {
+                ResourceManager manager = (ResourceManager)table.GetProperty("ResourceManager").GetValue(null);
+                foreach (DictionaryEntry entry in manager.GetResourceSet(CultureInfo.InvariantCulture, true, true))
+                {
+                    string key = (string)entry.Key, value = (string)entry.Value;
+                    Assert.False(value.Any(c => c >= '\u2e80') || value.Contains("\\'"), table.Name + "." + key + ": " + value);
+                    Assert.False(value == key && (key.StartsWith("lab") || key.StartsWith("btn") || key.StartsWith("chk")), table.Name + "." + key);
+                }
+            }
+            Assert.Contains("clean", Language.GetStringOptionForm("chkAutoClean"));
+            Assert.Contains("backup", Language.GetStringOptionForm("chkAutoBackup"), System.StringComparison.OrdinalIgnoreCase);
         }
 
         [Fact]
