@@ -97,8 +97,8 @@ namespace CALNOREN
                 #region 回调
                 if (this.UpdateCleanState != null)
                 {
-                    // Raised on the worker thread, once per ticked row.
-                    this.UpdateCleanState();
+                    // Raised once per ticked row, on the UI thread: its handler sets controls.
+                    this.BeginInvoke(this.UpdateCleanState);
                 }
                 #endregion
             }

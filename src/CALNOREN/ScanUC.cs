@@ -317,13 +317,18 @@ namespace CALNOREN
             // The finally block below always resets this flag and the enabled state, even if the
             // scan ends in an exception.
             CMM.IsBeingScan = true;
-            Work(WorkState.Running);
 
-            m_StepWidth = 0;
-            SetStateStep(0);
-            
             try
             {
+                // Controls are set on the UI thread: the scan thread hands each update over. A
+                // stop aborts this thread, so the updates stand inside the try.
+                this.Invoke(new MethodInvoker(delegate
+                {
+                    Work(WorkState.Running);
+
+                    m_StepWidth = 0;
+                    SetStateStep(0);
+                }));
                 this.m_RegScaner = new Scanner();
                 this.m_RegScaner.FinishedScan += new Scanner.FinishedScanDelegate(m_RegScaner_FinishedScan);
                 this.m_RegScaner.UpdatePath += new Scanner.UpdateScannerPathDelegate(m_RegScaner_UpdatePath);
@@ -338,8 +343,7 @@ namespace CALNOREN
                 {
                     if (m_ScanItemCollection.CheckBoxScanList[i].Checked)
                     {
-                        m_ScanItemCollection.CheckBoxScanList[i].ShowWorkingImg();
-                        Application.DoEvents();
+                        this.Invoke(new MethodInvoker(m_ScanItemCollection.CheckBoxScanList[i].ShowWorkingImg));
 
                         m_StepTotal = 0;
 
@@ -369,9 +373,13 @@ namespace CALNOREN
             }
             finally
             {
-                scanItem1.Enabled = true;
-                chkSelectAll.Enabled = true;
-                Work(WorkState.Finished);
+                // Queued, not waited for: an aborted thread cannot wait here.
+                this.BeginInvoke(new MethodInvoker(delegate
+                {
+                    scanItem1.Enabled = true;
+                    chkSelectAll.Enabled = true;
+                    Work(WorkState.Finished);
+                }));
                 CMM.IsBeingScan = false;
             }
 
@@ -382,7 +390,7 @@ namespace CALNOREN
             //扫描完成时触发事件
             if (FinishScan != null)
             {
-                FinishScan(lastScanTime, Convert.ToInt32(m_RegScaner.GetItemNumTotal));
+                this.Invoke(FinishScan, lastScanTime, Convert.ToInt32(m_RegScaner.GetItemNumTotal));
             }
         }
         #endregion
@@ -415,6 +423,11 @@ namespace CALNOREN
 
         private void m_RegScaner_FinishedScan(RegScanner.Scanner clsScanner, RegScanner.Scanner.ScannerState scannerState)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new Scanner.FinishedScanDelegate(m_RegScaner_FinishedScan), clsScanner, scannerState);
+                return;
+            }
             CheckBoxScan currCheckBox = (CheckBoxScan)clsScanner.GetObjValue;
             // OriginalText was saved in OnLoad, so adding "[n]" here never piles up across scans.
             currCheckBox.Text = currCheckBox.OriginalText + "[" + clsScanner.GetItemNum.ToString() + "]";
@@ -435,9 +448,8 @@ namespace CALNOREN
         /// <param name="strPath"></param>
         private void m_RegScaner_UpdatePath(string strPath)
         {
-            Application.DoEvents();
             this.m_ScanningPath = "正在扫描 : " + strPath;
-            panScanning.Invalidate();
+            panScanning.BeginInvoke(new MethodInvoker(panScanning.Invalidate));
         }
         private void panScanning_Paint(object sender, PaintEventArgs e)
         {
@@ -470,6 +482,11 @@ namespace CALNOREN
         /// <param name="strValueName">值名称</param>
         private void m_RegScaner_InvalidKey(RegScanner.Scanner clsScanner, string strProblem, string strRegPath, string strBaseKey, string strSubKey, string strValueName)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new Scanner.InvalidKeyDelegate(m_RegScaner_InvalidKey), clsScanner, strProblem, strRegPath, strBaseKey, strSubKey, strValueName);
+                return;
+            }
             CheckBoxScan currCheckBox = (CheckBoxScan)clsScanner.GetObjValue;
             currCheckBox.Text = currCheckBox.OriginalText + "[" + clsScanner.GetItemNum.ToString() + "]";
             labTotalErrors.Text = clsScanner.GetItemNumTotal.ToString();

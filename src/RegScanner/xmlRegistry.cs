@@ -28,21 +28,27 @@ namespace RegScanner
             XmlDocument doc = new XmlDocument();
             XmlElement root = doc.CreateElement("Registry");
             doc.AppendChild(root);
+            // A value is deleted through its opened key, a key through its base key.
             List<Tuple<RegistryKey, string, string>> lstDelete = new List<Tuple<RegistryKey, string, string>>();
+            // Each key is opened once: Mono reads a key's whole file each time it is opened.
+            Dictionary<string, RegistryKey> dicOpened = new Dictionary<string, RegistryKey>();
             bool bResult = true;
             foreach (BadRegistryKey badKey in lstBadRegistryKey)
             {
                 for (int i = 0; i < badKey.Count; i++)
                 {
                     RegistryKey baseKey = GetBaseKey(badKey.BaseKeyList[i]);
-                    RegistryKey regKey = baseKey == null ? null : baseKey.OpenSubKey(badKey.SubKeyList[i]);
+                    string strPath = badKey.BaseKeyList[i] + "\\" + badKey.SubKeyList[i];
+                    RegistryKey regKey;
+                    if (!dicOpened.TryGetValue(strPath, out regKey))
+                        dicOpened[strPath] = regKey = baseKey == null ? null : baseKey.OpenSubKey(badKey.SubKeyList[i], true);
                     if (regKey == null)
                     {
                         bResult = false;
                         continue;
                     }
                     string strValueName = badKey.ValueNameList[i];
-                    bool bValue = Array.IndexOf(regKey.GetValueNames(), strValueName) >= 0;
+                    bool bValue = regKey.GetValue(strValueName) != null;
                     XmlElement entry = doc.CreateElement("Key");
                     entry.SetAttribute("Base", badKey.BaseKeyList[i]);
                     entry.SetAttribute("Path", badKey.SubKeyList[i]);
@@ -51,8 +57,7 @@ namespace RegScanner
                         WriteValue(entry, regKey, strValueName);
                     else
                         WriteKey(entry, regKey);
-                    regKey.Close();
-                    lstDelete.Add(Tuple.Create(baseKey, badKey.SubKeyList[i], bValue ? strValueName : null));
+                    lstDelete.Add(bValue ? Tuple.Create(regKey, "", strValueName) : Tuple.Create(baseKey, badKey.SubKeyList[i], (string)null));
                 }
             }
             Directory.CreateDirectory(Path.GetDirectoryName(strFile));
@@ -63,17 +68,19 @@ namespace RegScanner
                 try
                 {
                     if (item.Item3 == null)
-                    {
                         item.Item1.DeleteSubKeyTree(item.Item2);
-                        continue;
-                    }
-                    using (RegistryKey regKey = item.Item1.OpenSubKey(item.Item2, true))
-                        regKey.DeleteValue(item.Item3, false);
+                    else
+                        item.Item1.DeleteValue(item.Item3, false);
                 }
                 catch
                 {
                     bResult = false;
                 }
+            }
+            foreach (RegistryKey regKey in dicOpened.Values)
+            {
+                if (regKey != null)
+                    regKey.Close();
             }
             return bResult;
         }

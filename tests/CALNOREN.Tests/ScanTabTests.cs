@@ -98,6 +98,67 @@ namespace CALNOREN.Tests
         }
 
         [Fact]
+        public void AScanOfThousandsOfInvalidRunValuesFindsThemAllStopAsksFirstAndACleanRemovesThem()
+        {
+            const string Run = @"Software\Microsoft\Windows\CurrentVersion\Run";
+            using (RegistryKey run = Registry.CurrentUser.CreateSubKey(Run))
+            {
+                for (int i = 0; i < 20000; i++)
+                    run.SetValue("CalnorenMany" + i, "/opt/nowhere/g" + i + ".exe");
+            }
+            int thrown = 0;
+            ThreadExceptionEventHandler onError = delegate { thrown++; };
+            Application.ThreadException += onError;
+            MainForm form = OpenMainForm();
+            ScanUC scan = Ui.Field<ScanUC>(form, "scanUC1");
+            Ui.Click(Ui.Field<TabButtonAdv>(form, "tabScan"));
+            DataView results = Ui.Field<DataView>(scan, "m_ScanResultView");
+            Control start = Ui.Field<Control>(scan, "btnStartScan"), clean = Ui.Field<Control>(scan, "btnClean");
+            int finished = 0;
+            scan.FinishScan += delegate { finished++; };
+            try
+            {
+                // Stop, answered Yes: the scan ends without a result and the tab can scan again.
+                scan.btnStartScan_Click(null, null);
+                using (new Dialogs(DialogResult.Yes))
+                    Ui.Click(Ui.Field<Control>(scan, "btnStop"));
+                WaitFor(() => !CMM.IsBeingScan && start.Visible && Ui.Field<TabButtonAdv>(form, "tabOerview").Enabled);
+                Assert.Empty(results);
+                Assert.True(Ui.Field<Control>(scan, "scanItem1").Enabled);
+
+                // Stop, answered No: the scan goes on and finds every invalid value.
+                scan.btnStartScan_Click(null, null);
+                using (new Dialogs(DialogResult.No))
+                    Ui.Click(Ui.Field<Control>(scan, "btnStop"));
+                WaitFor(() => finished == 1 && !CMM.IsBeingScan && clean.Visible);
+                Assert.Equal(20000, results.Cast<DataRowView>().Count(r => ((string)r["FileName"]).StartsWith("CalnorenMany")));
+                Assert.Equal(results.Count.ToString(), Ui.Field<Control>(scan, "labTotalErrors").Text);
+                Assert.False(Ui.Field<Control>(scan, "panScanning").Visible);
+
+                // A registered clean of them all, from the clean form's worker thread.
+                CMM.RegisterUser = true;
+                scan.AutoCleanErrors = true;
+                Ui.Call(scan, "btnClean_Click", null, EventArgs.Empty);
+                using (RegistryKey run = Registry.CurrentUser.OpenSubKey(Run))
+                    Assert.DoesNotContain(run.GetValueNames(), n => n.StartsWith("CalnorenMany"));
+                Assert.Equal("0", Ui.Field<Control>(scan, "labTotalErrors").Text);
+                Application.DoEvents();
+                Assert.Equal(0, thrown);
+            }
+            finally
+            {
+                CMM.RegisterUser = false;
+                Application.ThreadException -= onError;
+                using (RegistryKey run = Registry.CurrentUser.CreateSubKey(Run))
+                {
+                    for (int i = 0; i < 20000; i++)
+                        run.DeleteValue("CalnorenMany" + i, false);
+                }
+            }
+            form.Dispose();
+        }
+
+        [Fact]
         public void TheDetailViewFiltersBySectionUnticksRowsAndOpensTheEditorAtTheKey()
         {
             MainForm form = OpenMainForm();
