@@ -774,6 +774,7 @@ namespace CALNOREN
             this.labAdvScan.LeftTextFont = new Font(UiFontFamily, 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this.labAdvScan.Location = new Point(126, 46);
             this.labAdvScan.Name = "labAdvScan";
+            this.labAdvScan.RightText = "";
             this.labAdvScan.RightTextColor = Color.Red;
             this.labAdvScan.RightTextFont = new Font(UiFontFamily, 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this.labAdvScan.Size = new Size(267, 21);
