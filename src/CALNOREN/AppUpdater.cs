@@ -27,6 +27,8 @@ namespace CALNOREN
         {
             if (m_Working)
                 return;
+            // Each check makes its own updater, so it runs once.
+            m_Working = true;
 
             m_WaitTime = iWaitTime;
             m_ThreadUpdate = new Thread(new ThreadStart(StartUpdate));
@@ -55,9 +57,13 @@ namespace CALNOREN
                 String strVersionUrl = m_MainSetLocal.Tables["Update"].DefaultView[0].Row["Url"].ToString();
                 String strServerXml = strVersionUrl + "/Update.xml";
 
-                //delete server xml
+                //delete server xml; a file that stays ends the check as failed
                 if (!CMM.DeleteFile(strServerXmlFile))
+                {
+                    if (Finished != null)
+                        Finished(false);
                     return;
+                }
 
                 //download server xml file; an unreachable server ends the check as failed
                 if (!DownloadFile(strServerXml, strServerXmlFile))
@@ -108,13 +114,16 @@ namespace CALNOREN
                 string m_PackageFolder = CMM.GetAppUpdate + "Package";
                 string m_PatchSetupFolder = CMM.GetAppUpdate + "Patch";
 
-                UnZipFiles(m_PackageFolder, m_PatchSetupFolder);
+                // A package that does not unpack ends the check as failed.
+                bool bUnzipped = UnZipFiles(m_PackageFolder, m_PatchSetupFolder);
                 if (Finished != null)
-                    Finished(true);
+                    Finished(bUnzipped);
 
             }
             catch
             {
+                if (Finished != null)
+                    Finished(false);
             }
         }
 
@@ -186,19 +195,21 @@ namespace CALNOREN
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void UnZipFiles(String strSourcePath, String strTargetPath)
+        private bool UnZipFiles(String strSourcePath, String strTargetPath)
         {
             //遍历原文件夹, 解压每个文件
             UnZipClass unzipClass = new UnZipClass();
             String[] files = Directory.GetFiles(strSourcePath);
+            bool bResult = false;
 
             foreach (String file in files)
             {       
                 if (file.IndexOf(".zip") > 0)
                 {
-                    unzipClass.UnZip(file, strTargetPath);
+                    bResult = unzipClass.UnZip(file, strTargetPath) || bResult;
                 }
             }
+            return bResult;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

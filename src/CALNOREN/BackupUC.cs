@@ -291,7 +291,8 @@ namespace CALNOREN
             CMM.IsBeingBackup = true;
             try
             {
-                Work(WorkState.Running);
+                // Controls belong to the UI thread: this worker hands each update over.
+                this.Invoke(new MethodInvoker(delegate { Work(WorkState.Running); }));
                 String strFullFileName;
                 String strFullDirectory = CMM.GetRegBackupPathAll;
                 if (Directory.Exists(strFullDirectory) == false)
@@ -300,10 +301,11 @@ namespace CALNOREN
                 // the backup time with new DateTime(long).
                 strFullFileName = DateTime.Now.Ticks.ToString();
                 strFullFileName = strFullDirectory + SConfig.UserRegEdit + strFullFileName + SConfig.RegFileExtension;
-                String strCommand = "REGEDIT /A " + strFullFileName + " HKEY_USERS";
-                this.Cursor = Cursors.WaitCursor;
+                // The file is quoted: the data folder may hold spaces.
+                String strCommand = "REGEDIT /A \"" + strFullFileName + "\" HKEY_USERS";
+                this.Invoke(new MethodInvoker(delegate { this.Cursor = Cursors.WaitCursor; }));
                 CMM.RunSystemCommand(strCommand, false);
-                this.Cursor = Cursors.Default;
+                this.Invoke(new MethodInvoker(delegate { this.Cursor = Cursors.Default; }));
                 // Control updates from this worker are queued onto the UI thread.
                 this.BeginInvoke(new MethodInvoker(delegate()
                 {
@@ -356,7 +358,7 @@ namespace CALNOREN
             catch { }
             finally
             {
-                Work(WorkState.Finished);
+                this.BeginInvoke(new MethodInvoker(delegate { Work(WorkState.Finished); }));
                 CMM.IsBeingBackup = false;
             }
         }
@@ -444,26 +446,44 @@ namespace CALNOREN
 
         private void RestoreRegeditStart(Object obj)
         {
+            // Set only when the import ran and regedit reported no error.
+            bool bRestored = false;
             try
             {
-                this.Enabled = false;
+                // Controls belong to the UI thread: this worker hands each update over.
+                this.Invoke(new MethodInvoker(delegate
+                {
+                    this.Enabled = false;
+                    Work(WorkState.Running);
+                    this.Cursor = Cursors.WaitCursor;
+                }));
                 String strBackFullFileName = obj.ToString();
-                Work(WorkState.Running);
-                // /s imports the file without regedit's confirmation prompt.
-                String strCommand = "REGEDIT /s " + strBackFullFileName + SConfig.REGEDITHILITE;
-                this.Cursor = Cursors.WaitCursor;
-                CMM.RunCommandWithHidden(SConfig.REGEDITHIN, strCommand);
+                // /s imports the file without regedit's confirmation prompt. The file is quoted:
+                // the data folder may hold spaces.
+                String strCommand = "REGEDIT /s \"" + strBackFullFileName + "\"" + SConfig.REGEDITHILITE;
+                bRestored = CMM.RunCommandWithHidden(SConfig.REGEDITHIN, strCommand);
             }
             catch { }
             finally
             {
-                this.Enabled = true;
-                this.Cursor = Cursors.Default;
-                Work(WorkState.Finished);
-                SM.ShowInfo(Language.GetStringBackupUC("RestoreSuccDo"));
-                // The format string receives one argument, the time the restore finished.
-                string strFormat = Language.GetStringBackupUC("lbLastBackupTime");
-                this.SetBackupItemInfo(obj.ToString(), String.Format(strFormat, DateTime.Now.ToString()));
+                this.Invoke(new MethodInvoker(delegate
+                {
+                    this.Enabled = true;
+                    this.Cursor = Cursors.Default;
+                    Work(WorkState.Finished);
+                    if (bRestored)
+                    {
+                        SM.ShowInfo(Language.GetStringBackupUC("RestoreSuccDo"));
+                        // The format string receives one argument, the time the restore finished.
+                        string strFormat = Language.GetStringBackupUC("lbLastBackupTime");
+                        this.SetBackupItemInfo(obj.ToString(), String.Format(strFormat, DateTime.Now.ToString()));
+                    }
+                    else
+                    {
+                        SM.ShowInfo(Language.GetStringBackupUC("RestoreFailDo"));
+                        this.SetBackupItemInfo(obj.ToString(), Language.GetStringBackupUC("RestoreFailDo"));
+                    }
+                }));
             }
         }
 

@@ -66,10 +66,10 @@ namespace CALNOREN
             // The extra 1 on Y draws the text one pixel lower.
             int iX = this.Width / 2 - Convert.ToInt32(sfText.Width / 2);
             int iY = this.Height / 2 - Convert.ToInt32(sfText.Height / 2);
-            graphics.DrawString(this.m_Text, this.m_TextFont, objText, (float)iX, (float)(iY + 1));
-            // The base call comes after the text is drawn, so Paint subscribers draw after it and
-            // on top of it.
+            // The base call draws Image and raises Paint; the text is drawn after it, on top of the
+            // image.
             base.OnPaint(pe);
+            graphics.DrawString(this.m_Text, this.m_TextFont, objText, (float)iX, (float)(iY + 1));
         }
         /// <summary>
         /// 重写控件的可用属性
@@ -182,11 +182,12 @@ namespace CALNOREN
         /// </summary>
         /// <param name="e"></param>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void ButtonAdv_MouseUp(ButtonAdv sender, MouseEventArgs e)
+        private void ButtonAdv_MouseUp(object sender, MouseEventArgs e)
         {
       
-            // This handler runs only as a subscriber to MouseUp, and that subscription is made
-            // only by the EnabledMouseUp setter. It is not an override.
+            // This handler runs only as a subscriber to the inherited MouseUp, and that
+            // subscription is made only by the EnabledMouseUp setter. It is not an override; it
+            // raises this class's MouseUp for its subscribers.
             if (this.m_MouseUpImg != null)
             {
                 if (this.m_IsBackGroundImg == true)
@@ -366,6 +367,7 @@ namespace CALNOREN
                 this.m_TextForeColor = value;//将修改的颜色值赋给文本的颜色;
                 // Builds a new brush for the new colour. OnPaint always reads m_BrushText, so the
                 // change shows on the next repaint.
+                this.m_BrushText.Dispose();
                 this.m_BrushText = new SolidBrush(this.m_TextForeColor);//设置文本颜色;
                 this.Invalidate();//使控件无效，调用OnPaint方法绘图;
             }
@@ -442,14 +444,25 @@ namespace CALNOREN
             set
             {
                 this.m_EnabledMouseUp = value;
+                // False detaches the handler, and true attaches it once. The field's initial
+                // value of true attaches nothing, so ButtonAdv_MouseUp is not attached until this
+                // setter runs.
+                base.MouseUp -= new MouseEventHandler(this.ButtonAdv_MouseUp);
                 if (this.m_EnabledMouseUp == true)
                 {
-                    // Every assignment of true adds one more subscription. The field's initial
-                    // value of true adds none, so ButtonAdv_MouseUp is not attached until this
-                    // setter runs.
-                    this.MouseUp += new MouseUpDelegate(this.ButtonAdv_MouseUp);
+                    base.MouseUp += new MouseEventHandler(this.ButtonAdv_MouseUp);
                 }
             }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                this.m_BrushText.Dispose();
+                this.m_BrushDisabledText.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
         /// <summary>

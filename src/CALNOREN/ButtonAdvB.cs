@@ -87,6 +87,8 @@ namespace CALNOREN
             // top. For a 100x30 control, the left half-ellipse spans x 0..30 and the right one
             // starts at x 70.
             Graphics g = e.Graphics;
+            // The corners take the BackColor in effect now, which may come from the parent.
+            ((SolidBrush)m_BrushRectangle).Color = this.BackColor;
             g.DrawRectangle(m_PenBorder, 0, 0, this.Width - 1, this.Height - 1);
             g.FillRectangle(m_BrushFill, 1, 1, this.Width - 2, this.Height - 2);
             // Clears the left corner strip, Height / 2 - 2 pixels wide (13 for a height of 30), so
@@ -162,6 +164,8 @@ namespace CALNOREN
             set
             {
                 m_ColorBorderMouseLeave = value;
+                // The idle border takes the new colour at once; hover and press set their own.
+                m_PenBorder.Color = value;
                 this.Invalidate(); // Refresh control
             }
 
@@ -329,8 +333,8 @@ namespace CALNOREN
             set
             {
                 m_EnabledMouseUp = value;
-                // The handler is attached each time true is assigned, so repeated assignments add
-                // it more than once. Assigning false does not detach it.
+                // False detaches the handler, and true attaches it once.
+                this.MouseUp -= new MouseEventHandler(ButtonAdvB_MouseUp);
                 if (m_EnabledMouseUp)
                 {
                     this.MouseUp += new MouseEventHandler(ButtonAdvB_MouseUp);

@@ -77,10 +77,10 @@ namespace CALNOREN
             set
             {
                 this.m_EnabledMouseUp = value;
+                // False detaches the handler, and true attaches it once.
+                this.MouseUp -= new MouseEventHandler(this.ButtonLabel_MouseUp);
                 if (this.m_EnabledMouseUp)
                 {
-                    // Each assignment of true adds another subscription, and false neither adds
-                    // nor removes one, so the mouse-up colour stays active once true has been set.
                     this.MouseUp += new MouseEventHandler(this.ButtonLabel_MouseUp);
                 }
             }

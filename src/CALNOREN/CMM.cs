@@ -142,7 +142,7 @@ namespace CALNOREN
         /// responding meanwhile.
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        public static void RunCommandWithHidden(string strExeFileName, string Arguments)
+        public static bool RunCommandWithHidden(string strExeFileName, string Arguments)
         {
             System.Diagnostics.Process proc = new System.Diagnostics.Process();
             proc.StartInfo.FileName = strExeFileName;
@@ -152,6 +152,8 @@ namespace CALNOREN
             proc.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
             proc.Start();
             proc.WaitForExit();
+            // True when the program ended without an error code.
+            return proc.ExitCode == 0;
         }
     
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
@@ -204,6 +206,7 @@ namespace CALNOREN
                                 break;
                             }
                         }
+                        sReader.Close();
                         // When the file exists but has no line for this product, the failure text
                         // is returned and cached.
                         if (!usefulLogFind)
@@ -246,6 +249,7 @@ namespace CALNOREN
                                 break;
                             }
                         }
+                        sReader.Close();
                         if (!usefulLogFind)
                         {
                             strValue = CO.UPDATE_FAILED;

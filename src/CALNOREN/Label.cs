@@ -74,6 +74,7 @@ namespace CALNOREN
                     offX = (Width - sizeStr.Width) / 2;
                     break;
                 case ContentAlignment.TopRight:
+                    offX = Width - sizeStr.Width;
                     break;
                 case ContentAlignment.MiddleLeft:
                     offY = (Height - sizeStr.Height) / 2;
@@ -89,10 +90,15 @@ namespace CALNOREN
                     offY = (Height - sizeStr.Height) / 2;
                     break;
                 case ContentAlignment.BottomLeft:
+                    offY = Height - sizeStr.Height;
                     break;
                 case ContentAlignment.BottomCenter:
+                    offX = (Width - sizeStr.Width) / 2;
+                    offY = Height - sizeStr.Height;
                     break;
                 case ContentAlignment.BottomRight:
+                    offX = Width - sizeStr.Width;
+                    offY = Height - sizeStr.Height;
                     break;
                 default:
                     break;
@@ -130,6 +136,13 @@ namespace CALNOREN
         {
             using (Graphics graph = CreateGraphics())
                 return Size.Ceiling(graph.MeasureString(Text, Font));
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                m_SolidBrush.Dispose();
+            base.Dispose(disposing);
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]

@@ -446,6 +446,7 @@ namespace CALNOREN
             // show both.
             RegisterForm form = new RegisterForm(iCleanNum, optimizUC1.NeedOptimizeNum);
             form.ShowDialog();
+            form.Dispose();
         }
 
         private void TabControl_WorkAction(UserControlTab.WorkState eWorkState)
@@ -609,17 +610,20 @@ namespace CALNOREN
             // form.
             if (CMM.RegisterUser)
             {
-                new RegisterInfoForm().ShowDialog();
+                using (RegisterInfoForm form = new RegisterInfoForm())
+                    form.ShowDialog();
             }
             else
             {
-                new RegisterForm().ShowDialog();
+                using (RegisterForm form = new RegisterForm())
+                    form.ShowDialog();
             }
         }
 
         private void btnSetting_Click(object sender, EventArgs e)
         {
-            new OptionForm().ShowDialog(this);
+            using (OptionForm form = new OptionForm())
+                form.ShowDialog(this);
         }
 
         private void MainForm_Paint(object sender, PaintEventArgs e)
@@ -628,7 +632,8 @@ namespace CALNOREN
             // follows any change to the logo resource without a layout change.
             Graphics g = e.Graphics;
             g.CompositingQuality = CompositingQuality.HighQuality;
-            g.DrawImage(Properties.Resources.logo, 38, 7, Properties.Resources.logo.Width, Properties.Resources.logo.Height);
+            using (Bitmap logo = Properties.Resources.logo)
+                g.DrawImage(logo, 38, 7, logo.Width, logo.Height);
         }
 
         void btnHelp_Click(object sender, EventArgs e)

@@ -117,7 +117,7 @@ namespace CALNOREN
             }
             try
             {
-                return regKey.OpenSubKey(strPath, true);
+                return regKey.OpenSubKey(strPath);
             }
             catch
             {

@@ -416,7 +416,8 @@ namespace CALNOREN
         {
             try
             {
-                Work(WorkState.Running);
+                // Controls belong to the UI thread: this worker hands each update over.
+                this.Invoke(new MethodInvoker(delegate { Work(WorkState.Running); }));
                 //是否优化
                 bool bolOptimize = (bool)objOptimize;
                 // 声明对象
@@ -435,7 +436,7 @@ namespace CALNOREN
                 object objCls = Activator.CreateInstance(t);
 
                 // 开始循环更新优化项
-                this.lvOptimizationList.BeginUpdate();
+                this.Invoke(new MethodInvoker(this.lvOptimizationList.BeginUpdate));
 
                 // 枚举每一个优化项
                 foreach (ListViewItem lvItem in this.lvOptimizationList.Items)
@@ -450,51 +451,73 @@ namespace CALNOREN
                         // 获取方法
                         md = t.GetMethod(strMdName);
 
-                        // 调用方法
-                        bolReturn = (bool)md.Invoke(objCls, new object[] { bolOptimize });
-
-                        if (bolReturn == true)
+                        // 调用方法; an item whose method throws counts as failed, and the others
+                        // still run
+                        try
                         {
-                            // A successful apply lowers the pending count and a successful undo
-                            // raises it; failed calls leave the count unchanged.
-                            this.SetOptNum(!bolOptimize);
+                            bolReturn = (bool)md.Invoke(objCls, new object[] { bolOptimize });
+                        }
+                        catch (System.Reflection.TargetInvocationException)
+                        {
+                            bolReturn = false;
                         }
 
-                        // 更新列表显示
-                        this.UpDateListView(this.lvOptimizationList, lvItem, bolReturn, bolOptimize);
+                        this.Invoke(new MethodInvoker(delegate
+                        {
+                            if (bolReturn == true)
+                            {
+                                // A successful apply lowers the pending count and a successful undo
+                                // raises it; failed calls leave the count unchanged.
+                                this.SetOptNum(!bolOptimize);
+                            }
+
+                            // 更新列表显示
+                            this.UpDateListView(this.lvOptimizationList, lvItem, bolReturn, bolOptimize);
+                        }));
                     }
                 }
                 
-                // 更新完成
-                this.lvOptimizationList.EndUpdate();
-
-
-                // 通知主窗体更新优化图标状态
-                if (UpdateOptimizeState != null)
+                this.Invoke(new MethodInvoker(delegate
                 {
-                    // 如果为优化，说明优化完成，那么优化图标状态程序非优化状态
-                    if (bolOptimize == true)
+                    // 更新完成
+                    this.lvOptimizationList.EndUpdate();
+
+
+                    // 通知主窗体更新优化图标状态
+                    if (UpdateOptimizeState != null)
                     {
-                        // The time is stamped only after an apply run, never after an undo, and
-                        // only when a listener is attached to the event.
-                        this.m_LastOptimizeTime = System.DateTime.Now.ToString();
-                        this.labLastOptimizeTime.Text = this.m_LastOptimizeTime;
-                        // False tells the listener nothing is pending any more, regardless of how
-                        // many items failed.
-                        UpdateOptimizeState(false);
+                        // 如果为优化，说明优化完成，那么优化图标状态程序非优化状态
+                        if (bolOptimize == true)
+                        {
+                            // The time is stamped only after an apply run, never after an undo, and
+                            // only when a listener is attached to the event.
+                            this.m_LastOptimizeTime = System.DateTime.Now.ToString();
+                            this.labLastOptimizeTime.Text = this.m_LastOptimizeTime;
+                            // False tells the listener nothing is pending any more, regardless of how
+                            // many items failed.
+                            UpdateOptimizeState(false);
+                        }
+                        else
+                        {
+                            // After an undo, the restored items are pending again.
+                            UpdateOptimizeState(m_NeedOptimizeNum > 0);
+                        }
                     }
-                }
+                }));
             }
             catch { 
                 
             }
             finally
             {
-                //重新启用按钮
-                this.btnOptimize.Enabled = this.btnRestore.Enabled = true;
+                this.Invoke(new MethodInvoker(delegate
+                {
+                    //重新启用按钮
+                    this.btnOptimize.Enabled = this.btnRestore.Enabled = true;
 
-                //取消控件锁定
-                Work(WorkState.Finished);
+                    //取消控件锁定
+                    Work(WorkState.Finished);
+                }));
             }
         }
         #endregion

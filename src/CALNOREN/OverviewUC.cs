@@ -333,7 +333,9 @@ namespace CALNOREN
                         {
                             // CloseApplication runs only if Check.exe started; if Start throws,
                             // the error is swallowed and the application stays open with the
-                            // progress state left as it was.
+                            // progress state left as it was. An updater left from before is
+                            // ended first, so the one started here runs.
+                            KillExtraApp("Check");
                             p.Start();
                             CloseApplication();
                         }
@@ -363,10 +365,9 @@ namespace CALNOREN
 
         private void CloseApplication()
         {
-            // Matching processes are killed before Application.Exit, because Exit only closes this
-            // process's own message loops.
+            // Another instance is killed before Application.Exit, because Exit only closes this
+            // process's own message loops; this one ends through Exit.
             KillExtraApp("CALNOREN");
-            KillExtraApp("Check");
 
             Application.Exit();
         }
@@ -378,10 +379,11 @@ namespace CALNOREN
             {
                 try
                 {
-                    // The name comparison ignores case. Only the first matching process is killed,
-                    // because the loop breaks after one Kill. Any exception for a single process
-                    // is swallowed and the scan moves on.
-                    if (tempProcess.ProcessName.Equals(strProcessName, StringComparison.CurrentCultureIgnoreCase))
+                    // The name comparison ignores case. Only the first matching process other than
+                    // this one is killed, because the loop breaks after one Kill. Any exception for
+                    // a single process is swallowed and the scan moves on.
+                    if (tempProcess.ProcessName.Equals(strProcessName, StringComparison.CurrentCultureIgnoreCase)
+                        && tempProcess.Id != Process.GetCurrentProcess().Id)
                     {
                         tempProcess.Kill();
                         break;

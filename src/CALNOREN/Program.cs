@@ -59,7 +59,8 @@ namespace CALNOREN
         static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
         {
             Exception error = (Exception)e.ExceptionObject;
-            AppearError(error.ToString());
+            // Sent before returning: the runtime ends the process when this handler returns.
+            StartError(error.ToString());
         }
 
         /// <summary>

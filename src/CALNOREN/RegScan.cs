@@ -231,13 +231,13 @@ namespace CALNOREN
             }
             catch
             {
+                // A scan or clean that threw is not reported as finished.
+                return;
             }
             {
                 string strLastScanTime = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 if (FinishScan != null)
                 {
-                    // Runs after the try block as well, so FinishScan is raised even when the scan
-                    // threw.
                     FinishScan(strLastScanTime, Convert.ToInt32(m_RegScaner.GetItemNumTotal));
                 }
             }
@@ -253,13 +253,13 @@ namespace CALNOREN
             List<RegScanner.BadRegistryKey> itemList = new List<RegScanner.BadRegistryKey>();
             // Only rows with Checked set are cleaned; InvalidKey always sets it, so this is every
             // found entry.
-            m_ScanResultView.RowFilter = "Checked=1";
+            m_ScanResultView.RowFilter = "Checked=True";
             foreach (DataRowView dr in m_ScanResultView)
             {
                 RegScanner.BadRegistryKey item = new RegScanner.BadRegistryKey();
                 itemList.Add(item);
-                item.Add(dr["RegistryPath"].ToString(),
-                    dr["ScanPath"].ToString(), dr["BaseKey"].ToString(),
+                item.Add(dr["ProblemDescription"].ToString(),
+                    dr["RegistryPath"].ToString(), dr["BaseKey"].ToString(),
                     dr["SubKey"].ToString(), dr["ValueName"].ToString());
             }
 
@@ -320,7 +320,7 @@ namespace CALNOREN
         public event UpdateBackupStateDelegate UpdateBackupState;
 
         /// <summary>
-        /// Exports HKLM\Software and HKCU with regedit into a file named by the current tick count,
+        /// Exports HKLM\Software and HKCU with regedit into files named by the current tick count,
         /// then reports the backup time.
         /// </summary>
         public void BackupRegFull()
@@ -338,8 +338,10 @@ namespace CALNOREN
             strBakRegFile = System.DateTime.Now.Ticks.ToString();
             strBakRegFile = strBakFullRegPath + @"\" + strBakRegFile + @".reg";
             // The paths are quoted because the data folder and the key names may contain spaces.
-            string strCmd = "regedit /e \"" + strBakRegFile + "\"" + @" ""HKEY_LOCAL_MACHINE\Software"" ""HKEY_CURRENT_USER""";
+            // regedit exports one key to a file, so the current user's hive has a file of its own.
+            string strCmd = "regedit /e \"" + strBakRegFile + "\"" + @" ""HKEY_LOCAL_MACHINE\Software""";
             CMM.RunSystemCommand(strCmd, false);
+            CMM.RunSystemCommand("regedit /e \"" + System.IO.Path.ChangeExtension(strBakRegFile, "HKCU.reg") + "\"" + @" ""HKEY_CURRENT_USER""", false);
 
             if (UpdateBackupState != null)
             {

@@ -18,10 +18,13 @@ namespace CALNOREN
         {
             // Stays null when the key or value is absent: GetValue then yields null, ToString
             // throws, and the empty catch leaves str unset. Any other failure also gives null.
+            // Binary data comes back as hex bytes, a multi-string as its lines.
             string str = null;
             try
             {
-                str = Microsoft.Win32.Registry.GetValue(reg._RegPath, reg._ValueName, null).ToString();
+                object value = Microsoft.Win32.Registry.GetValue(reg._RegPath, reg._ValueName, null);
+                str = value is byte[] ? BitConverter.ToString((byte[])value)
+                    : value is string[] ? string.Join(Environment.NewLine, (string[])value) : value.ToString();
             }
             catch
             {
@@ -35,9 +38,8 @@ namespace CALNOREN
             try
             {
                 RegistryKey tempKey = null;
-                // GetKey opens the key writable and creates it if missing, so even this read can
-                // create a key.
-                tempKey = GetKey(reg._RegPath);
+                // Opened read-only and not created: a missing key gives the fallback below.
+                tempKey = GetKey(reg._RegPath, false);
                 valueNames = new string[tempKey.GetValueNames().Length];
                 valueNames = tempKey.GetValueNames();
             }
@@ -57,7 +59,7 @@ namespace CALNOREN
             try
             {
                 RegistryKey tempKey = null;
-                tempKey = GetKey(reg._RegPath);
+                tempKey = GetKey(reg._RegPath, false);
                 subKeyNames = new string[tempKey.GetSubKeyNames().Length];
                 subKeyNames = tempKey.GetSubKeyNames();
             }
@@ -140,12 +142,13 @@ namespace CALNOREN
         {
             try
             {
-                // Strips "\" + SubKeyName so the path names the parent key. For example,
+                // Strips a trailing "\" + SubKeyName so the path names the parent key. For example,
                 // "HKEY_CURRENT_USER\Software\A" with SubKeyName "A" becomes
-                // "HKEY_CURRENT_USER\Software". Replace removes every occurrence, and the change
-                // is written back into reg, so the caller sees the shortened path afterwards.
-                reg._RegPath = reg._RegPath.Replace(@"\" + reg._SubKeyName, "");
-                RegistryKey tempKey = GetKey(reg._RegPath);
+                // "HKEY_CURRENT_USER\Software"; a path that names the parent stays as it is.
+                string strParent = reg._RegPath;
+                if (strParent.EndsWith(@"\" + reg._SubKeyName, StringComparison.OrdinalIgnoreCase))
+                    strParent = strParent.Substring(0, strParent.Length - reg._SubKeyName.Length - 1);
+                RegistryKey tempKey = GetKey(strParent);
                 // DeleteSubKey throws when the subkey has children of its own, so such a key gives
                 // false.
                 tempKey.DeleteSubKey(reg._SubKeyName,true);
@@ -183,10 +186,11 @@ namespace CALNOREN
         /// <param name="KeyPath">要打开的注册表路径</param>
         /// <returns>打开的注册表键</returns>
         /// <remarks>
-        /// 当指定目录不存在时,自动新建目录
+        /// 当指定目录不存在时,自动新建目录; for reading (bWritable false) it is opened read-only
+        /// and not created.
         /// </remarks>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public RegistryKey GetKey(string KeyPath)
+        public RegistryKey GetKey(string KeyPath, bool bWritable = true)
         {
             RegistryKey objResult = null;
             try
@@ -205,29 +209,29 @@ namespace CALNOREN
                 {
                     case @"HKEY_CLASSES_ROOT":
                         // Opens writable and falls back to creating the key, so a missing path is
-                        // always created under a known root.
-                        objResult = Registry.ClassesRoot.OpenSubKey(subName, true);
-                        if (objResult != null) break;
+                        // always created under a known root when writing.
+                        objResult = Registry.ClassesRoot.OpenSubKey(subName, bWritable);
+                        if (objResult != null || !bWritable) break;
                         objResult = Registry.ClassesRoot.CreateSubKey(subName);
                         break;
                     case @"HKEY_CURRENT_USER":
-                        objResult = Registry.CurrentUser.OpenSubKey(subName, true);
-                        if (objResult != null) break;
+                        objResult = Registry.CurrentUser.OpenSubKey(subName, bWritable);
+                        if (objResult != null || !bWritable) break;
                         objResult = Registry.CurrentUser.CreateSubKey(subName);
                         break;
                     case @"HKEY_LOCAL_MACHINE":
-                        objResult = Registry.LocalMachine.OpenSubKey(subName, true);
-                        if (objResult != null) break;
+                        objResult = Registry.LocalMachine.OpenSubKey(subName, bWritable);
+                        if (objResult != null || !bWritable) break;
                         objResult = Registry.LocalMachine.CreateSubKey(subName);
                         break;
                     case @"HKEY_USERS":
-                        objResult = Registry.Users.OpenSubKey(subName, true);
-                        if (objResult != null) break;
+                        objResult = Registry.Users.OpenSubKey(subName, bWritable);
+                        if (objResult != null || !bWritable) break;
                         objResult = Registry.Users.CreateSubKey(subName);
                         break;
                     case @"HKEY_CURRENT_CONFIG":
-                        objResult = Registry.CurrentConfig.OpenSubKey(subName, true);
-                        if (objResult != null) break;
+                        objResult = Registry.CurrentConfig.OpenSubKey(subName, bWritable);
+                        if (objResult != null || !bWritable) break;
                         objResult = Registry.CurrentConfig.CreateSubKey(subName);
                         break;
                     // For an unknown root the result is null, and callers that dereference it end

@@ -422,6 +422,7 @@ namespace CALNOREN
             // "GroupDownloadkey" marks the all-results entry. The selection handler matches this
             // exact string to clear the filter.
             item.OriginalText = "GroupDownloadkey";
+            item.Text = Language.GetStringScanUC("ListViewItem" + item.OriginalText);
             // The total is read before any category filter is applied, so this first entry counts
             // every row in the view as passed in.
             item.Text += " : " + m_ScanResultView.Count.ToString();

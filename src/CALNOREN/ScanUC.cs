@@ -369,7 +369,10 @@ namespace CALNOREN
             }
             catch
             { 
-
+                // A section that throws ends the scan as a stop does: the partial results are
+                // dropped and no finish is reported.
+                this.BeginInvoke(new MethodInvoker(this.BreakScanningState));
+                return;
             }
             finally
             {
@@ -468,8 +471,8 @@ namespace CALNOREN
             // The 326 px fill sits inside the 329 px frame drawn at x=50. At 50% the fill is 163
             // px wide.
             RectangleF rect = new RectangleF(51.5f, 3, m_ProgressPos * 326f / 100, 13.5f);
-            LinearGradientBrush myBrush = new LinearGradientBrush(rect, left, foreColor, mode);
-            g.FillRectangle(myBrush, rect);
+            using (LinearGradientBrush myBrush = new LinearGradientBrush(rect, left, foreColor, mode))
+                g.FillRectangle(myBrush, rect);
         }
 
         /// <summary>
@@ -772,8 +775,8 @@ namespace CALNOREN
             PointF pointf1 = new PointF(33 + m_StepWidth, 163);
             PointF pointf2 = new PointF(38 + m_StepWidth, (float)Math.Sqrt(3) * 5 + 163);
             PointF pointf3 = new PointF(43 + m_StepWidth, 163);
-            SolidBrush myBrush = new SolidBrush(Color.Brown);
-            g.FillPolygon(myBrush, new PointF[] { pointf1, pointf2, pointf3 });
+            using (SolidBrush myBrush = new SolidBrush(Color.Brown))
+                g.FillPolygon(myBrush, new PointF[] { pointf1, pointf2, pointf3 });
         }
         #endregion
 

@@ -13,8 +13,8 @@ namespace CALNOREN
     public class SysOptimizate
     {
         /// <summary>
-        /// Total physical memory as reported by GlobalMemoryStatus, captured once in the
-        /// constructor and read by XTWD_IoPageLockLimit to pick the lock limit.
+        /// Total physical memory in megabytes, from GlobalMemoryStatus's bytes, captured once in
+        /// the constructor and read by XTWD_IoPageLockLimit to pick the lock limit.
         /// </summary>
         private ulong m_MemorySize;
 
@@ -68,14 +68,14 @@ namespace CALNOREN
             {
                 SysOptimizate.MEMORY_INFO_X64 meminfo = new SysOptimizate.MEMORY_INFO_X64();
                 SysOptimizate.GlobalMemoryStatus(ref meminfo);
-                this.m_MemorySize = meminfo.dwTotalPhys;
+                this.m_MemorySize = meminfo.dwTotalPhys / (1024 * 1024);
             }
             else
             {
                 SysOptimizate.MEMORY_INFO meminfo = new SysOptimizate.MEMORY_INFO();
                 SysOptimizate.GlobalMemoryStatus(ref meminfo);
                 // Widened to ulong so both branches store the same field type.
-                this.m_MemorySize = (ulong)meminfo.dwTotalPhys;
+                this.m_MemorySize = (ulong)meminfo.dwTotalPhys / (1024 * 1024);
             }
         }
 
@@ -202,7 +202,7 @@ namespace CALNOREN
             // restoring.
             if (this.m_MemorySize >= 1024UL)
                 num = 131072;
-            else if (384UL <= this.m_MemorySize && this.m_MemorySize > 1024UL)
+            else if (384UL <= this.m_MemorySize && this.m_MemorySize < 1024UL)
                 num = 65536;
             else if (this.m_MemorySize == 256UL)
                 num = 32768;
@@ -250,7 +250,7 @@ namespace CALNOREN
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool XTWD_Win32PriorityControl(bool isNewValue)
         {
-            return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(5100), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(5230), (object)38, (object)38, RegistryValueKind.DWord);
+            return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(5100), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(5230), (object)38, (object)2, RegistryValueKind.DWord);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

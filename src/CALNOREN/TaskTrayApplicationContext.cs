@@ -121,8 +121,9 @@ namespace CALNOREN
 
                         CloseApplication();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        SM.ShowStop(ex.Message);
                     }
                 }));
             }
@@ -221,7 +222,7 @@ namespace CALNOREN
         private void CreateMenuItem(ContextMenuStrip cmsNotify, string strText, string strTag)
         {
             ToolStripMenuItem tsItem = null;
-            tsItem = new ToolStripMenuItem(strText);
+            tsItem = new ToolStripMenuItem(Language.GetStringCommon(strText));
             tsItem.Tag = strTag;
             cmsNotify.Items.Add(tsItem);
         }

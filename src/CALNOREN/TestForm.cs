@@ -144,9 +144,10 @@ namespace CALNOREN
         }
         private void EndConvertPDF(object obj)
         {
-            // This runs on a pool thread, so InvokeRequired reads true and the title is set from
-            // outside the UI thread.
-            this.Text = this.InvokeRequired.ToString();
+            // This runs on a pool thread, so InvokeRequired reads true; the title is set on the UI
+            // thread.
+            bool bInvokeRequired = this.InvokeRequired;
+            this.BeginInvoke(new MethodInvoker(delegate { this.Text = bInvokeRequired.ToString(); }));
         }
     }
 }

@@ -19,8 +19,7 @@ namespace CALNOREN
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool UnZip(string strSoures, string strTarget)
         {
-            // Set true once any entry is reached, even if that entry failed or was skipped, so
-            // true does not prove a file was written.
+            // Set true once an entry's file is written.
             bool _result = false;
             string PasswordWrite1 = "979253dv7qlfd1z93s43wuomaqgch";
 
@@ -73,8 +72,9 @@ namespace CALNOREN
                                 // only in the central directory, not in the local header the
                                 // stream reads.
                                 zipFile = new ZipFile(strSoures);
-                                // Overwrites an existing file. If the parent folder does not
-                                // exist, this throws and the catch below skips the entry.
+                                // Overwrites an existing file. An archive need not list the
+                                // folders of its files, so the parent folder is made first.
+                                Directory.CreateDirectory(Path.GetDirectoryName(path));
                                 streamWriter = File.Create(path);
                                 int size = 2048;
                                 byte[] data = new byte[2048];
@@ -100,6 +100,7 @@ namespace CALNOREN
                                     streamWriter.Close();
                                     streamWriter.Dispose();
                                 }
+                                _result = true;
 
                                 // Times are set after the writer is closed; writing afterwards
                                 // would reset the last write time.
@@ -117,7 +118,6 @@ namespace CALNOREN
                             //什么都不做
 
                         }
-                        _result = true;
                     }
                 }
                 catch

@@ -73,12 +73,16 @@ namespace RegScanner
                                         continue;
                                     }
                                     // Without a '%' the string is tried as a file name under
-                                    // system32. A hit accepts the entry. A miss is recorded and
-                                    // then falls through, so the same key can also be recorded as
+                                    // system32, then as a command line with a full path. A hit
+                                    // accepts the entry. A miss is recorded and then falls through,
+                                    // so the same key can also be recorded as
                                     // NotExistingUninstallers.
                                     if (progInfo.UninstallString.IndexOf("%") < 0)
                                     {
-                                        if (!File.Exists(CALNOREN.CMM.GetSystem32Path + "\\" + progInfo.UninstallString))
+                                        string strFile, strArgs;
+                                        if (!File.Exists(CALNOREN.CMM.GetSystem32Path + "\\" + progInfo.UninstallString)
+                                            && !Utils.ExtractArguments(progInfo.UninstallString, out strFile, out strArgs)
+                                            && !Utils.ExtractArguments2(progInfo.UninstallString, out strFile, out strArgs))
                                         {
                                             StoreInvalidKey("Application.NoPathUninstallers", subKey.ToString(), "File not found");
                                         }
@@ -145,11 +149,12 @@ namespace RegScanner
                     }
                 }
 
+                regKey.Close();
+
                 //check the invalid keys under ARP cache
                 checkARPCache(Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\App Management\ARPCache"));
-                // The per-user Uninstall subkeys are kept only when a same-named subkey exists
-                // under the machine-wide Uninstall key.
-                checkARPCache(Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Uninstall"));
+                // The per-user ARP cache: its entries may belong to per-user programs as well.
+                checkARPCache(Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\App Management\ARPCache"));
             }
             catch (Exception ex)
             {
@@ -173,8 +178,10 @@ namespace RegScanner
 
             foreach (string subKeyName in regKey.GetSubKeyNames())
             {
-                // Registry paths are case-insensitive, so "windows" matches the Windows key.
-                if (OperateReg.OpenSubKey(OperateReg.RegType.LocalMachine, @"SOFTWARE\Microsoft\windows\CurrentVersion\Uninstall\" + subKeyName) == null)
+                // Registry paths are case-insensitive, so "windows" matches the Windows key. An
+                // entry is kept when the machine's or the user's Uninstall key holds its program.
+                if (OperateReg.OpenSubKey(OperateReg.RegType.LocalMachine, @"SOFTWARE\Microsoft\windows\CurrentVersion\Uninstall\" + subKeyName) == null
+                    && OperateReg.OpenSubKey(OperateReg.RegType.CurrentUser, @"Software\Microsoft\Windows\CurrentVersion\Uninstall\" + subKeyName) == null)
                 {
                     StoreInvalidKey("Application.ARPCache", string.Format(@"{0}\{1}", regKey.Name, subKeyName));
                 }

@@ -74,10 +74,13 @@ namespace RegScanner
         {
             foreach (string strSubKeyName in arrSubKeyNames)
             {
-                if (IsEmptyRegistryKey(OperateReg.OpenSubKey(baseRegKey, strSubKeyName)))
+                RegistryKey regSubKey = OperateReg.OpenSubKey(baseRegKey, strSubKeyName);
+                if (IsEmptyRegistryKey(regSubKey))
                 {
                     StoreInvalidKey("应用程序使用的已丢失/无效的注册表项", baseRegKey.Name + @"\" + strSubKeyName);
                 }
+                if (regSubKey != null)
+                    regSubKey.Close();
             }
             // Closes the base key after its subkeys are scanned, so each base key is used for one
             // scan only. A Wow6432Node key that is missing comes here as null with no subkeys.

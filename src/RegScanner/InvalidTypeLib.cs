@@ -217,13 +217,13 @@ namespace RegScanner
 								&& !m_lstLocalMachineTypeLib.Contains(sSubKey)))
 							{
 								StoreInvalidKey("ScanInvalidRootInterface",
-									rkeyInterface.Name + @"\Typelib\" + sVal );
+									rkeyInterface.Name + @"\" + sVal );
 							}
 						}
 						else
 						{
 							StoreInvalidKey("ScanInvalidRootInterface",
-									rkeyInterface.Name + sVal);
+									rkeyInterface.Name + @"\" + sVal);
 						}
 
 					}

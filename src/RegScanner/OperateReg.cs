@@ -106,10 +106,8 @@ namespace RegScanner
             }
             try
             {
-                // This overload opens the subkey writable even though its name matches the
-                // read-only one, so a caller without write rights gets null where a read-only open
-                // would have succeeded.
-                return regKey.OpenSubKey(strPath, true);
+                // Read-only, like the other OpenSubKey overload: reading needs no write rights.
+                return regKey.OpenSubKey(strPath);
             }
             catch
             {

@@ -140,9 +140,10 @@ namespace RegScanner
 
                     if (!strKeyItem.Substring(0, 1).Equals("."))
                     {
-                        // This break ends the whole second pass at the first name without a
-                        // leading dot. Only dot names that come before it are checked.
-                        break;
+                        // Names without a leading dot are passed over. The names need not come
+                        // sorted (Mono lists them in directory order), so the pass goes on.
+                        rkKey.Close();
+                        continue;
                     }
                     bool bInflag = false;
                     if (!string.IsNullOrEmpty(strTarget))
@@ -159,7 +160,8 @@ namespace RegScanner
                         {
                             if ((strTarget.Split('\\')[0].Equals("ms-help://")) == false)
                             {
-                                if ((rkKey.GetValueNames().Length == 0) && (rkKey.GetSubKeyNames().Length == 0))
+                                // The default value naming the missing type is the only value.
+                                if ((rkKey.GetValueNames().Length <= 1) && (rkKey.GetSubKeyNames().Length == 0))
                                 {
                                     StoreInvalidKey(ErrCatory.RegDel.ToString(), rkKey.Name, "");
                                 }
@@ -183,7 +185,7 @@ namespace RegScanner
                                 else
                                 {
                                     bool bflag = false;
-                                    foreach (string ss in rkKey.GetValueNames())
+                                    foreach (string ss in rkKey.GetSubKeyNames())
                                     {
                                         RegistryKey rkSubKey = rkKey.OpenSubKey(ss);
                                         if (rkSubKey != null)

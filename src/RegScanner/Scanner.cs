@@ -442,10 +442,11 @@ namespace RegScanner
         {
             try
             {
-                // Abort is issued only when ThreadState is exactly Running. A worker that is
-                // sleeping, waiting or blocked in a registry call reports another state and is
-                // left alone, and any exception from the check or the abort is swallowed.
-                if (m_MainThread != null && m_MainThread.ThreadState == ThreadState.Running)
+                // Abort is issued only when the worker is running; Start makes it a background
+                // thread, which its state also reports. A worker that is sleeping or waiting
+                // reports another state and is left alone, and any exception from the check or
+                // the abort is swallowed.
+                if (m_MainThread != null && (m_MainThread.ThreadState & ~ThreadState.Background) == ThreadState.Running)
                 {
                     m_MainThread.Abort(); // force to kill this scan
                 }
@@ -463,7 +464,7 @@ namespace RegScanner
             {
                 // This uses the same condition and the same Abort as Stop(). The thread is ended,
                 // not suspended, so a later scan needs a fresh Start().
-                if (m_MainThread != null && m_MainThread.ThreadState == ThreadState.Running)
+                if (m_MainThread != null && (m_MainThread.ThreadState & ~ThreadState.Background) == ThreadState.Running)
                 {
                     m_MainThread.Abort(); // force to kill this scan
                 }
@@ -633,9 +634,9 @@ namespace RegScanner
             }
             catch
             {
-                // The catch checks the stored worker thread before anything else, so FinishedScan
-                // is raised from this point only when that thread is no longer alive.
-                if (m_MainThread.IsAlive)
+                // The catch runs on the worker itself, which is not aborted again here, so Error is
+                // reported. Another thread is aborted if alive.
+                if (m_MainThread.IsAlive && m_MainThread != Thread.CurrentThread)
                 {
                     m_MainThread.Abort(); // force to kill me.
                 }
@@ -649,8 +650,8 @@ namespace RegScanner
             #endregion
 
             // This is reached only when the try or catch completes normally. A
-            // ThreadAbortException raised inside them is rethrown by the runtime at the end of the
-            // catch, which skips this line.
+            // ThreadAbortException raised inside them (a Stop) is rethrown by the runtime at the
+            // end of the catch, which skips this line.
             Thread.EndCriticalRegion();
         }
 
@@ -667,14 +668,14 @@ namespace RegScanner
         }
 
         /// <summary>
-        /// This forwarder calls StartScanPath without a null check, as do the other per-section
-        /// forwarders except clsACObject_StartScanPath. A StartScanPath subscriber must be attached
-        /// before scanning, or a NullReferenceException ends the scan with Error.
+        /// This forwarder, like the other per-section forwarders, passes StartScanPath on only when
+        /// a subscriber is attached.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsFilesTypes_StartScanPath(int iTotal)
         {
-            m_StartScanPathHandler(iTotal);
+            if (m_StartScanPathHandler != null)
+                m_StartScanPathHandler(iTotal);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -690,7 +691,8 @@ namespace RegScanner
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsMUICache_StartScanPath(int iTotal)
         {
-            m_StartScanPathHandler(iTotal);
+            if (m_StartScanPathHandler != null)
+                m_StartScanPathHandler(iTotal);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -706,7 +708,8 @@ namespace RegScanner
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsUserTrace_StartScanPath(int iTotal)
         {
-            m_StartScanPathHandler(iTotal);
+            if (m_StartScanPathHandler != null)
+                m_StartScanPathHandler(iTotal);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -722,7 +725,8 @@ namespace RegScanner
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsEmptyReistryKey_StartScanPath(int iTotal)
         {
-            m_StartScanPathHandler(iTotal);
+            if (m_StartScanPathHandler != null)
+                m_StartScanPathHandler(iTotal);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -738,7 +742,8 @@ namespace RegScanner
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsInvalidTypeLib_StartScanPath(int iTotal)
         {
-            m_StartScanPathHandler(iTotal);
+            if (m_StartScanPathHandler != null)
+                m_StartScanPathHandler(iTotal);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -754,7 +759,8 @@ namespace RegScanner
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsSharedDLLs_StartScanPath(int iTotal)
         {
-            m_StartScanPathHandler(iTotal);
+            if (m_StartScanPathHandler != null)
+                m_StartScanPathHandler(iTotal);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -770,7 +776,8 @@ namespace RegScanner
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsWinHelpFiles_StartScanPath(int iTotal)
         {
-            m_StartScanPathHandler(iTotal);
+            if (m_StartScanPathHandler != null)
+                m_StartScanPathHandler(iTotal);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -786,7 +793,6 @@ namespace RegScanner
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsACObject_StartScanPath(int iTotal)
         {
-            // The ActiveX/COM forwarder alone tolerates a missing StartScanPath subscriber.
             if (m_StartScanPathHandler != null)
             {
                 m_StartScanPathHandler(iTotal);
@@ -806,7 +812,8 @@ namespace RegScanner
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsAppInfo_StartScanPath(int iTotal)
         {
-            m_StartScanPathHandler(iTotal);
+            if (m_StartScanPathHandler != null)
+                m_StartScanPathHandler(iTotal);
         }
 
         /// Method to that starts the scanning of the ApplicationPaths.
@@ -823,7 +830,8 @@ namespace RegScanner
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsAppPath_StartScanPath(int iTotal)
         {
-            m_StartScanPathHandler(iTotal);
+            if (m_StartScanPathHandler != null)
+                m_StartScanPathHandler(iTotal);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -839,7 +847,8 @@ namespace RegScanner
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsAppSetting_StartScanPath(int iTotal)
         {
-            m_StartScanPathHandler(iTotal);
+            if (m_StartScanPathHandler != null)
+                m_StartScanPathHandler(iTotal);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -855,7 +864,8 @@ namespace RegScanner
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsRecDocs_StartScanPath(int iTotal)
         {
-            m_StartScanPathHandler(iTotal);
+            if (m_StartScanPathHandler != null)
+                m_StartScanPathHandler(iTotal);
         }
 
         /// Method that starts the scanning of the start up files.
@@ -872,7 +882,8 @@ namespace RegScanner
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsStartupFiles_StartScanPath(int iTotal)
         {
-            m_StartScanPathHandler(iTotal);
+            if (m_StartScanPathHandler != null)
+                m_StartScanPathHandler(iTotal);
         }
         
         /// Method that starts the scanning of the system drivers.
@@ -889,7 +900,8 @@ namespace RegScanner
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsSysDrivers_StartScanPath(int iTotal)
         {
-            m_StartScanPathHandler(iTotal);
+            if (m_StartScanPathHandler != null)
+                m_StartScanPathHandler(iTotal);
         }
 
         /// Method that starts the scanning of the windows fonts.
@@ -906,7 +918,8 @@ namespace RegScanner
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsWinFonts_StartScanPath(int iTotal)
         {
-            m_StartScanPathHandler(iTotal);
+            if (m_StartScanPathHandler != null)
+                m_StartScanPathHandler(iTotal);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -922,7 +935,8 @@ namespace RegScanner
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsWinSounds_StartScanPath(int iTotal)
         {
-            m_StartScanPathHandler(iTotal);
+            if (m_StartScanPathHandler != null)
+                m_StartScanPathHandler(iTotal);
         }
         
         /// <summary>

@@ -16,14 +16,14 @@ namespace RegScanner
             {
                 this.m_Total = 0x20;
             }
-            this.checkAutoRun(OperateReg.OpenSubKey(OperateReg.RegType.LocalMachine, "*\\shellex\\ContextMenuHandlers"));
-            this.checkAutoRun(OperateReg.OpenSubKey(OperateReg.RegType.LocalMachine, "AllFilesystemObjects\\ShellEx\\ContextMenuHandlers"));
-            this.checkAutoRun(OperateReg.OpenSubKey(OperateReg.RegType.LocalMachine, "AllDirectoryObjects\\shellex\\ContextMenuHandlers"));
-            this.checkAutoRun(OperateReg.OpenSubKey(OperateReg.RegType.LocalMachine, "Directory\\shellex\\ContextMenuHandlers"));
-            this.checkAutoRun(OperateReg.OpenSubKey(OperateReg.RegType.LocalMachine, "Directory\\Background\\shellex\\ContextMenuHandlers"));
-            this.checkAutoRun(OperateReg.OpenSubKey(OperateReg.RegType.LocalMachine, "Folder\\shellex\\ContextMenuHandlers"));
-            this.checkAutoRun(OperateReg.OpenSubKey(OperateReg.RegType.LocalMachine, "Folder\\shellex\\DragDropHandlers"));
-            this.checkAutoRun(OperateReg.OpenSubKey(OperateReg.RegType.LocalMachine, "Drive\\shellex\\DragDropHandlers"));
+            this.checkAutoRun(OperateReg.OpenSubKey(OperateReg.RegType.ClassesRoot, "*\\shellex\\ContextMenuHandlers"));
+            this.checkAutoRun(OperateReg.OpenSubKey(OperateReg.RegType.ClassesRoot, "AllFilesystemObjects\\ShellEx\\ContextMenuHandlers"));
+            this.checkAutoRun(OperateReg.OpenSubKey(OperateReg.RegType.ClassesRoot, "AllDirectoryObjects\\shellex\\ContextMenuHandlers"));
+            this.checkAutoRun(OperateReg.OpenSubKey(OperateReg.RegType.ClassesRoot, "Directory\\shellex\\ContextMenuHandlers"));
+            this.checkAutoRun(OperateReg.OpenSubKey(OperateReg.RegType.ClassesRoot, "Directory\\Background\\shellex\\ContextMenuHandlers"));
+            this.checkAutoRun(OperateReg.OpenSubKey(OperateReg.RegType.ClassesRoot, "Folder\\shellex\\ContextMenuHandlers"));
+            this.checkAutoRun(OperateReg.OpenSubKey(OperateReg.RegType.ClassesRoot, "Folder\\shellex\\DragDropHandlers"));
+            this.checkAutoRun(OperateReg.OpenSubKey(OperateReg.RegType.ClassesRoot, "Drive\\shellex\\DragDropHandlers"));
             this.checkAutoRun(OperateReg.OpenSubKey(OperateReg.RegType.CurrentUser, "Software\\Microsoft\\Command Processor"));
             this.checkAutoRun(OperateReg.OpenSubKey(OperateReg.RegType.CurrentUser, "Software\\InfoAssistant"));
             this.checkAutoRun(OperateReg.OpenSubKey(OperateReg.RegType.CurrentUser, "Software\\Microsoft\\Internet Explorer\\Desktop\\Components"));

@@ -35,6 +35,7 @@ namespace RegScanner
                     StoreInvalidKey("Drivers.Files", systemDriversKey.Name, driverName);
                 }
             }
+            systemDriversKey.Close();
         }        
     }
 }

@@ -38,6 +38,7 @@ namespace RegScanner
             // Without the fonts folder, bare file names cannot be resolved, so nothing is checked.
             if (!SHGetSpecialFolderPath(IntPtr.Zero, windowsFontsPath, CSIDL_FONTS, false))
             {
+                fontsKey.Close();
                 return;
             }
 
@@ -64,6 +65,7 @@ namespace RegScanner
                     }
                 }
             }
+            fontsKey.Close();
         }
     }
 }

@@ -54,6 +54,7 @@ namespace RegScanner
                         {
                             StoreInvalidKey("Sound.Files", enableKey.Name, strValue);
                         }
+                        enableKey.Close();
                     }
                     continue;
                 }

@@ -119,6 +119,8 @@ namespace CALNOREN.Tests
         {
             MainForm form = ScanTabTests.OpenMainForm();
             BackupUC backup = Ui.Field<BackupUC>(form, "backupUC1");
+            // A data folder whose path holds a space, as a user's profile folder may.
+            CMM.GetProductApplicationDataPath = Path.Combine(Reg.TempDir(), "Calnoren Data");
             string file = FullBackup(form, backup);
             BackupItem row = Row(backup, file);
             Reg.Set(Registry.Users, Seeded, "Colour", "red");
@@ -135,13 +137,24 @@ namespace CALNOREN.Tests
                 {
                     Ui.Click(Ui.Field<Control>(row, "btnRestore"));
                     ScanTabTests.WaitFor(() => dialogs.Answered.Count >= 2 && backup.Enabled);
+                    Assert.Equal(Language.GetStringBackupUC("RestoreSuccDo"), dialogs.Messages.Last());
                 }
+                Assert.Contains("\"Colour\"=\"blue\"", Exported(Seeded));
+
+                // A backup that regedit cannot import is reported as not restored.
+                File.Move(file, file + ".away");
+                using (Dialogs dialogs = new Dialogs(DialogResult.Yes))
+                {
+                    Ui.Click(Ui.Field<Control>(row, "btnRestore"));
+                    ScanTabTests.WaitFor(() => dialogs.Answered.Count >= 2 && backup.Enabled);
+                    Assert.Equal(Language.GetStringBackupUC("RestoreFailDo"), dialogs.Messages.Last());
+                }
+                File.Move(file + ".away", file);
             }
             finally
             {
                 CMM.RegisterUser = false;
             }
-            Assert.Contains("\"Colour\"=\"blue\"", Exported(Seeded));
 
             using (new Dialogs(DialogResult.No))
                 Ui.Click(Ui.Field<Control>(row, "btnRemove"));

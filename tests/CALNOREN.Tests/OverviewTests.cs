@@ -3,7 +3,9 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Text;
 using System.Windows.Forms;
+using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
 
 namespace CALNOREN.Tests
@@ -143,6 +145,29 @@ namespace CALNOREN.Tests
             ScanTabTests.WaitFor(() => button.Enabled);
             Assert.True(Ui.Field<Panel>(overview, "panVersionInfo").Visible);
             form.Dispose();
+        }
+
+        private static string Zip(string file, string entry, string password)
+        {
+            byte[] text = Encoding.ASCII.GetBytes("patch");
+            using (ZipOutputStream stream = new ZipOutputStream(File.Create(file)))
+            {
+                stream.Password = password;
+                stream.PutNextEntry(new ZipEntry(entry));
+                stream.Write(text, 0, text.Length);
+            }
+            return file;
+        }
+
+        [Fact]
+        public void APackageUnpacksFilesWhoseFolderItDoesNotListAndAnUnreadableOneReportsFailure()
+        {
+            string dir = Reg.TempDir();
+            Assert.True(new UnZipClass().UnZip(Zip(Path.Combine(dir, "patch.zip"), "sub/readme.txt", null), Path.Combine(dir, "out")));
+            Assert.Equal("patch", File.ReadAllText(Path.Combine(dir, "out", "sub", "readme.txt")));
+
+            // Sealed with a password that is not the program's: nothing unpacks.
+            Assert.False(new UnZipClass().UnZip(Zip(Path.Combine(dir, "sealed.zip"), "readme.txt", "another"), Path.Combine(dir, "out2")));
         }
     }
 }

@@ -27,6 +27,8 @@ namespace CALNOREN.Tests
             Ui.StartProgram();
             TaskTrayApplicationContext context = new TaskTrayApplicationContext(new[] { "start" });
             Application.DoEvents();
+            // Made after the forms, which turn the check off: a control set off the UI thread throws.
+            Control.CheckForIllegalCrossThreadCalls = true;
             return Ui.Field<MainForm>(context, "m_MainForm");
         }
 
@@ -170,7 +172,8 @@ namespace CALNOREN.Tests
 
             ListView sections = Ui.Field<ListView>(detail, "lstScanItem");
             Assert.Equal(1 + CMM.GetScannerSectionType.Length, sections.Items.Count);
-            Assert.EndsWith(" : " + total, sections.Items[0].Text);
+            Assert.False(string.IsNullOrEmpty(Language.GetStringScanUC("ListViewItemGroupDownloadkey")));
+            Assert.Equal(Language.GetStringScanUC("ListViewItemGroupDownloadkey") + " : " + total, sections.Items[0].Text);
             ListViewItem startup = sections.Items.Cast<ListViewItem>().Single(i => i.Text.StartsWith(Language.GetStringScanUC("ListViewItemStartupFiles")));
             int inSection = results.Cast<DataRowView>().Count(r => (string)r["SectionName"] == "StartupFiles");
             Assert.EndsWith(" : " + inSection, startup.Text);
@@ -181,7 +184,7 @@ namespace CALNOREN.Tests
             Application.DoEvents();
             Assert.Equal(inSection, results.Count);
             ScanResultItem first = Ui.Field<ScanResultItem>(detail, "scanResultItem1");
-            Assert.Contains(@"\run", first.KeyText, StringComparison.OrdinalIgnoreCase);
+            Assert.Equal((string)first.GetDataRowView["RegPath"], first.KeyText);
             Assert.False(Ui.Field<ScanResultItem>(detail, "scanResultItem7").Visible);
 
             first.Checked = false;

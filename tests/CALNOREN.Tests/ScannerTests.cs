@@ -45,6 +45,13 @@ namespace CALNOREN.Tests
             Reg.Set(hklm, @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\CalnorenBadApp", "InstallLocation", Reg.Missing);
             Reg.Set(hklm, @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\CalnorenGoodApp", "DisplayName", "Good");
             Reg.Set(hklm, @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\CalnorenGoodApp", "InstallLocation", "/bin");
+            Reg.Set(hklm, @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\CalnorenGoodApp", "UninstallString", "\"/bin/sh\" -c true");
+            Reg.Set(hkcu, @"Software\Microsoft\Windows\CurrentVersion\Uninstall\CalnorenUserApp", "DisplayName", "User");
+            Reg.Set(hkcr, @"*\shellex\ContextMenuHandlers", "CalnorenMenu", Reg.Missing + ".dll");
+            Reg.Key(hkcr, "txtfile").Close();
+            Reg.Set(hkcr, ".calnorenorphan", "", "calnorennotype");
+            Reg.Set(hkcr, ".calnorenshellnew", "", "");
+            Reg.Set(hkcr, @".calnorenshellnew\ShellNew", "Command", "calnoren-new");
             Reg.Set(hklm, @"SOFTWARE\Microsoft\Windows NT\CurrentVersion\Fonts", "Calnoren (TrueType)", "calnoren-missing.ttf");
             Reg.Set(hklm, @"SOFTWARE\Classes\" + Clsid + @"\Typelib", "", "{0C0A1E5E-0000-4000-8000-0000000000FF}");
         }
@@ -92,14 +99,52 @@ namespace CALNOREN.Tests
             Assert.True(Has(found, "ApplicationSettings", @"AppSettings\CalnorenSettings", null));
             Assert.True(Has(found, "HistoryList", "RecentDocs", "calnoren.txt"));
             Assert.True(Has(found, "UserTraces", "WordWheelQuery", "CalnorenQuery"));
+            Assert.True(Has(found, "StartupFiles", "ContextMenuHandlers", "CalnorenMenu"));
             Assert.True(Has(found, "FilesTypes", ".calnorenbad", null));
             Assert.False(Has(found, "FilesTypes", ".calnorengood", null));
+            Assert.True(Has(found, "FilesTypes", ".calnorenorphan", null));
+            Assert.False(Has(found, "FilesTypes", ".calnorenshellnew", null));
             Assert.True(Has(found, "ApplicationInfo", "CalnorenBadApp", null));
             Assert.False(Has(found, "ApplicationInfo", "CalnorenGoodApp", null));
+            Assert.False(Has(found, "ApplicationInfo", "CalnorenUserApp", null));
             Assert.True(Has(found, "WindowsFonts", "Fonts", "Calnoren (TrueType)"));
             Assert.True(Has(found, "InvalidTypeLib", Clsid + @"\Typelib", null));
             // Every entry carries its base key and subkey for the clean step.
             Assert.All(found, f => Assert.Equal(f[1], f[3].Length == 0 ? f[2] : f[2] + @"\" + f[3]));
+        }
+
+        [Fact]
+        public void AScanNeedsNoProgressListenerAndStopEndsABackgroundScanWithAnError()
+        {
+            Seed();
+            List<string> found = new List<string>();
+            Scanner scanner = new Scanner();
+            scanner.InvalidKey += delegate (Scanner s, string problem, string regPath, string baseKey, string subKey, string valueName)
+            {
+                found.Add(s.ScannerSectionTypeCur + ":" + valueName);
+            };
+            scanner.Start(Scanner.ScannerSectionType.StartupFiles, null);
+            Assert.Contains("StartupFiles:CalnorenBad", found);
+
+            // Start() scans on a background thread; a Stop as the startup section begins ends it.
+            found.Clear();
+            scanner.EnSharedDll = scanner.EnStartupFiles = true;
+            scanner.StartNewSection += delegate (string section)
+            {
+                found.Add(section);
+                if (section == "StartupFiles")
+                    scanner.Stop();
+            };
+            Scanner.ScannerState state = Scanner.ScannerState.None;
+            using (System.Threading.ManualResetEvent done = new System.Threading.ManualResetEvent(false))
+            {
+                scanner.FinishedScan += delegate (Scanner s, Scanner.ScannerState end) { state = end; done.Set(); };
+                scanner.Start();
+                Assert.True(done.WaitOne(60000));
+            }
+            Assert.Equal(Scanner.ScannerState.Error, state);
+            Assert.Contains("SharedDLLs", found);
+            Assert.DoesNotContain(found, f => f.EndsWith(":CalnorenBad"));
         }
 
         [Fact]

@@ -61,5 +61,23 @@ namespace CALNOREN.Tests
             }
             form.Dispose();
         }
+
+        [Fact]
+        public void TheCentersOwnScanCleansWhatItFindsWithABackupAndReportsTheCount()
+        {
+            ScannerTests.Seed();
+            Ui.StartProgram();
+            string[] before = Directory.GetFiles(CMM.GetRegBackupPathInc);
+            TaskPlanCenter center = new TaskPlanCenter();
+            int reported = -1;
+            center.FinishScan += delegate (string time, int errors) { reported = errors; };
+
+            center.ScanRegistry();
+            Assert.True(reported > 0);
+            Assert.Null(Registry.GetValue(@"HKEY_CURRENT_USER\Software\Microsoft\Windows\CurrentVersion\Run", "CalnorenBad", null));
+            string backup = Directory.GetFiles(CMM.GetRegBackupPathInc).Except(before).Single();
+            Assert.Contains("CalnorenBad", File.ReadAllText(backup));
+            File.Delete(backup);
+        }
     }
 }
