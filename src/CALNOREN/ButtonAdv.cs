@@ -66,10 +66,10 @@ namespace CALNOREN
             // The extra 1 on Y draws the text one pixel lower.
             int iX = this.Width / 2 - Convert.ToInt32(sfText.Width / 2);
             int iY = this.Height / 2 - Convert.ToInt32(sfText.Height / 2);
-            // The base call draws Image and raises Paint; the text is drawn after it, on top of the
-            // image.
-            base.OnPaint(pe);
             graphics.DrawString(this.m_Text, this.m_TextFont, objText, (float)iX, (float)(iY + 1));
+            // The base call comes after the text is drawn, so Paint subscribers draw after it and
+            // on top of it.
+            base.OnPaint(pe);
         }
         /// <summary>
         /// 重写控件的可用属性

@@ -464,10 +464,11 @@ namespace CALNOREN
 
                         this.Invoke(new MethodInvoker(delegate
                         {
-                            if (bolReturn == true)
+                            if (bolReturn == true && lvItem.SubItems[1].Text != GetLan(bolOptimize ? "optimized" : "unOptimized"))
                             {
                                 // A successful apply lowers the pending count and a successful undo
-                                // raises it; failed calls leave the count unchanged.
+                                // raises it; failed calls, and items already in that state, leave
+                                // the count unchanged.
                                 this.SetOptNum(!bolOptimize);
                             }
 

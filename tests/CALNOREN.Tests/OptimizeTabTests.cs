@@ -60,6 +60,11 @@ namespace CALNOREN.Tests
             Assert.Equal(Language.GetStringOptimizUC("unOptimized"), State(optimize, "OptimAppHangTime"));
             Assert.False(items.Single(i => (string)i.Tag == "ClearTypeFont").Checked);
             Assert.Equal(items.Count(i => i.Checked).ToString(), Ui.Field<Control>(optimize, "labTotalItems").Text);
+
+            // Restore of the items still pending leaves them pending, and the count as it was.
+            string pending = Ui.Field<Control>(optimize, "labTotalItems").Text;
+            Run(optimize, "btnRestore");
+            Assert.Equal(pending, Ui.Field<Control>(optimize, "labTotalItems").Text);
             form.Dispose();
         }
 
