@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -64,6 +65,10 @@ namespace CALNOREN.Tests
             Assert.False(Row(backup, file).m_IsBeingBackup);
             Assert.Equal(BackupUC.BackupType.Full.ToString(), CMM.ReadOptionUser("RegistryBackup", "LastBackupType"));
             Assert.True(Ui.Field<Control>(backup, "btnBackupRegFull").Enabled);
+            // After a click the button shows its mouse-up picture.
+            ButtonAdv button = Ui.Field<ButtonAdv>(backup, "btnBackupRegFull");
+            Ui.Call(button, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Assert.Same(button.UMouseUpImg, button.Image);
             backup.LoadBackup();
             Assert.NotNull(Row(backup, file));
             form.Dispose();
@@ -97,6 +102,13 @@ namespace CALNOREN.Tests
             MainForm form = ScanTabTests.OpenMainForm();
             BackupUC backup = Ui.Field<BackupUC>(form, "backupUC1");
             Ui.Click(Ui.Field<TabButtonAdv>(form, "tabBackup"));
+            // The button is drawn idle, in its own border colour.
+            ButtonAdvB restoreLast = Ui.Field<ButtonAdvB>(backup, "btnRestoreLast");
+            using (Bitmap face = new Bitmap(restoreLast.Width, restoreLast.Height))
+            {
+                restoreLast.DrawToBitmap(face, new Rectangle(Point.Empty, restoreLast.Size));
+                Assert.Equal(restoreLast.ColorBorderMouseLeave.ToArgb(), face.GetPixel(face.Width / 2, 0).ToArgb());
+            }
             try
             {
                 using (Dialogs dialogs = new Dialogs(DialogResult.Yes))
