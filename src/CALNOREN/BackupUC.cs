@@ -292,7 +292,11 @@ namespace CALNOREN
             try
             {
                 // Controls belong to the UI thread: this worker hands each update over.
-                this.Invoke(new MethodInvoker(delegate { Work(WorkState.Running); }));
+                this.Invoke(new MethodInvoker(delegate
+                {
+                    Work(WorkState.Running);
+                    this.Cursor = Cursors.WaitCursor;
+                }));
                 String strFullFileName;
                 String strFullDirectory = CMM.GetRegBackupPathAll;
                 if (Directory.Exists(strFullDirectory) == false)
@@ -303,12 +307,11 @@ namespace CALNOREN
                 strFullFileName = strFullDirectory + SConfig.UserRegEdit + strFullFileName + SConfig.RegFileExtension;
                 // The file is quoted: the data folder may hold spaces.
                 String strCommand = "REGEDIT /A \"" + strFullFileName + "\" HKEY_USERS";
-                this.Invoke(new MethodInvoker(delegate { this.Cursor = Cursors.WaitCursor; }));
                 CMM.RunSystemCommand(strCommand, false);
-                this.Invoke(new MethodInvoker(delegate { this.Cursor = Cursors.Default; }));
                 // Control updates from this worker are queued onto the UI thread.
                 this.BeginInvoke(new MethodInvoker(delegate()
                 {
+                    this.Cursor = Cursors.Default;
                     btnBackupRegFull.Enabled = true;
                     if (CMM.FileExist(strFullFileName) == false)
                     {//文件 Delete
