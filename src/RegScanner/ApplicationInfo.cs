@@ -3,7 +3,6 @@ using Microsoft.Win32;
 using CALNOREN;
 using System.IO;
 using System.Diagnostics;
-using System.Runtime.CompilerServices;
 
 namespace RegScanner
 {
@@ -15,7 +14,6 @@ namespace RegScanner
         /// <summary>
         /// scan the informations of all installed programs
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Scan()
         {
             try
@@ -166,7 +164,6 @@ namespace RegScanner
         /// <summary>
         /// check the invalid keys under ARP cache
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void checkARPCache(RegistryKey regKey)
         {
             // Step is raised before the null check, so the reserved step is used even when the key

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using System.Security.Principal;
 using System.Windows.Forms;
 using CALNOREN.Properties;
@@ -23,38 +22,32 @@ namespace RegScanner
 
 		public static bool OptionsRemMedia
 		{
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				return m_OptionsRemMedia;
 			}
-			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				m_OptionsRemMedia = value;
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool IsOnIgnoreList(string strFileName)
 		{
 			bool flag = false;
 			return flag;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void LaunchURI(string WebAddress)
 		{
 			// Form.ActiveForm is null when none of this application's forms has focus.
 			Help.ShowHelp(Form.ActiveForm, string.Copy(WebAddress));
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void StoreInvalidKey(string strInvalidFile, string strRegKeyName, string strFilePath)
 		{
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public CMM()
 		{
 		}

@@ -14,7 +14,6 @@ namespace RegScanner
         private static string m_strTarget;
 
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Scan()
         {
             // Any exception ends the scan silently, keeping whatever was stored so far.
@@ -227,7 +226,6 @@ namespace RegScanner
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static bool MatchPRE(string p)
         {
             if (p.Trim().ToLower().Equals(m_strTarget.Trim().ToLower()))
@@ -237,7 +235,6 @@ namespace RegScanner
             return false;
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string GetPath(string strPath)
         {
             string strTarget = strPath;

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Win32;
-using System.Runtime.CompilerServices;
 
 #endregion
 
@@ -28,7 +27,6 @@ namespace RegScanner
 		private static List<string> m_lstLocalMachineTypeLib = new List<string>();
 		private static List<string> m_lstCurrentUserTypeLib = new List<string>();
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void LoadRootTypeLib()
 		{
 			m_lstRootTypeLib.Clear();
@@ -48,7 +46,6 @@ namespace RegScanner
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void LoadRootInterface()
 		{
 			m_lstRootInterface.Clear();
@@ -68,7 +65,6 @@ namespace RegScanner
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void LoadRootClsId()
 		{
 			m_lstRootClsId.Clear();
@@ -88,7 +84,6 @@ namespace RegScanner
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void LoadRootProgId()
 		{
 			m_lstRootProgId.Clear();
@@ -110,7 +105,6 @@ namespace RegScanner
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void LoadLocalMachineTypeLib()
 		{
 			m_lstLocalMachineTypeLib.Clear();
@@ -131,7 +125,6 @@ namespace RegScanner
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void LoadCurrentUserTypeLib()
 		{
 			m_lstCurrentUserTypeLib.Clear();
@@ -152,7 +145,6 @@ namespace RegScanner
 			}
 		}
 		
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Scan()
 		{
 			LoadRootTypeLib();
@@ -171,7 +163,6 @@ namespace RegScanner
 		/// <summary>
 		/// 扫描根目录下无效的 Interface
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ScanInvalidRootInterface()
 		{
 			RegistryKey rkey = OperateReg.OpenSubKey(OperateReg.RegType.LocalMachine,
@@ -234,7 +225,6 @@ namespace RegScanner
 		/// <summary>
 		/// 扫描根目录下无效的 ClsId
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ScanInvalidClsId()
 		{
 			RegistryKey rkey = OperateReg.OpenSubKey(OperateReg.RegType.LocalMachine,

@@ -1,6 +1,5 @@
 using Microsoft.Win32;
 using System;
-using System.Runtime.CompilerServices;
 using CALNOREN;
 
 namespace RegScanner
@@ -14,7 +13,6 @@ namespace RegScanner
         /// <summary>
         /// 扫描注册表的方法
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Scan()
         {
             RegistryKey registryKey = OperateReg.OpenSubKey(OperateReg.RegType.CurrentUser, StringTable.Get(136918));

@@ -20,7 +20,6 @@ namespace RegScanner
 		/// <summary>
 		/// 打开注册表的SubKey
 		/// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static RegistryKey OpenSubKey(OperateReg.RegType eRegType, string strPath)
         {
             // Every failure, including a missing key or denied access, is swallowed and reported
@@ -59,7 +58,6 @@ namespace RegScanner
 		/// <summary>
 		/// 打开注册表的SubKey
 		/// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static RegistryKey OpenSubKeyWithWrite(OperateReg.RegType eRegType, string strPath)
         {
             RegistryKey registryKey = null;
@@ -96,7 +94,6 @@ namespace RegScanner
 		/// <summary>
 		/// 打开注册表的SubKey
 		/// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static RegistryKey OpenSubKey(RegistryKey regKey, string strPath)
         {
             // A null parent yields null, so lookups can be chained without checking each level.
@@ -118,7 +115,6 @@ namespace RegScanner
 		/// <summary>
 		/// 打开注册表的SubKey
 		/// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static RegistryKey OpenSubKeyWithWrite(RegistryKey regKey, string strPath)
         {
             if (regKey == null)
@@ -138,7 +134,6 @@ namespace RegScanner
 		/// <summary>
 		/// 获取注册表的Keys
 		/// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string[] GetSubKeyNames(RegistryKey regKey)
         {
             if (regKey == null)
@@ -160,7 +155,6 @@ namespace RegScanner
 		/// <summary>
 		/// 获取注册表键值
 		/// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string[] GetValueNames(RegistryKey regKey)
         {
             if (regKey == null)
@@ -180,7 +174,6 @@ namespace RegScanner
 		/// <summary>
 		/// 获取注册表键值
 		/// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetValue(RegistryKey key, string strName)
         {
             try
@@ -198,7 +191,6 @@ namespace RegScanner
 		/// <summary>
 		/// 删除注册表键
 		/// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static bool DeleteValue(RegistryKey key, string strName)
         {
             try
@@ -217,7 +209,6 @@ namespace RegScanner
 		/// <summary>
 		/// 删除注册表项
 		/// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static bool DeleteValueWithClose(RegistryKey key, string strName)
         {
             try

@@ -2,13 +2,11 @@ using System;
 using System.Text;
 using Microsoft.Win32;
 using System.Text.RegularExpressions;
-using System.Runtime.CompilerServices;
 
 namespace RegScanner
 {
     class RecentDocs : RegScannerBase
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Scan()
         {
             // Returns quietly when the history key cannot be opened, so a missing key yields no
@@ -56,7 +54,6 @@ namespace RegScanner
         /// <param name="arrValueNames"></param>
         /// <param name="regKey">the content of the arrValueNames</param>
         /// /////////////////////////////////////////////////////////////////////
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void FindInvalidLinks(string[] arrValueNames, RegistryKey regKey)
         {
             string recentPath = Environment.GetFolderPath(Environment.SpecialFolder.Recent);
@@ -83,7 +80,6 @@ namespace RegScanner
         }
 
         //There are additional bytes after the target string, so script is used
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static string ExtractUnicodeStringFromBinary(object keyObj)
         {
             // Values that are not binary are used through ToString as they are.

@@ -53,55 +53,54 @@ namespace RegScanner
             // Synchronized locks on this Scanner instance, so subscribing from the UI thread while
             // the worker raises events cannot lose a handler in the += or -= of the delegate
             // field.
-            [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+            [MethodImpl(MethodImplOptions.Synchronized)]
             add { m_UpdatePathHandler += value; }
-            [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+            [MethodImpl(MethodImplOptions.Synchronized)]
             remove { m_UpdatePathHandler -= value; }
         }
 
         public event Scanner.InvalidKeyDelegate InvalidKey
         {
-            [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+            [MethodImpl(MethodImplOptions.Synchronized)]
             add { m_InvalidKeyHandler += value; }
-            [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+            [MethodImpl(MethodImplOptions.Synchronized)]
             remove { m_InvalidKeyHandler -= value; }
         }
 
         public event Scanner.StartNewSectionDelegate StartNewSection
         {
-            [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+            [MethodImpl(MethodImplOptions.Synchronized)]
             add { m_StartNewSectionHandler += value; }
-            [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+            [MethodImpl(MethodImplOptions.Synchronized)]
             remove { m_StartNewSectionHandler -= value; }
         }
 
         public event Scanner.FinishedScanDelegate FinishedScan
         {
-            [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+            [MethodImpl(MethodImplOptions.Synchronized)]
             add { m_FinishedScanHandler += value; }
-            [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+            [MethodImpl(MethodImplOptions.Synchronized)]
             remove { m_FinishedScanHandler -= value; }
         }
 
         public event Scanner.RecycleReaderDelegate RecycleReader
         {
-            [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+            [MethodImpl(MethodImplOptions.Synchronized)]
             add { m_RecycleReaderHandler += value; }
-            [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+            [MethodImpl(MethodImplOptions.Synchronized)]
             remove { m_RecycleReaderHandler -= value; }
         }
 
         public event Scanner.StartScanPathDelegate StartScanPath
         {
-            [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+            [MethodImpl(MethodImplOptions.Synchronized)]
             add { m_StartScanPathHandler += value; }
-            [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+            [MethodImpl(MethodImplOptions.Synchronized)]
             remove { m_StartScanPathHandler -= value; }
         }
 
         /// Instantiate a new instance of Scanner.
         /// 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Scanner()
         {
         }
@@ -110,9 +109,7 @@ namespace RegScanner
 	    /// <value>true to enable invalid type librery else false.</value>
         public bool EnInvalidTypeLib
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_EnInvalidTypeLib; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_EnInvalidTypeLib = value; }
         }
 
@@ -120,9 +117,7 @@ namespace RegScanner
 	    /// <value>true to enable invalid registry key else false.</value>
         public bool EnEmptyRegistryKey
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_EnEmptyRegistryKey; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_EnEmptyRegistryKey = value; }
         }
 
@@ -130,41 +125,33 @@ namespace RegScanner
 	    /// <value>true to enable user traces else false.</value>
         public bool EnUserTraces
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_EnUserTraces; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_EnUserTraces = value; }
         }
 	    /// Method to get the number of items found in the current section.
 	    /// <value>long value.</value>
         public long GetItemNum
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_ItemNum; }
         }
 	    /// Method to get total registry key.
 	    /// <value>long value.</value>
         public long GetItemNumTotal
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_ItemNumTotal; }
         }
 	    /// Method to get or sets the recycle internal.
 	    /// <value>integer value.</value>
         public int RecycleTimerInternal
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_RecycleTimerInternal; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_RecycleTimerInternal = value; }
         }
 	    /// Method to get or sets the file association status.
 	    /// <value>true to enable file association else false.</value>
         public bool EnFilesTypes
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_EnFilesTypes; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_EnFilesTypes = value; }
         }
 
@@ -172,27 +159,21 @@ namespace RegScanner
 	    /// <value>true to enable MUI cache else false.</value>
         public bool EnMUICache
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_EnMUICache; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_EnMUICache = value; }
         }
 	    /// Method to get or sets the shared DLL status.
 	    /// <value>true to enable sharrd DLL else false.</value>
         public bool EnSharedDll
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_EnSharedDll; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_EnSharedDll = value; }
         }
 	    /// Method to get or sets the activex com-objects status.
 	    /// <value>true to enable activex com-objects else false.</value>
         public bool EnActivexComObjects
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_EnActivexComObjects; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_EnActivexComObjects = value; }
         }
 
@@ -200,18 +181,14 @@ namespace RegScanner
 	    /// <value>true to enable help files else false.</value>
         public bool EnWindowsHelpFiles
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_EnWindowsHelpFiles; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_EnWindowsHelpFiles = value; }
         }
 	    /// Method to get or sets the application info.
 	    /// <value>true to enable application info else false.</value>
         public bool EnApplicationInfo
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_EnApplicationInfo; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_EnApplicationInfo = value; }
         }
 
@@ -219,36 +196,28 @@ namespace RegScanner
 	    /// <value>true to enable application paths else false.</value>
         public bool EnApplicationPaths
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_EnApplicationPaths; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_EnApplicationPaths = value; }
         }
 	    /// Method to get or sets the application settings status.
 	    /// <value>true to enable application settings else false.</value>
         public bool EnApplicationSettings
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_EnApplicationSettings; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_EnApplicationSettings = value; }
         }
 	    /// Method to get or sets the recent docs status.
 	    /// <value>true to enable recent docs else false.</value>
         public bool EnRecentDocs
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_EnRecentDocs; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_EnRecentDocs = value; }
         }
 	    /// Method to get or sets the startup files status.
 	    /// <value>true to enable startup files else false.</value>
         public bool EnStartupFiles
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_EnStartupFiles; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_EnStartupFiles = value; }
         }
 
@@ -256,48 +225,38 @@ namespace RegScanner
 	    /// <value>true to enable system drivers else false.</value>
         public bool EnSystemDrivers
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_EnSystemDrivers; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_EnSystemDrivers = value; }
         }
 	    /// Method to get or sets the windows fonts status.
 	    /// <value>true to enable windows fonts else false.</value>
         public bool EnWindowsFonts
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_EnWindowsFonts; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_EnWindowsFonts = value; }
         }
 	    /// Method to get or sets the window sounds status.
 	    /// <value>true to enable window sounds else false.</value>
         public bool EnWindowsSounds
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_EnWindowsSounds; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_EnWindowsSounds = value; }
         }
 	    /// Method to get or sets the section type.
 	    /// <value>Section type.</value>
         public Scanner.ScannerSectionType ScannerSectionTypeCur
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_ScannerSectionTypeCur; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { m_ScannerSectionTypeCur = value; }
         }
 	    /// Method to get value of any object.
 	    /// <value>Object value.</value>
         public object GetObjValue
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return m_ObjValue; }
         }
 
 	    /// Method to start scanning in orgenized list order.
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Start(Scanner.ScannerSectionType eScannerSectionType, object objValue)
         {
             // The value is stored before scanning, so GetObjValue returns it to event handlers
@@ -412,7 +371,6 @@ namespace RegScanner
 	    	}
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void StartScanNewSection(Scanner.ScannerSectionType strSectionName)
         {
 	    	if (m_StartNewSectionHandler != null)
@@ -425,7 +383,6 @@ namespace RegScanner
         }
 
 	    /// Method to start the scan when it is added as an item.
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Start()
         {
             // The scan runs on a background thread, so Start() returns at once and the process can
@@ -437,7 +394,6 @@ namespace RegScanner
         }
 
 	    /// Method to stop the scan.
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Stop()
         {
             try
@@ -457,7 +413,6 @@ namespace RegScanner
         }
 
 	    /// Method to pause the scan.
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Pause()
         {
             try
@@ -475,7 +430,6 @@ namespace RegScanner
         }
 
 	    /// Method which fires the scan for all sections.
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void StartScanning()
         {
             DateTime timeStart = System.DateTime.Now; // starting time.
@@ -655,7 +609,6 @@ namespace RegScanner
             Thread.EndCriticalRegion();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ScanFilesTypes()
         {
             // A new section scanner is created for each run, so handlers attached here do not pile
@@ -671,14 +624,12 @@ namespace RegScanner
         /// This forwarder, like the other per-section forwarders, passes StartScanPath on only when
         /// a subscriber is attached.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsFilesTypes_StartScanPath(int iTotal)
         {
             if (m_StartScanPathHandler != null)
                 m_StartScanPathHandler(iTotal);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ScanMUICache()
         {
             MUICache clsMuiCache = new MUICache(); // Make MUICache class calling
@@ -688,14 +639,12 @@ namespace RegScanner
             clsMuiCache.Scan(); // Start Scan
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsMUICache_StartScanPath(int iTotal)
         {
             if (m_StartScanPathHandler != null)
                 m_StartScanPathHandler(iTotal);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ScanUserTrace()
         {
             UserTraces clsUserTraces = new UserTraces(); // Make UserTraces class calling
@@ -705,14 +654,12 @@ namespace RegScanner
             clsUserTraces.Scan(); // Start Scan
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsUserTrace_StartScanPath(int iTotal)
         {
             if (m_StartScanPathHandler != null)
                 m_StartScanPathHandler(iTotal);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ScanEmptyReistryKey()
         {
             EmptyRegistryKey clsEmptyReistryKey = new EmptyRegistryKey(); // Make EmptyRegistryKey class calling
@@ -722,14 +669,12 @@ namespace RegScanner
             clsEmptyReistryKey.Scan(); // Start Scan
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsEmptyReistryKey_StartScanPath(int iTotal)
         {
             if (m_StartScanPathHandler != null)
                 m_StartScanPathHandler(iTotal);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ScanInvalidTypeLib()
         {
             InvalidTypeLib clsInvalidTypeLib = new InvalidTypeLib(); // Make InvalidTypeLib class calling
@@ -739,14 +684,12 @@ namespace RegScanner
             clsInvalidTypeLib.Scan(); // Start Scan
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsInvalidTypeLib_StartScanPath(int iTotal)
         {
             if (m_StartScanPathHandler != null)
                 m_StartScanPathHandler(iTotal);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ScanSharedDLL()
         {
             SharedDLL clsSharedDLLs = new SharedDLL(); // Make SharedDLL class calling
@@ -756,14 +699,12 @@ namespace RegScanner
             clsSharedDLLs.Scan(); // Start Scan
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsSharedDLLs_StartScanPath(int iTotal)
         {
             if (m_StartScanPathHandler != null)
                 m_StartScanPathHandler(iTotal);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ScanWindowsHelpFiles()
         {
             WindowsHelpFiles clsWindowsHelpFiles = new WindowsHelpFiles(); // Make WindowsHelpFiles class calling
@@ -773,14 +714,12 @@ namespace RegScanner
             clsWindowsHelpFiles.Scan(); // Start Scan
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsWinHelpFiles_StartScanPath(int iTotal)
         {
             if (m_StartScanPathHandler != null)
                 m_StartScanPathHandler(iTotal);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ScanActivexComObjects()
         {
             ActivexComObjects clsActivexComObjects = new ActivexComObjects(); // Make ActiveX/COM class calling
@@ -790,7 +729,6 @@ namespace RegScanner
             clsActivexComObjects.Scan(); // Start Scan
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsACObject_StartScanPath(int iTotal)
         {
             if (m_StartScanPathHandler != null)
@@ -799,7 +737,6 @@ namespace RegScanner
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ScanApplicationInfo()
         {
             ApplicationInfo clsApplicationInfo = new ApplicationInfo(); // Make ApplicationInfo class calling
@@ -809,7 +746,6 @@ namespace RegScanner
             clsApplicationInfo.Scan(); // Start Scan
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsAppInfo_StartScanPath(int iTotal)
         {
             if (m_StartScanPathHandler != null)
@@ -817,7 +753,6 @@ namespace RegScanner
         }
 
         /// Method to that starts the scanning of the ApplicationPaths.
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ScanApplicationPaths()
         {
             ApplicationPaths clsApplicationPaths = new ApplicationPaths(); // Make ApplicationPaths class calling
@@ -827,14 +762,12 @@ namespace RegScanner
             clsApplicationPaths.Scan(); // Start Scan
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsAppPath_StartScanPath(int iTotal)
         {
             if (m_StartScanPathHandler != null)
                 m_StartScanPathHandler(iTotal);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ScanApplicationSettings()
         {
             ApplicationSettings clsAppSettings = new ApplicationSettings(); // Make ApplicationSettings class calling
@@ -844,14 +777,12 @@ namespace RegScanner
             clsAppSettings.Scan(); // Start Scan
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsAppSetting_StartScanPath(int iTotal)
         {
             if (m_StartScanPathHandler != null)
                 m_StartScanPathHandler(iTotal);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ScanRecentDocs()
         {
             RecentDocs clsRecDocs = new RecentDocs();
@@ -861,7 +792,6 @@ namespace RegScanner
             clsRecDocs.Scan();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsRecDocs_StartScanPath(int iTotal)
         {
             if (m_StartScanPathHandler != null)
@@ -869,7 +799,6 @@ namespace RegScanner
         }
 
         /// Method that starts the scanning of the start up files.
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ScanStartupFiles()
         {
             StartupFiles clsStartupFiles = new StartupFiles();
@@ -879,7 +808,6 @@ namespace RegScanner
             clsStartupFiles.Scan();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsStartupFiles_StartScanPath(int iTotal)
         {
             if (m_StartScanPathHandler != null)
@@ -887,7 +815,6 @@ namespace RegScanner
         }
         
         /// Method that starts the scanning of the system drivers.
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ScanSystemDrivers()
         {
             SystemDrivers clsSysDriver = new SystemDrivers();
@@ -897,7 +824,6 @@ namespace RegScanner
             clsSysDriver.Scan();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsSysDrivers_StartScanPath(int iTotal)
         {
             if (m_StartScanPathHandler != null)
@@ -905,7 +831,6 @@ namespace RegScanner
         }
 
         /// Method that starts the scanning of the windows fonts.
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ScanWindowsFonts()
         {
             WindowsFonts clsWinFonts = new WindowsFonts();
@@ -915,14 +840,12 @@ namespace RegScanner
             clsWinFonts.Scan();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsWinFonts_StartScanPath(int iTotal)
         {
             if (m_StartScanPathHandler != null)
                 m_StartScanPathHandler(iTotal);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ScanWindowsSounds()
         {
             WindowsSounds clsWinSounds = new WindowsSounds();
@@ -932,7 +855,6 @@ namespace RegScanner
             clsWinSounds.Scan();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void clsWinSounds_StartScanPath(int iTotal)
         {
             if (m_StartScanPathHandler != null)
@@ -944,7 +866,6 @@ namespace RegScanner
         /// before the event fires, so a subscriber reading GetItemNum inside InvalidKey already
         /// sees the count including this problem.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Setion_InvalidKey(String strProblem, String strRegPath, String strBaseKey, String strSubKey, String strValueName)
         {
             // The counters are plain increments with no lock. They are written only on the
@@ -957,7 +878,6 @@ namespace RegScanner
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void Setion_UpdatePath(String strPath)
         {
             if (m_UpdatePathHandler != null)
@@ -970,7 +890,6 @@ namespace RegScanner
 	    /// @param lstBadRegistryKey It is BaseKey List
 	    /// @param strBackupFile It is the backupfile path
 	    /// @return true if All bad registryentries are backuped and deleted.
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Boolean StarFixProblem(List<BadRegistryKey> lstBadRegistryKey, String strBackupFile)
         {
             bool bStatus = false;
@@ -992,7 +911,6 @@ namespace RegScanner
 	    /// Method to read xml file
 	    /// @return true when the file was read back into the registry
 	    /// @param strFilePath File path of the xml file
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool StarRestore(String strFilePath)
         {
 	        long dwSeqNumber = 0;
@@ -1018,7 +936,6 @@ namespace RegScanner
 	    /// Method to convert a file size to string
 	    /// @param Length File size
 	    /// @return Return a file size
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public String ConvertFileSizeToString(long Length)
         {
 	        // The long is narrowed to uint, so sizes of 4 GiB or more wrap around. For example,

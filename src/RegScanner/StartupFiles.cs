@@ -1,6 +1,5 @@
 using Microsoft.Win32;
 using System.IO;
-using System.Runtime.CompilerServices;
 using RegScanner;
 using IWshRuntimeLibrary;
 
@@ -8,7 +7,6 @@ namespace RegScanner
 {
     class StartupFiles : RegScannerBase
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Scan()
         {
             this.m_Total = 0x10;
@@ -53,7 +51,6 @@ namespace RegScanner
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void checkAutoRun(RegistryKey regKey)
         {
             this.Step(this.m_Total);

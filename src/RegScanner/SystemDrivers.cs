@@ -1,6 +1,5 @@
 using System;
 using Microsoft.Win32;
-using System.Runtime.CompilerServices;
 
 namespace RegScanner
 {
@@ -12,7 +11,6 @@ namespace RegScanner
         /// <summary>
         /// scan the system driver key
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Scan()
         {
             RegistryKey systemDriversKey = OperateReg.OpenSubKey(OperateReg.RegType.LocalMachine, @"SYSTEM\CurrentControlSet\Control\SystemResources\Drivers");

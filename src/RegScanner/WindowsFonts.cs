@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using Microsoft.Win32;
 using System.Runtime.InteropServices;
-using System.Runtime.CompilerServices;
 
 namespace RegScanner
 {
@@ -26,7 +25,6 @@ namespace RegScanner
         /// <summary>
         /// scan the font key
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Scan()
         {
             // 260 characters is MAX_PATH, the buffer size SHGetSpecialFolderPath expects.

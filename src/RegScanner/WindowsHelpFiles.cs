@@ -1,6 +1,5 @@
 using System.IO;
 using Microsoft.Win32;
-using System.Runtime.CompilerServices;
 
 namespace RegScanner
 {
@@ -12,7 +11,6 @@ namespace RegScanner
         /// <summary>
         /// scan
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Scan()
         {
             string[] arrCurrValueNames = null;
@@ -48,7 +46,6 @@ namespace RegScanner
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CheckHelpFiles(string[] arrValueNames, RegistryKey regKey)
         {
             string strValue;
@@ -68,7 +65,6 @@ namespace RegScanner
             regKey.Close();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool HelpFileExists(string helpFile, string helpPath)
         {
             if ( string.IsNullOrEmpty(helpFile) || string.IsNullOrEmpty(helpPath) )

@@ -1,6 +1,5 @@
 using System;
 using Microsoft.Win32;
-using System.Runtime.CompilerServices;
 
 namespace RegScanner
 {
@@ -12,7 +11,6 @@ namespace RegScanner
         /// <summary>
         /// scan the win sound scheme keys
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Scan()
         {
             // Per-user sound schemes live under this key. When it is missing, the scan ends
@@ -29,7 +27,6 @@ namespace RegScanner
             ParseSoundKeys(arrSubKeyNames, sKey);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ParseSoundKeys(String[] arrSubKeyNames, RegistryKey regKey)
         {
             foreach (String strSubKeyName in arrSubKeyNames)
