@@ -1,8 +1,6 @@
 using System;
 using Microsoft.Win32;
-using CALNOREN;
 using System.IO;
-using System.Diagnostics;
 
 namespace RegScanner
 {

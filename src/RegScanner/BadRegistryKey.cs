@@ -1,9 +1,4 @@
-using System.Windows.Forms;
-using System.IO.Compression;
-using Microsoft.Win32;
 using System.Collections.Generic;
-using ICSharpCode.SharpZipLib.Zip;
-using IWshRuntimeLibrary;
 using ScannerSectionType = RegScanner.Scanner.ScannerSectionType;
 
 namespace RegScanner

@@ -1,10 +1,5 @@
 using System.Collections.Generic;
-using System.Security.Principal;
 using System.Windows.Forms;
-using CALNOREN.Properties;
-using ICSharpCode.SharpZipLib.Zip;
-using IWshRuntimeLibrary;
-using Microsoft.Win32;
 
 namespace RegScanner
 {

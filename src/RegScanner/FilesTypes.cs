@@ -1,14 +1,11 @@
 namespace RegScanner
 {
-	using System;
-	using System.Text.RegularExpressions;
-    using System.IO;
-    using System.Windows.Forms;
+    using System;
+    using System.Text.RegularExpressions;
     using Microsoft.Win32;
     using System.Collections.Generic;
 
-	//(1)File Types
-	internal class FilesTypes : RegScannerBase
+    internal class FilesTypes : RegScannerBase
 	{
         protected List<string> m_arrFilesTypesList;
         private static string m_strTarget;

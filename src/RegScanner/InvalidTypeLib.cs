@@ -1,11 +1,5 @@
-#region
-
-using System;
 using System.Collections.Generic;
-using System.Linq;
 using Microsoft.Win32;
-
-#endregion
 
 namespace RegScanner
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Microsoft.Win32;
-using System.IO;
 using System.Threading;
 using System.Runtime.CompilerServices;
 

@@ -1,5 +1,4 @@
 using Microsoft.Win32;
-using System.Windows.Forms;
 
 namespace RegScanner
 {

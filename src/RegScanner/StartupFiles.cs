@@ -1,7 +1,4 @@
 using Microsoft.Win32;
-using System.IO;
-using RegScanner;
-using IWshRuntimeLibrary;
 
 namespace RegScanner
 {

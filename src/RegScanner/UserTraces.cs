@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using System.IO;
 using Microsoft.Win32;
-using CALNOREN;
 
 namespace RegScanner
 {
