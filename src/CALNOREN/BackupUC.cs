@@ -573,7 +573,7 @@ namespace CALNOREN
                 Application.DoEvents();
                 String per = GetLastFullFileName;
                 RegScanner.Scanner rcScanner = new RegScanner.Scanner();
-                Boolean isResult = rcScanner.StarRestore(per);
+                Boolean isResult = rcScanner.StartRestore(per);
                 if (isResult == true)
                 {
                     // The record is removed only after a successful restore, so the same change

@@ -112,7 +112,7 @@ namespace CALNOREN
             // restore-last, which takes the largest number, finds the newest.
             string backupFileName = DateTime.Now.ToString("yyyyMMddHHmm") + ".reg";
             string backupFile = CMM.GetRegBackupPathInc + @"\" + backupFileName;
-            regScanner.StarFixProblem(regKeyList, backupFile);
+            regScanner.StartFixProblem(regKeyList, backupFile);
             CMM.IsBeingClean = false;
             #endregion
             // The label, the button and closing the form belong to the UI thread, so the result is

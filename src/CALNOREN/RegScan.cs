@@ -273,7 +273,7 @@ namespace CALNOREN
             // happen within the same second.
             string strSubPath = System.DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss") + ".reg";
             string strRegBackupPath = CMM.GetRegBackupPathInc + @"\" + strSubPath;
-            scanner.StarFixProblem(itemList, strRegBackupPath);
+            scanner.StartFixProblem(itemList, strRegBackupPath);
         }
 
         private void InitScan()

@@ -27,7 +27,7 @@ namespace RegScanner
             get { return m_ScannerSectionType; }
         }
 
-        public string GetSctionName
+        public string GetSectionName
         {
             get { return m_SectionName; }
         }

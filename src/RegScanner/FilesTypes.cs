@@ -31,7 +31,7 @@ namespace RegScanner
                     this.Step(m_Total);
 
                     //显示当前扫描到的注册表路径名
-                    this.UpdateScannerPath((Registry.ClassesRoot).ToString() + "\\" + strKeyItem);
+                    this.UpdateScannerPath(Registry.ClassesRoot.ToString() + "\\" + strKeyItem);
 
                     RegistryKey rkKey = rkRootKey.OpenSubKey(strKeyItem);
                     // The "*" key is skipped in both passes.
@@ -132,7 +132,7 @@ namespace RegScanner
                     this.UpdateScannerPath(strKeyItem);
 
                     RegistryKey rkKey = rkRootKey.OpenSubKey(strKeyItem);
-                    string strTarget = (rkKey.GetValue("")) as string;
+                    string strTarget = rkKey.GetValue("") as string;
 
                     if (!strKeyItem.Substring(0, 1).Equals("."))
                     {
@@ -141,20 +141,20 @@ namespace RegScanner
                         rkKey.Close();
                         continue;
                     }
-                    bool bInflag = false;
+                    bool bKnownType = false;
                     if (!string.IsNullOrEmpty(strTarget))
                     {
-                        // MatchPRE takes only the list item, so the target is passed through this
-                        // static field. It must be set before each Exists call.
+                        // MatchesTarget takes only the list item, so the target is passed through
+                        // this static field. It must be set before each Exists call.
                         m_strTarget = strTarget;
                         // Type names from the first pass are compared trimmed and
                         // case-insensitively. For example, a default value "TxtFile" matches a
                         // collected "txtfile", so the extension is not reported. The second pass
                         // therefore depends on the first pass having filled the list.
-                        bInflag = m_arrFilesTypesList.Exists(new Predicate<string>(MatchPRE));
-                        if (!bInflag)
+                        bKnownType = m_arrFilesTypesList.Exists(new Predicate<string>(MatchesTarget));
+                        if (!bKnownType)
                         {
-                            if ((strTarget.Split('\\')[0].Equals("ms-help://")) == false)
+                            if (!strTarget.Split('\\')[0].Equals("ms-help://"))
                             {
                                 // The default value naming the missing type is the only value.
                                 if ((rkKey.GetValueNames().Length <= 1) && (rkKey.GetSubKeyNames().Length == 0))
@@ -168,7 +168,6 @@ namespace RegScanner
                     {
                         foreach (string s in rkKey.GetValueNames())
                         {
-                            rkKey.GetValue(s);
                             // An empty value name is the key's default value. With no subkeys, the
                             // extension is reported.
                             if (string.IsNullOrEmpty(s))
@@ -180,7 +179,7 @@ namespace RegScanner
                                 }
                                 else
                                 {
-                                    bool bflag = false;
+                                    bool bNoStringValue = false;
                                     foreach (string ss in rkKey.GetSubKeyNames())
                                     {
                                         RegistryKey rkSubKey = rkKey.OpenSubKey(ss);
@@ -194,15 +193,15 @@ namespace RegScanner
                                                     // A subkey's check stops at its first non-empty
                                                     // string value. The key is reported only if every
                                                     // value read before that was empty or not a string.
-                                                    bflag = false;
+                                                    bNoStringValue = false;
                                                     break;
                                                 }
                                                 else
                                                 {
-                                                    bflag = true;
+                                                    bNoStringValue = true;
                                                 }
                                             }
-                                            if (bflag)
+                                            if (bNoStringValue)
                                             {
                                                 StoreInvalidKey(ErrCatory.RegDel.ToString(), rkKey.Name, "");
                                             }
@@ -223,18 +222,13 @@ namespace RegScanner
             }
         }
 
-        private static bool MatchPRE(string p)
+        private static bool MatchesTarget(string p)
         {
-            if (p.Trim().ToLower().Equals(m_strTarget.Trim().ToLower()))
-            {
-                return true;
-            }
-            return false;
+            return p.Trim().ToLower().Equals(m_strTarget.Trim().ToLower());
         }
 
         private string GetPath(string strPath)
         {
-            string strTarget = strPath;
             // The first alternative needs a drive-letter path ending in a dot extension. The
             // second accepts one without an extension.
             string strRegPattern = @"(?<name>(\w:((\\|(\\\\))?((\w|\s)(\w[\s,-_+#@!$%^&()=;~',.[\]{}])*((\w|\s))?)\.(\w|\s)+))(\\|(\\\\))?)|(?<name>\w:((\\|(\\\\))?((\w|\s)(\w[\s,-_+#@!$%^&()=;~',.[\]{}])*((\w|\s))?))(\\|(\\\\))?)";
@@ -244,7 +238,7 @@ namespace RegScanner
             if (m.Success)
                 return m.Value;
             else
-                return strTarget;
+                return strPath;
         }
 
 	}

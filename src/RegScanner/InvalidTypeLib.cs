@@ -167,11 +167,11 @@ namespace RegScanner
 				return;
 			}
 
-			string[] lstInterfacceName = rkey.GetSubKeyNames();
+			string[] lstInterfaceName = rkey.GetSubKeyNames();
 
-			foreach (string sInterfacceName in lstInterfacceName)
+			foreach (string sInterfaceName in lstInterfaceName)
 			{
-				RegistryKey rkeyInterface = rkey.OpenSubKey(sInterfacceName);
+				RegistryKey rkeyInterface = rkey.OpenSubKey(sInterfaceName);
 				string[] lstVal = rkeyInterface.GetSubKeyNames();
 
 				foreach (string sVal in lstVal)

@@ -9,17 +9,17 @@ namespace RegScanner
     {
         /// <summary>
         /// The reader and registry helper are created once per Scanner and reused by every
-        /// StarRestore call on this instance.
+        /// StartRestore call on this instance.
         /// </summary>
         private xmlReader xmlReader = new xmlReader();
         private xmlRegistry xmlReg = new xmlRegistry();
-        public Scanner.ScannerState	m_ScannerState;
-	    private Scanner.UpdateScannerPathDelegate m_UpdatePathHandler;
-	    private Scanner.InvalidKeyDelegate m_InvalidKeyHandler;
-	    private Scanner.StartNewSectionDelegate m_StartNewSectionHandler;
-        private Scanner.FinishedScanDelegate m_FinishedScanHandler;
-        private Scanner.RecycleReaderDelegate m_RecycleReaderHandler;
-        private Scanner.StartScanPathDelegate m_StartScanPathHandler;
+        public ScannerState	m_ScannerState;
+	    private UpdateScannerPathDelegate m_UpdatePathHandler;
+	    private InvalidKeyDelegate m_InvalidKeyHandler;
+	    private StartNewSectionDelegate m_StartNewSectionHandler;
+        private FinishedScanDelegate m_FinishedScanHandler;
+        private RecycleReaderDelegate m_RecycleReaderHandler;
+        private StartScanPathDelegate m_StartScanPathHandler;
 	    private Thread m_MainThread;
 	    private bool m_EnSharedDll;
 	    private bool m_EnActivexComObjects;
@@ -42,11 +42,11 @@ namespace RegScanner
 	    /// <summary>
 	    /// Time interval in milliseconds, defaulting to 1000.
 	    /// </summary>
-	    private int m_RecycleTimerInternal = 1000;
-	    private Scanner.ScannerSectionType m_ScannerSectionTypeCur;
+	    private int m_RecycleTimerInterval = 1000;
+	    private ScannerSectionType m_ScannerSectionTypeCur;
 	    private Object m_ObjValue;
 
-        public event Scanner.UpdateScannerPathDelegate UpdatePath
+        public event UpdateScannerPathDelegate UpdatePath
         {
             // Synchronized locks on this Scanner instance, so subscribing from the UI thread while
             // the worker raises events cannot lose a handler in the += or -= of the delegate
@@ -57,7 +57,7 @@ namespace RegScanner
             remove { m_UpdatePathHandler -= value; }
         }
 
-        public event Scanner.InvalidKeyDelegate InvalidKey
+        public event InvalidKeyDelegate InvalidKey
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add { m_InvalidKeyHandler += value; }
@@ -65,7 +65,7 @@ namespace RegScanner
             remove { m_InvalidKeyHandler -= value; }
         }
 
-        public event Scanner.StartNewSectionDelegate StartNewSection
+        public event StartNewSectionDelegate StartNewSection
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add { m_StartNewSectionHandler += value; }
@@ -73,7 +73,7 @@ namespace RegScanner
             remove { m_StartNewSectionHandler -= value; }
         }
 
-        public event Scanner.FinishedScanDelegate FinishedScan
+        public event FinishedScanDelegate FinishedScan
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add { m_FinishedScanHandler += value; }
@@ -81,7 +81,7 @@ namespace RegScanner
             remove { m_FinishedScanHandler -= value; }
         }
 
-        public event Scanner.RecycleReaderDelegate RecycleReader
+        public event RecycleReaderDelegate RecycleReader
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add { m_RecycleReaderHandler += value; }
@@ -89,7 +89,7 @@ namespace RegScanner
             remove { m_RecycleReaderHandler -= value; }
         }
 
-        public event Scanner.StartScanPathDelegate StartScanPath
+        public event StartScanPathDelegate StartScanPath
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add { m_StartScanPathHandler += value; }
@@ -103,8 +103,8 @@ namespace RegScanner
         {
         }
 
-	    /// Method to get or sets the invalid type librery status.
-	    /// <value>true to enable invalid type librery else false.</value>
+	    /// Method to get or sets the invalid type library status.
+	    /// <value>true to enable invalid type library else false.</value>
         public bool EnInvalidTypeLib
         {
             get { return m_EnInvalidTypeLib; }
@@ -140,10 +140,10 @@ namespace RegScanner
         }
 	    /// Method to get or sets the recycle internal.
 	    /// <value>integer value.</value>
-        public int RecycleTimerInternal
+        public int RecycleTimerInterval
         {
-            get { return m_RecycleTimerInternal; }
-            set { m_RecycleTimerInternal = value; }
+            get { return m_RecycleTimerInterval; }
+            set { m_RecycleTimerInterval = value; }
         }
 	    /// Method to get or sets the file association status.
 	    /// <value>true to enable file association else false.</value>
@@ -161,7 +161,7 @@ namespace RegScanner
             set { m_EnMUICache = value; }
         }
 	    /// Method to get or sets the shared DLL status.
-	    /// <value>true to enable sharrd DLL else false.</value>
+	    /// <value>true to enable shared DLL else false.</value>
         public bool EnSharedDll
         {
             get { return m_EnSharedDll; }
@@ -242,7 +242,7 @@ namespace RegScanner
         }
 	    /// Method to get or sets the section type.
 	    /// <value>Section type.</value>
-        public Scanner.ScannerSectionType ScannerSectionTypeCur
+        public ScannerSectionType ScannerSectionTypeCur
         {
             get { return m_ScannerSectionTypeCur; }
             set { m_ScannerSectionTypeCur = value; }
@@ -255,7 +255,7 @@ namespace RegScanner
         }
 
 	    /// Method to start scanning in orgenized list order.
-        public void Start(Scanner.ScannerSectionType eScannerSectionType, object objValue)
+        public void Start(ScannerSectionType eScannerSectionType, object objValue)
         {
             // The value is stored before scanning, so GetObjValue returns it to event handlers
             // while the section runs.
@@ -263,120 +263,120 @@ namespace RegScanner
             this.m_ScannerSectionTypeCur = eScannerSectionType;
             switch (eScannerSectionType)
             {
-                case Scanner.ScannerSectionType.ActivexComObjects:
+                case ScannerSectionType.ActivexComObjects:
                     // m_ItemNum counts only the current section and is reset here. m_ItemNumTotal
                     // is left running across calls. For example, 3 problems in one section and 2
                     // in the next give GetItemNum 2 and GetItemNumTotal 5.
                     m_ItemNum = 0L;
                     m_ScannerSectionTypeCur = eScannerSectionType;
-                    StartScanNewSection(Scanner.ScannerSectionType.ActivexComObjects);
+                    StartScanNewSection(ScannerSectionType.ActivexComObjects);
                     ScanActivexComObjects();
                     break;
-                case Scanner.ScannerSectionType.ApplicationInfo:
+                case ScannerSectionType.ApplicationInfo:
                     m_ItemNum = 0L;
                     m_ScannerSectionTypeCur = eScannerSectionType;
-                    StartScanNewSection(Scanner.ScannerSectionType.ApplicationInfo);
+                    StartScanNewSection(ScannerSectionType.ApplicationInfo);
                     this.ScanApplicationInfo();
                     break;
-                case Scanner.ScannerSectionType.ApplicationPaths:
+                case ScannerSectionType.ApplicationPaths:
                     m_ItemNum = 0L;
                     m_ScannerSectionTypeCur = eScannerSectionType;
-                    StartScanNewSection(Scanner.ScannerSectionType.ApplicationPaths);
+                    StartScanNewSection(ScannerSectionType.ApplicationPaths);
                     this.ScanApplicationPaths();
                     break;
-                case Scanner.ScannerSectionType.ApplicationSettings:
+                case ScannerSectionType.ApplicationSettings:
                     m_ItemNum = 0L;
                     m_ScannerSectionTypeCur = eScannerSectionType;
-                    StartScanNewSection(Scanner.ScannerSectionType.ApplicationSettings);
+                    StartScanNewSection(ScannerSectionType.ApplicationSettings);
                     this.ScanApplicationSettings();
                     break;
-                case Scanner.ScannerSectionType.SharedDLLs:
+                case ScannerSectionType.SharedDLLs:
                     m_ItemNum = 0L;
                     m_ScannerSectionTypeCur = eScannerSectionType;
-                    StartScanNewSection(Scanner.ScannerSectionType.SharedDLLs);
+                    StartScanNewSection(ScannerSectionType.SharedDLLs);
                     this.ScanSharedDLL();
                     break;
-                case Scanner.ScannerSectionType.StartupFiles:
+                case ScannerSectionType.StartupFiles:
                     m_ItemNum = 0L;
                     m_ScannerSectionTypeCur = eScannerSectionType;
-                    StartScanNewSection(Scanner.ScannerSectionType.StartupFiles);
+                    StartScanNewSection(ScannerSectionType.StartupFiles);
                     this.ScanStartupFiles();
                     break;
-                case Scanner.ScannerSectionType.HelpFiles:
+                case ScannerSectionType.HelpFiles:
                     m_ItemNum = 0L;
                     m_ScannerSectionTypeCur = eScannerSectionType;
-                    StartScanNewSection(Scanner.ScannerSectionType.HelpFiles);
+                    StartScanNewSection(ScannerSectionType.HelpFiles);
                     this.ScanWindowsHelpFiles();
                     break;
-                case Scanner.ScannerSectionType.SoundEvents:
+                case ScannerSectionType.SoundEvents:
                     m_ItemNum = 0L;
                     m_ScannerSectionTypeCur = eScannerSectionType;
-                    StartScanNewSection(Scanner.ScannerSectionType.SoundEvents);
+                    StartScanNewSection(ScannerSectionType.SoundEvents);
                     this.ScanWindowsSounds();
                     break;
-                case Scanner.ScannerSectionType.SystemDrivers:
+                case ScannerSectionType.SystemDrivers:
                     m_ItemNum = 0L;
                     m_ScannerSectionTypeCur = eScannerSectionType;
-                    StartScanNewSection(Scanner.ScannerSectionType.SystemDrivers);
+                    StartScanNewSection(ScannerSectionType.SystemDrivers);
                     this.ScanSystemDrivers();
                     break;
-                case Scanner.ScannerSectionType.HistoryList:
+                case ScannerSectionType.HistoryList:
                     m_ItemNum = 0L;
                     m_ScannerSectionTypeCur = eScannerSectionType;
-                    StartScanNewSection(Scanner.ScannerSectionType.HistoryList);
+                    StartScanNewSection(ScannerSectionType.HistoryList);
                     this.ScanRecentDocs();
                     break;
-                case Scanner.ScannerSectionType.WindowsFonts:
+                case ScannerSectionType.WindowsFonts:
                     m_ItemNum = 0L;
                     m_ScannerSectionTypeCur = eScannerSectionType;
-                    StartScanNewSection(Scanner.ScannerSectionType.WindowsFonts);
+                    StartScanNewSection(ScannerSectionType.WindowsFonts);
                     this.ScanWindowsFonts();
                     break;
-                case Scanner.ScannerSectionType.MUICache:
+                case ScannerSectionType.MUICache:
                     m_ItemNum = 0L;
                     m_ScannerSectionTypeCur = eScannerSectionType;
-                    StartScanNewSection(Scanner.ScannerSectionType.MUICache);
+                    StartScanNewSection(ScannerSectionType.MUICache);
                     this.ScanMUICache();
                     break;
-                case Scanner.ScannerSectionType.FilesTypes:
+                case ScannerSectionType.FilesTypes:
                     m_ItemNum = 0L;
                     m_ScannerSectionTypeCur = eScannerSectionType;
-                    StartScanNewSection(Scanner.ScannerSectionType.FilesTypes);
+                    StartScanNewSection(ScannerSectionType.FilesTypes);
                     this.ScanFilesTypes();
                     break;
-                case Scanner.ScannerSectionType.UserTraces:
+                case ScannerSectionType.UserTraces:
                     m_ItemNum = 0L;
                     m_ScannerSectionTypeCur = eScannerSectionType;
-                    StartScanNewSection(Scanner.ScannerSectionType.UserTraces);
+                    StartScanNewSection(ScannerSectionType.UserTraces);
                     this.ScanUserTrace();
                     break;
-                case Scanner.ScannerSectionType.EmptyRegistryKey:
+                case ScannerSectionType.EmptyRegistryKey:
                     m_ItemNum = 0L;
                     m_ScannerSectionTypeCur = eScannerSectionType;
-                    StartScanNewSection(Scanner.ScannerSectionType.EmptyRegistryKey);
-                    this.ScanEmptyReistryKey();
+                    StartScanNewSection(ScannerSectionType.EmptyRegistryKey);
+                    this.ScanEmptyRegistryKey();
                     break;
-                case Scanner.ScannerSectionType.InvalidTypeLib:
+                case ScannerSectionType.InvalidTypeLib:
                     m_ItemNum = 0L;
                     m_ScannerSectionTypeCur = eScannerSectionType;
-                    StartScanNewSection(Scanner.ScannerSectionType.InvalidTypeLib);
+                    StartScanNewSection(ScannerSectionType.InvalidTypeLib);
                     this.ScanInvalidTypeLib();
                     break;
             }
             if (m_FinishedScanHandler != null)
 	    	{
-	    	    m_FinishedScanHandler(this, Scanner.ScannerState.Success);
+	    	    m_FinishedScanHandler(this, ScannerState.Success);
 	    	}
         }
 
-        private void StartScanNewSection(Scanner.ScannerSectionType strSectionName)
+        private void StartScanNewSection(ScannerSectionType eSectionType)
         {
 	    	if (m_StartNewSectionHandler != null)
 	    	{
 	    	    // Sends the enum member name, for example "SharedDLLs" for
 	    	    // ScannerSectionType.SharedDLLs, so renaming an enum member changes what
 	    	    // subscribers receive.
-	    	    m_StartNewSectionHandler(strSectionName.ToString());
+	    	    m_StartNewSectionHandler(eSectionType.ToString());
 	    	}
         }
 
@@ -568,7 +568,7 @@ namespace RegScanner
                     {
                         m_StartNewSectionHandler("EmptyRegistryKey");
                     }
-                    ScanEmptyReistryKey();
+                    ScanEmptyRegistryKey();
                 }
                 if (m_EnInvalidTypeLib)
                 {
@@ -581,7 +581,7 @@ namespace RegScanner
 
                 if (m_FinishedScanHandler != null)
                 {
-                    m_FinishedScanHandler(this, Scanner.ScannerState.Success); // fires the scanner finished.
+                    m_FinishedScanHandler(this, ScannerState.Success); // fires the scanner finished.
                 }
             }
             catch
@@ -595,7 +595,7 @@ namespace RegScanner
 
                 if (m_FinishedScanHandler != null)
                 {
-                    m_FinishedScanHandler(this, Scanner.ScannerState.Error); // fires the scanner finished.
+                    m_FinishedScanHandler(this, ScannerState.Error); // fires the scanner finished.
                 }
             }
      
@@ -612,9 +612,9 @@ namespace RegScanner
             // A new section scanner is created for each run, so handlers attached here do not pile
             // up across repeated scans. The scanner is dropped after Scan() returns.
             FilesTypes clsFilesType = new FilesTypes(); // Make FilesTypes class calling
-            clsFilesType.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
-            clsFilesType.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
-            clsFilesType.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsFilesTypes_StartScanPath);
+            clsFilesType.UpdatePath += Section_UpdatePath;
+            clsFilesType.InvalidKey += Section_InvalidKey;
+            clsFilesType.StartScanPath += clsFilesTypes_StartScanPath;
             clsFilesType.Scan(); // Start Scan
         }
 
@@ -631,9 +631,9 @@ namespace RegScanner
         private void ScanMUICache()
         {
             MUICache clsMuiCache = new MUICache(); // Make MUICache class calling
-            clsMuiCache.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
-            clsMuiCache.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
-            clsMuiCache.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsMUICache_StartScanPath);
+            clsMuiCache.UpdatePath += Section_UpdatePath;
+            clsMuiCache.InvalidKey += Section_InvalidKey;
+            clsMuiCache.StartScanPath += clsMUICache_StartScanPath;
             clsMuiCache.Scan(); // Start Scan
         }
 
@@ -646,9 +646,9 @@ namespace RegScanner
         private void ScanUserTrace()
         {
             UserTraces clsUserTraces = new UserTraces(); // Make UserTraces class calling
-            clsUserTraces.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
-            clsUserTraces.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
-            clsUserTraces.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsUserTrace_StartScanPath);
+            clsUserTraces.UpdatePath += Section_UpdatePath;
+            clsUserTraces.InvalidKey += Section_InvalidKey;
+            clsUserTraces.StartScanPath += clsUserTrace_StartScanPath;
             clsUserTraces.Scan(); // Start Scan
         }
 
@@ -658,16 +658,16 @@ namespace RegScanner
                 m_StartScanPathHandler(iTotal);
         }
 
-        private void ScanEmptyReistryKey()
+        private void ScanEmptyRegistryKey()
         {
-            EmptyRegistryKey clsEmptyReistryKey = new EmptyRegistryKey(); // Make EmptyRegistryKey class calling
-            clsEmptyReistryKey.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
-            clsEmptyReistryKey.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
-            clsEmptyReistryKey.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsEmptyReistryKey_StartScanPath);
-            clsEmptyReistryKey.Scan(); // Start Scan
+            EmptyRegistryKey clsEmptyRegistryKey = new EmptyRegistryKey(); // Make EmptyRegistryKey class calling
+            clsEmptyRegistryKey.UpdatePath += Section_UpdatePath;
+            clsEmptyRegistryKey.InvalidKey += Section_InvalidKey;
+            clsEmptyRegistryKey.StartScanPath += clsEmptyRegistryKey_StartScanPath;
+            clsEmptyRegistryKey.Scan(); // Start Scan
         }
 
-        private void clsEmptyReistryKey_StartScanPath(int iTotal)
+        private void clsEmptyRegistryKey_StartScanPath(int iTotal)
         {
             if (m_StartScanPathHandler != null)
                 m_StartScanPathHandler(iTotal);
@@ -676,9 +676,9 @@ namespace RegScanner
         private void ScanInvalidTypeLib()
         {
             InvalidTypeLib clsInvalidTypeLib = new InvalidTypeLib(); // Make InvalidTypeLib class calling
-            clsInvalidTypeLib.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
-            clsInvalidTypeLib.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
-            clsInvalidTypeLib.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsEmptyReistryKey_StartScanPath);
+            clsInvalidTypeLib.UpdatePath += Section_UpdatePath;
+            clsInvalidTypeLib.InvalidKey += Section_InvalidKey;
+            clsInvalidTypeLib.StartScanPath += clsInvalidTypeLib_StartScanPath;
             clsInvalidTypeLib.Scan(); // Start Scan
         }
 
@@ -691,9 +691,9 @@ namespace RegScanner
         private void ScanSharedDLL()
         {
             SharedDLL clsSharedDLLs = new SharedDLL(); // Make SharedDLL class calling
-            clsSharedDLLs.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
-            clsSharedDLLs.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
-            clsSharedDLLs.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsSharedDLLs_StartScanPath);
+            clsSharedDLLs.UpdatePath += Section_UpdatePath;
+            clsSharedDLLs.InvalidKey += Section_InvalidKey;
+            clsSharedDLLs.StartScanPath += clsSharedDLLs_StartScanPath;
             clsSharedDLLs.Scan(); // Start Scan
         }
 
@@ -706,9 +706,9 @@ namespace RegScanner
         private void ScanWindowsHelpFiles()
         {
             WindowsHelpFiles clsWindowsHelpFiles = new WindowsHelpFiles(); // Make WindowsHelpFiles class calling
-            clsWindowsHelpFiles.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
-            clsWindowsHelpFiles.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
-            clsWindowsHelpFiles.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsWinHelpFiles_StartScanPath);
+            clsWindowsHelpFiles.UpdatePath += Section_UpdatePath;
+            clsWindowsHelpFiles.InvalidKey += Section_InvalidKey;
+            clsWindowsHelpFiles.StartScanPath += clsWinHelpFiles_StartScanPath;
             clsWindowsHelpFiles.Scan(); // Start Scan
         }
 
@@ -721,9 +721,9 @@ namespace RegScanner
         private void ScanActivexComObjects()
         {
             ActivexComObjects clsActivexComObjects = new ActivexComObjects(); // Make ActiveX/COM class calling
-            clsActivexComObjects.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
-            clsActivexComObjects.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
-            clsActivexComObjects.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsACObject_StartScanPath);
+            clsActivexComObjects.UpdatePath += Section_UpdatePath;
+            clsActivexComObjects.InvalidKey += Section_InvalidKey;
+            clsActivexComObjects.StartScanPath += clsACObject_StartScanPath;
             clsActivexComObjects.Scan(); // Start Scan
         }
 
@@ -738,9 +738,9 @@ namespace RegScanner
         private void ScanApplicationInfo()
         {
             ApplicationInfo clsApplicationInfo = new ApplicationInfo(); // Make ApplicationInfo class calling
-            clsApplicationInfo.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
-            clsApplicationInfo.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
-            clsApplicationInfo.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsAppInfo_StartScanPath);
+            clsApplicationInfo.UpdatePath += Section_UpdatePath;
+            clsApplicationInfo.InvalidKey += Section_InvalidKey;
+            clsApplicationInfo.StartScanPath += clsAppInfo_StartScanPath;
             clsApplicationInfo.Scan(); // Start Scan
         }
 
@@ -754,9 +754,9 @@ namespace RegScanner
         private void ScanApplicationPaths()
         {
             ApplicationPaths clsApplicationPaths = new ApplicationPaths(); // Make ApplicationPaths class calling
-            clsApplicationPaths.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
-            clsApplicationPaths.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
-            clsApplicationPaths.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsAppPath_StartScanPath);
+            clsApplicationPaths.UpdatePath += Section_UpdatePath;
+            clsApplicationPaths.InvalidKey += Section_InvalidKey;
+            clsApplicationPaths.StartScanPath += clsAppPath_StartScanPath;
             clsApplicationPaths.Scan(); // Start Scan
         }
 
@@ -769,9 +769,9 @@ namespace RegScanner
         private void ScanApplicationSettings()
         {
             ApplicationSettings clsAppSettings = new ApplicationSettings(); // Make ApplicationSettings class calling
-            clsAppSettings.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
-            clsAppSettings.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
-            clsAppSettings.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsAppSetting_StartScanPath);
+            clsAppSettings.UpdatePath += Section_UpdatePath;
+            clsAppSettings.InvalidKey += Section_InvalidKey;
+            clsAppSettings.StartScanPath += clsAppSetting_StartScanPath;
             clsAppSettings.Scan(); // Start Scan
         }
 
@@ -784,9 +784,9 @@ namespace RegScanner
         private void ScanRecentDocs()
         {
             RecentDocs clsRecDocs = new RecentDocs();
-            clsRecDocs.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
-            clsRecDocs.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
-            clsRecDocs.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsRecDocs_StartScanPath);
+            clsRecDocs.UpdatePath += Section_UpdatePath;
+            clsRecDocs.InvalidKey += Section_InvalidKey;
+            clsRecDocs.StartScanPath += clsRecDocs_StartScanPath;
             clsRecDocs.Scan();
         }
 
@@ -800,9 +800,9 @@ namespace RegScanner
         private void ScanStartupFiles()
         {
             StartupFiles clsStartupFiles = new StartupFiles();
-            clsStartupFiles.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
-            clsStartupFiles.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
-            clsStartupFiles.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsStartupFiles_StartScanPath);
+            clsStartupFiles.UpdatePath += Section_UpdatePath;
+            clsStartupFiles.InvalidKey += Section_InvalidKey;
+            clsStartupFiles.StartScanPath += clsStartupFiles_StartScanPath;
             clsStartupFiles.Scan();
         }
 
@@ -816,9 +816,9 @@ namespace RegScanner
         private void ScanSystemDrivers()
         {
             SystemDrivers clsSysDriver = new SystemDrivers();
-            clsSysDriver.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
-            clsSysDriver.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
-            clsSysDriver.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsSysDrivers_StartScanPath);
+            clsSysDriver.UpdatePath += Section_UpdatePath;
+            clsSysDriver.InvalidKey += Section_InvalidKey;
+            clsSysDriver.StartScanPath += clsSysDrivers_StartScanPath;
             clsSysDriver.Scan();
         }
 
@@ -832,9 +832,9 @@ namespace RegScanner
         private void ScanWindowsFonts()
         {
             WindowsFonts clsWinFonts = new WindowsFonts();
-            clsWinFonts.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
-            clsWinFonts.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
-            clsWinFonts.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsWinFonts_StartScanPath);
+            clsWinFonts.UpdatePath += Section_UpdatePath;
+            clsWinFonts.InvalidKey += Section_InvalidKey;
+            clsWinFonts.StartScanPath += clsWinFonts_StartScanPath;
             clsWinFonts.Scan();
         }
 
@@ -847,9 +847,9 @@ namespace RegScanner
         private void ScanWindowsSounds()
         {
             WindowsSounds clsWinSounds = new WindowsSounds();
-            clsWinSounds.UpdatePath += new RegScannerBase.UpdateScannerPathDelegate(this.Setion_UpdatePath);
-            clsWinSounds.InvalidKey += new RegScannerBase.InvalidKeyDelegate(this.Setion_InvalidKey);
-            clsWinSounds.StartScanPath += new RegScannerBase.StartScanPathDelegate(this.clsWinSounds_StartScanPath);
+            clsWinSounds.UpdatePath += Section_UpdatePath;
+            clsWinSounds.InvalidKey += Section_InvalidKey;
+            clsWinSounds.StartScanPath += clsWinSounds_StartScanPath;
             clsWinSounds.Scan();
         }
 
@@ -864,7 +864,7 @@ namespace RegScanner
         /// before the event fires, so a subscriber reading GetItemNum inside InvalidKey already
         /// sees the count including this problem.
         /// </summary>
-        private void Setion_InvalidKey(String strProblem, String strRegPath, String strBaseKey, String strSubKey, String strValueName)
+        private void Section_InvalidKey(String strProblem, String strRegPath, String strBaseKey, String strSubKey, String strValueName)
         {
             // The counters are plain increments with no lock. They are written only on the
             // scanning thread, and readers on other threads may see a slightly stale value.
@@ -876,7 +876,7 @@ namespace RegScanner
             }
         }
 
-        private void Setion_UpdatePath(String strPath)
+        private void Section_UpdatePath(String strPath)
         {
             if (m_UpdatePathHandler != null)
             {
@@ -888,10 +888,9 @@ namespace RegScanner
 	    /// @param lstBadRegistryKey It is BaseKey List
 	    /// @param strBackupFile It is the backupfile path
 	    /// @return true if All bad registryentries are backuped and deleted.
-        public Boolean StarFixProblem(List<BadRegistryKey> lstBadRegistryKey, String strBackupFile)
+        public Boolean StartFixProblem(List<BadRegistryKey> lstBadRegistryKey, String strBackupFile)
         {
-            bool bStatus = false;
-            long dwSeqNumber = 0;
+            long dwSeqNumber;
             xmlRegistry clsXmlReg = new xmlRegistry();
 
             //System restore start
@@ -899,7 +898,7 @@ namespace RegScanner
 
             // Returns true only when all listed keys were backed up to strBackupFile and deleted.
             // An empty list is passed through unchanged.
-            bStatus = clsXmlReg.DeleteAndCreatXml(lstBadRegistryKey, strBackupFile);
+            bool bStatus = clsXmlReg.DeleteAndCreatXml(lstBadRegistryKey, strBackupFile);
 
             SysRestore.EndRestore(dwSeqNumber);
 
@@ -909,22 +908,14 @@ namespace RegScanner
 	    /// Method to read xml file
 	    /// @return true when the file was read back into the registry
 	    /// @param strFilePath File path of the xml file
-        public bool StarRestore(String strFilePath)
+        public bool StartRestore(String strFilePath)
         {
-	        long dwSeqNumber = 0;
-	        Boolean isRead = false;
+	        long dwSeqNumber;
 
             //System restore start
 	        SysRestore.StartRestore("xml read", out dwSeqNumber);
 
-            if (xmlReg.loadAsXml(xmlReader, strFilePath))
-            {
-                isRead = true;
-            }
-            else
-            {
-                isRead = false;
-            }
+            Boolean isRead = xmlReg.loadAsXml(xmlReader, strFilePath);
 
             SysRestore.EndRestore(dwSeqNumber);
 
@@ -975,10 +966,10 @@ namespace RegScanner
         {
             None,      // default value
             Running,   // after scanner started.
-            Stop,      // cranner stoped.
+            Stop,      // scanner stopped.
             Pause,     // scanner paused
             Cleaning,  // cleaning data
-            Success,   // scanner finished succeccfuly
+            Success,   // scanner finished successfully
             Error      // scanner finished with errors.
         }
 

@@ -6,10 +6,10 @@ namespace RegScanner
     {
         public void Scan()
         {
-            this.m_Total = 0x10;
+            this.m_Total = 16;
             if (Utils.Is64BitOS)
             {
-                this.m_Total = 0x20;
+                this.m_Total = 32;
             }
             this.checkAutoRun(OperateReg.OpenSubKey(OperateReg.RegType.ClassesRoot, "*\\shellex\\ContextMenuHandlers"));
             this.checkAutoRun(OperateReg.OpenSubKey(OperateReg.RegType.ClassesRoot, "AllFilesystemObjects\\ShellEx\\ContextMenuHandlers"));
@@ -56,13 +56,13 @@ namespace RegScanner
                 string[] valueNames = OperateReg.GetValueNames(regKey);
                 foreach (string name in valueNames)
                 {
-                    string str2;
-                    string str3;
-                    string str = regKey.GetValue(name) as string;
-                    if (!string.IsNullOrEmpty(str))
+                    string strFile;
+                    string strArgs;
+                    string strCommand = regKey.GetValue(name) as string;
+                    if (!string.IsNullOrEmpty(strCommand))
                     {
-                        this.UpdateScannerPath(str);
-                        if ((!Utils.FileExists(str) && !Utils.ExtractArguments(str, out str2, out str3)) && !Utils.ExtractArguments2(str, out str2, out str3))
+                        this.UpdateScannerPath(strCommand);
+                        if ((!Utils.FileExists(strCommand) && !Utils.ExtractArguments(strCommand, out strFile, out strArgs)) && !Utils.ExtractArguments2(strCommand, out strFile, out strArgs))
                         {
                             base.StoreInvalidKey("InvalidStartupFiles", regKey.Name, name);
                         }

@@ -13,19 +13,17 @@ namespace RegScanner
         /// </summary>
         public void Scan()
         {
-            string[] arrCurrValueNames = null;
+            string[] arrHelpValueNames = null;
             string[] arrLocalMachineValueNames = null;
-            RegistryKey currUserknn = null;
-            RegistryKey localMachinekey = null;
 
-            currUserknn = OperateReg.OpenSubKey(OperateReg.RegType.LocalMachine, CodedStrings.GetString((int)Cryptogram.CodedStrIndex.Help));
-            localMachinekey = OperateReg.OpenSubKey(OperateReg.RegType.LocalMachine, CodedStrings.GetString((int)Cryptogram.CodedStrIndex.HelpLocalMachine));
+            RegistryKey helpKey = OperateReg.OpenSubKey(OperateReg.RegType.LocalMachine, CodedStrings.GetString((int)Cryptogram.CodedStrIndex.Help));
+            RegistryKey localMachinekey = OperateReg.OpenSubKey(OperateReg.RegType.LocalMachine, CodedStrings.GetString((int)Cryptogram.CodedStrIndex.HelpLocalMachine));
 
             /* Count the total number of settings */
-            if ( currUserknn != null )
+            if ( helpKey != null )
             {
-                arrCurrValueNames = OperateReg.GetValueNames(currUserknn);
-                m_Total = arrCurrValueNames.Length;
+                arrHelpValueNames = OperateReg.GetValueNames(helpKey);
+                m_Total = arrHelpValueNames.Length;
             }
 
             if ( localMachinekey != null )
@@ -35,9 +33,9 @@ namespace RegScanner
             }
 
             /* scan */
-            if ( currUserknn != null )
+            if ( helpKey != null )
             {
-                CheckHelpFiles(arrCurrValueNames, currUserknn);
+                CheckHelpFiles(arrHelpValueNames, helpKey);
             }
 
             if ( localMachinekey != null )

@@ -159,7 +159,7 @@ namespace CALNOREN.Tests
             }
             string file = Path.Combine(Reg.TempDir(), "fix.reg");
 
-            Assert.True(new Scanner().StarFixProblem(new List<BadRegistryKey> { bad }, file));
+            Assert.True(new Scanner().StartFixProblem(new List<BadRegistryKey> { bad }, file));
             Assert.True(File.Exists(file));
             using (RegistryKey run = Registry.CurrentUser.OpenSubKey(Run))
             {
@@ -168,7 +168,7 @@ namespace CALNOREN.Tests
             }
             Assert.False(Reg.Exists(Registry.CurrentUser, @"Software\CalnorenEmpty"));
 
-            Assert.True(new Scanner().StarRestore(file));
+            Assert.True(new Scanner().StartRestore(file));
             using (RegistryKey run = Registry.CurrentUser.OpenSubKey(Run))
                 Assert.Equal(Reg.Missing + ".exe -silent", run.GetValue("CalnorenBad"));
             Assert.True(Reg.Exists(Registry.CurrentUser, @"Software\CalnorenEmpty"));
