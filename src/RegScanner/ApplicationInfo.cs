@@ -141,16 +141,16 @@ namespace RegScanner
                     finally
                     {
                         if (subKey != null)
-                            ((IDisposable)subKey).Dispose();
+                            subKey.Dispose();
                     }
                 }
 
                 regKey.Close();
 
                 //check the invalid keys under ARP cache
-                checkARPCache(Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\App Management\ARPCache"));
+                checkARPCache(Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\App Management\ARPCache"));
                 // The per-user ARP cache: its entries may belong to per-user programs as well.
-                checkARPCache(Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\App Management\ARPCache"));
+                checkARPCache(Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\App Management\ARPCache"));
             }
             catch (Exception ex)
             {

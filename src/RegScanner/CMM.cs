@@ -29,14 +29,13 @@ namespace RegScanner
 
 		public static bool IsOnIgnoreList(string strFileName)
 		{
-			bool flag = false;
-			return flag;
+			return false;
 		}
 
 		public static void LaunchURI(string WebAddress)
 		{
 			// Form.ActiveForm is null when none of this application's forms has focus.
-			Help.ShowHelp(Form.ActiveForm, string.Copy(WebAddress));
+			Help.ShowHelp(Form.ActiveForm, WebAddress);
 		}
 
 		public static void StoreInvalidKey(string strInvalidFile, string strRegKeyName, string strFilePath)

@@ -19,26 +19,20 @@ namespace RegScanner
             {
                 return;
             }
-            string filePath = null;
             string[] valueNames = OperateReg.GetValueNames(registryKey);
             // The total is counted before filtering, so progress moves one step per value name,
             // including ones that are skipped.
             this.m_Total = valueNames.Length;
-            string[] names = valueNames;
-            for (int i = 0; i < names.Length; i++)
+            foreach (string valueName in valueNames)
             {
-                string valueName = names[i];
                 this.Step(m_Total);
                 base.UpdateScannerPath(valueName);
                 if (!string.IsNullOrEmpty(valueName))
                 {
                     // Only the text before the first comma is treated as the file path; anything
                     // after it is ignored.
-                    string[] parts = valueName.Split(new char[]
-                    {
-                        ','
-                    });
-                    filePath = parts[0].Replace(StringTable.Get(137016), "");
+                    string[] parts = valueName.Split(',');
+                    string filePath = parts[0].Replace(StringTable.Get(137016), "");
                     filePath = filePath.Replace(StringTable.Get(137022), "");
                     filePath = filePath.Replace(StringTable.Get(137028), "");
                     // Names without a directory or drive root, such as bare file names, are

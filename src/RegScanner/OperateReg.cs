@@ -19,7 +19,7 @@ namespace RegScanner
 		/// <summary>
 		/// 打开注册表的SubKey
 		/// </summary>
-        internal static RegistryKey OpenSubKey(OperateReg.RegType eRegType, string strPath)
+        internal static RegistryKey OpenSubKey(RegType eRegType, string strPath)
         {
             // Every failure, including a missing key or denied access, is swallowed and reported
             // as null, so callers must null-check before using the result.
@@ -29,21 +29,21 @@ namespace RegScanner
                 // An enum value outside the five cases leaves the key null rather than throwing.
                 switch (eRegType)
                 {
-                    case OperateReg.RegType.ClassesRoot:
+                    case RegType.ClassesRoot:
                         // Opened read-only; writes through this key throw
                         // UnauthorizedAccessException.
                         registryKey = Registry.ClassesRoot.OpenSubKey(strPath);
                         break;
-                    case OperateReg.RegType.CurrentConfig:
+                    case RegType.CurrentConfig:
                         registryKey = Registry.CurrentConfig.OpenSubKey(strPath);
                         break;
-                    case OperateReg.RegType.CurrentUser:
+                    case RegType.CurrentUser:
                         registryKey = Registry.CurrentUser.OpenSubKey(strPath);
                         break;
-                    case OperateReg.RegType.LocalMachine:
+                    case RegType.LocalMachine:
                         registryKey = Registry.LocalMachine.OpenSubKey(strPath);
                         break;
-                    case OperateReg.RegType.Users:
+                    case RegType.Users:
                         registryKey = Registry.Users.OpenSubKey(strPath);
                         break;
                 }
@@ -57,29 +57,29 @@ namespace RegScanner
 		/// <summary>
 		/// 打开注册表的SubKey
 		/// </summary>
-        internal static RegistryKey OpenSubKeyWithWrite(OperateReg.RegType eRegType, string strPath)
+        internal static RegistryKey OpenSubKeyWithWrite(RegType eRegType, string strPath)
         {
             RegistryKey registryKey = null;
             try
             {
                 switch (eRegType)
                 {
-                    case OperateReg.RegType.ClassesRoot:
+                    case RegType.ClassesRoot:
                         // The second argument requests write access, which under HKLM or HKCR
                         // usually needs elevation; a denied request throws and ends up as null
                         // here.
                         registryKey = Registry.ClassesRoot.OpenSubKey(strPath, true);
                         break;
-                    case OperateReg.RegType.CurrentConfig:
+                    case RegType.CurrentConfig:
                         registryKey = Registry.CurrentConfig.OpenSubKey(strPath, true);
                         break;
-                    case OperateReg.RegType.CurrentUser:
+                    case RegType.CurrentUser:
                         registryKey = Registry.CurrentUser.OpenSubKey(strPath, true);
                         break;
-                    case OperateReg.RegType.LocalMachine:
+                    case RegType.LocalMachine:
                         registryKey = Registry.LocalMachine.OpenSubKey(strPath, true);
                         break;
-                    case OperateReg.RegType.Users:
+                    case RegType.Users:
                         registryKey = Registry.Users.OpenSubKey(strPath, true);
                         break;
                 }

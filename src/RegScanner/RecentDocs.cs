@@ -21,8 +21,7 @@ namespace RegScanner
             string[] valueNames = OperateReg.GetValueNames(regKeyRecentDocs);
             m_Total = valueNames.Length;
 
-            string[] subKeyNames=null;
-            subKeyNames = OperateReg.GetSubKeyNames(regKeyRecentDocs);
+            string[] subKeyNames = OperateReg.GetSubKeyNames(regKeyRecentDocs);
             foreach (string subKeyName in subKeyNames)
             {
                 RegistryKey regSubKey = OperateReg.OpenSubKey(regKeyRecentDocs, subKeyName);
