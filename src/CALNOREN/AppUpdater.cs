@@ -3,7 +3,6 @@ using System.Data;
 using System.Net;
 using System.IO;
 using System.Threading;
-using System.Runtime.CompilerServices;
 
 namespace CALNOREN
 {
@@ -22,7 +21,6 @@ namespace CALNOREN
         String strLocalXmlFile = CMM.GetAppUpdate + "Update.xml";
         String strServerXmlFile = CMM.GetAppUpdate + "UpdateServer.xml";
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal void Start(int iWaitTime)
         {
             if (m_Working)
@@ -36,7 +34,6 @@ namespace CALNOREN
             m_ThreadUpdate.Start();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void StartUpdate()
         {
             m_ThreadUpdate.Join(m_WaitTime);
@@ -127,7 +124,6 @@ namespace CALNOREN
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private bool DownloadPackage(String strPackageUrl, String strPackageName)
         {
             String strDownloadFolder = CMM.GetAppUpdate + "Package";
@@ -142,7 +138,6 @@ namespace CALNOREN
             return DownloadFile(strPackageUrl, strSaveAsFile);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private bool LoadLocalXml()
         {
             bool bResult = false;
@@ -162,7 +157,6 @@ namespace CALNOREN
             return bResult;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private bool ReadDataFromXml(DataSet mySet, String strXmlFile)
         {
             bool bResult = false;
@@ -177,7 +171,6 @@ namespace CALNOREN
             return bResult;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal bool DownloadFile(String strUrl, String strSaveAsFile)
         {
             bool bResult = false;
@@ -194,7 +187,6 @@ namespace CALNOREN
             return bResult;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private bool UnZipFiles(String strSourcePath, String strTargetPath)
         {
             //遍历原文件夹, 解压每个文件
@@ -212,7 +204,6 @@ namespace CALNOREN
             return bResult;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateDirtory(String path)
         {
             if (!CMM.FileExist(path))

@@ -36,7 +36,6 @@ namespace CALNOREN
 
 		private PictureBox picBackuping;
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public BackupItem(string strFullFileName, string strInfoText)
 		{
 			InitializeComponent();
@@ -52,7 +51,6 @@ namespace CALNOREN
 			btnRestore.Text = Language.GetStringBackupUC(btnRestore.Name);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public BackupItem(string strFullFileName, string strInfoText, bool isBeingBackup)
 		{
 			InitializeComponent();
@@ -66,7 +64,6 @@ namespace CALNOREN
 			btnRestore.Text = Language.GetStringBackupUC(btnRestore.Name);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			Graphics graphics = e.Graphics;
@@ -76,7 +73,6 @@ namespace CALNOREN
 			base.OnPaint(e);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SetBackupInfo(string strFullFileName, string strInfoText, bool isBeingBackup)
 		{
 			m_InfoText = strInfoText;
@@ -88,7 +84,6 @@ namespace CALNOREN
 			Invalidate();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void SetControlState(bool isBeingBackup)
 		{
 			if (isBeingBackup)
@@ -103,7 +98,6 @@ namespace CALNOREN
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btnRemove_Click(object sender, EventArgs e)
 		{
 			checked
@@ -124,12 +118,12 @@ namespace CALNOREN
 		internal event RestoreRegeditDelegate RestoreRegedit
 		{
 			// Synchronized locks on this instance while the handler list is replaced.
-			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
 				ai = (RestoreRegeditDelegate)Delegate.Combine(ai, value);
 			}
-			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
 				ai = (RestoreRegeditDelegate)Delegate.Remove(ai, value);
@@ -151,14 +145,12 @@ namespace CALNOREN
 			new RegisterForm(l.Ygi2Fh0hm(52540)).ShowDialog();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SetInfo(string strInfo)
 		{
 			m_InfoText = strInfo;
 			Invalidate();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && components != null)
@@ -168,7 +160,6 @@ namespace CALNOREN
 			base.Dispose(disposing);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
 		{
 			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(BackupItem));

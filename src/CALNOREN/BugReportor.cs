@@ -13,7 +13,6 @@ namespace CALNOREN
         /// <summary>
         /// 将错误信息发送至作者的邮箱
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal void HandBug(string strInfo)
         {
             // The subject joins the program version and the display name of the current thread
@@ -25,7 +24,6 @@ namespace CALNOREN
         /// <summary>
         /// 发送邮件
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void Send(string strUserName, string strSendMailAddr, string strPassword, string strRecMailAddr, string strSubject, string strInfo)
         {
             try

@@ -41,7 +41,6 @@ namespace CALNOREN
         /// <summary>
         /// 初始化ucButtonAdv实例
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ButtonAdv()
         {
             // UserPaint and double buffering let OnPaint draw text without flicker. ResizeRedraw
@@ -55,7 +54,6 @@ namespace CALNOREN
         /// 重写绘图
         /// </summary>
         /// <param name="pe"></param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void OnPaint(PaintEventArgs pe)
         {
             Graphics graphics = pe.Graphics;  //获取绘图面画布;
@@ -75,7 +73,6 @@ namespace CALNOREN
         /// 重写控件的可用属性
         /// </summary>
         /// <param name="e"></param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void OnEnabledChanged(EventArgs e)
         {
             this.Invalidate();//使控件无效，强迫调用OnPaint;
@@ -85,7 +82,6 @@ namespace CALNOREN
         /// 重写单击事件
         /// </summary>
         /// <param name="e"></param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void OnClick(EventArgs e)
         {
             // Close is tested on its own, while Min is the else branch of Hide. Max and Normal do
@@ -126,7 +122,6 @@ namespace CALNOREN
         /// <summary>
         /// 鼠标进入图片btnClose处理事件
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void OnMouseEnter(EventArgs e)
         {
             
@@ -155,7 +150,6 @@ namespace CALNOREN
         /// 鼠标按下图片btnClose处理事件
         /// </summary>
         /// <param name="e"></param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void OnMouseDown(MouseEventArgs e)
         {
          
@@ -181,7 +175,6 @@ namespace CALNOREN
         /// 鼠标抬起图片btnClose处理事件
         /// </summary>
         /// <param name="e"></param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ButtonAdv_MouseUp(object sender, MouseEventArgs e)
         {
       
@@ -208,7 +201,6 @@ namespace CALNOREN
         /// 鼠标离开图片btnClose处理事件
         /// </summary>
         /// <param name="e"></param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void OnMouseLeave(EventArgs e)
         {
             // Usually set to the resting picture so the button returns to normal after hover or
@@ -236,12 +228,10 @@ namespace CALNOREN
         [Browsable(true), DefaultValue(false)]
         public bool UIsBackGroundImg
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return this.m_IsBackGroundImg;
             }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 m_IsBackGroundImg = value;
@@ -253,12 +243,10 @@ namespace CALNOREN
         [Browsable(true)]
         public ButtonType UButtonType
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return this.m_ButtonType;
             }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 this.m_ButtonType = value;
@@ -270,12 +258,10 @@ namespace CALNOREN
         [DefaultValue((string)null)]
         public Image UMouseDownImg
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return this.m_MouseDownImg;
             }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 this.m_MouseDownImg = value;
@@ -287,12 +273,10 @@ namespace CALNOREN
         [DefaultValue((string)null)]
         public Image UMouseEnterImg
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return this.m_MouseEnterImg;
             }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 this.m_MouseEnterImg = value;
@@ -304,12 +288,10 @@ namespace CALNOREN
         [DefaultValue((string)null)]
         public Image UMouseLeaveImg
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return this.m_MouseLeaveImg;
             }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 this.m_MouseLeaveImg = value;
@@ -321,12 +303,10 @@ namespace CALNOREN
         [DefaultValue((string)null)]
         public Image UMouseUpImg
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return this.m_MouseUpImg;
             }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 this.m_MouseUpImg = value;
@@ -338,12 +318,10 @@ namespace CALNOREN
         [DefaultValue((string)null), Description("显示文本"), Browsable(true)]
         public override string Text
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return m_Text;
             }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 this.m_Text = value;
@@ -356,12 +334,10 @@ namespace CALNOREN
         [Browsable(true)]
         public System.Drawing.Color UTextForeColor
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return this.m_TextForeColor;//返回文本颜色值;
             }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 this.m_TextForeColor = value;//将修改的颜色值赋给文本的颜色;
@@ -378,12 +354,10 @@ namespace CALNOREN
         [Browsable(true)]
         public Font UTextFont
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return m_TextFont;
             }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 // No Invalidate here, so a new font appears only on the next repaint.
@@ -392,12 +366,10 @@ namespace CALNOREN
         }
         public bool Checked
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return m_Checked;
             }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 m_Checked = value;
@@ -406,12 +378,10 @@ namespace CALNOREN
 
         public object Object1
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return m_obj1;
             }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 m_obj1 = value;
@@ -419,12 +389,10 @@ namespace CALNOREN
         }
         public object Object2
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return m_obj2;
             }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 m_obj2 = value;
@@ -435,12 +403,10 @@ namespace CALNOREN
         /// </summary>
         public bool EnabledMouseUp
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return this.m_EnabledMouseUp;
             }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 this.m_EnabledMouseUp = value;

@@ -1,7 +1,6 @@
 namespace CALNOREN
 {
     using System;
-    using System.Runtime.CompilerServices;
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
@@ -20,7 +19,6 @@ namespace CALNOREN
         /// so the mouse-up colour does not apply until that setter runs with true.
         /// </summary>
         private bool m_EnabledMouseUp = true;
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public ButtonLabel()
         {
             // All four state colours start as the ForeColor in effect at construction, so they do
@@ -35,13 +33,11 @@ namespace CALNOREN
             this.TextAlign = ContentAlignment.MiddleCenter;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ButtonLabel_MouseUp(object sender, MouseEventArgs e)
         {
             base.ForeColor = this.m_ForeColorOnMouseUp;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnMouseDown(MouseEventArgs e)
         {
             // The colour is set before the base call, so MouseDown handlers already see the
@@ -50,7 +46,6 @@ namespace CALNOREN
             base.OnMouseDown(e);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnMouseEnter(EventArgs e)
         {
             // Set before raising MouseEnter so handlers see the hover colour.
@@ -58,7 +53,6 @@ namespace CALNOREN
             base.OnMouseEnter(e);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnMouseLeave(EventArgs e)
         {
             // Set before raising MouseLeave so handlers see the resting colour.
@@ -68,12 +62,10 @@ namespace CALNOREN
 
         public bool EnabledMouseUp
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.m_EnabledMouseUp;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.m_EnabledMouseUp = value;
@@ -89,12 +81,10 @@ namespace CALNOREN
         [Browsable(true), DefaultValue((string)null)]
         public string LanTag
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.m_LanTag;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.m_LanTag = value;
@@ -104,12 +94,10 @@ namespace CALNOREN
         [DefaultValue((string)null), Browsable(true)]
         public string OriginalText
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.m_OriginalText;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.m_OriginalText = value;
@@ -118,12 +106,10 @@ namespace CALNOREN
 
         public System.Drawing.Color ForeColorMouseDown
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.m_ForeColorMouseDown;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.m_ForeColorMouseDown = value;
@@ -132,12 +118,10 @@ namespace CALNOREN
 
         public System.Drawing.Color ForeColorMouseEnter
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.m_ForeColorMouseEnter;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.m_ForeColorMouseEnter = value;
@@ -146,12 +130,10 @@ namespace CALNOREN
 
         public System.Drawing.Color ForeColorMouseLeave
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.m_ForeColorMouseLeave;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.m_ForeColorMouseLeave = value;
@@ -160,12 +142,10 @@ namespace CALNOREN
 
         public System.Drawing.Color ForeColorOnMouseUp
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return this.m_ForeColorOnMouseUp;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.m_ForeColorOnMouseUp = value;

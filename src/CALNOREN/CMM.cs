@@ -41,7 +41,6 @@ namespace CALNOREN
         /// Returns the date in the shared date format; if the value cannot be converted, its own
         /// ToString is returned instead, so a null input throws here.
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static string FormatDate(object objDate)
         {
             string strResult;
@@ -56,7 +55,6 @@ namespace CALNOREN
             return strResult;
         }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static string FormatDateTime(object objDate)
         {
             string strResult;
@@ -73,7 +71,6 @@ namespace CALNOREN
         /// <summary>
         /// Same fallback as FormatDate, using the second date-time format.
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static string FormatTime(object objDate)
         {
             string strResult;
@@ -91,7 +88,6 @@ namespace CALNOREN
         /// <summary>
         /// Best effort: any failure is swallowed, so callers never see an exception from here.
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static void FlushMemory()
         {
             try
@@ -121,7 +117,6 @@ namespace CALNOREN
         /// </summary>
         public static string GetSysStartMenu
         {
-            [MethodImplAttribute(MethodImplOptions.NoInlining)]
            get
             {            
                 if (m_SysStartMenu==null)
@@ -141,7 +136,6 @@ namespace CALNOREN
         /// Blocks the calling thread until the child process exits; on a UI thread the window stops
         /// responding meanwhile.
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static bool RunCommandWithHidden(string strExeFileName, string Arguments)
         {
             System.Diagnostics.Process proc = new System.Diagnostics.Process();
@@ -156,7 +150,6 @@ namespace CALNOREN
             return proc.ExitCode == 0;
         }
     
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static void RunWithIE(string strURL)
         {
             try
@@ -181,7 +174,6 @@ namespace CALNOREN
         private static string m_AppVersion = null;
         public static string AppVersion
         {
-            [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
                 // The result is cached after the first read, including the failure text or an
@@ -228,7 +220,6 @@ namespace CALNOREN
         public static string LastUpdate
         {
 
-            [MethodImplAttribute(MethodImplOptions.NoInlining)]
            get
             {
                 // Cached after the first read like AppVersion; the existence check looks at the
@@ -270,7 +261,6 @@ namespace CALNOREN
         /// Returns true if the update list is already in the user data folder, or if it could be
         /// copied there from the install folder; a failed copy returns false instead of throwing.
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         private static bool CheckUpdateListExist()
         {
             bool result = false;
@@ -299,7 +289,6 @@ namespace CALNOREN
             return result;
         }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static void OrderNow()
         {
             // Any failure in reading the registry or starting the browser is swallowed.
@@ -322,7 +311,6 @@ namespace CALNOREN
         /// Looks for a BuyURL value under HKLM first, then under HKCU; a missing key makes
         /// OpenSubKey return null and the catch leaves the value empty.
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         private static string regGetBuyURL(string publisher, string appName, string appVer)
         {
             string keyString = @"SOFTWARE\Garrivan" + publisher + @"\Applications\" + appName + @"\" + appVer + "";
@@ -355,12 +343,10 @@ namespace CALNOREN
         private static bool m_IsBeingScan = false;
         public static bool IsBeingScan
         {
-            [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
                 return m_IsBeingScan;
             }
-            [MethodImplAttribute(MethodImplOptions.NoInlining)]
             set
             {
                 m_IsBeingScan = value;
@@ -369,12 +355,10 @@ namespace CALNOREN
         private static bool m_IsBeingClean = false;
         public static bool IsBeingClean
         {
-            [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
                 return m_IsBeingClean;
             }
-            [MethodImplAttribute(MethodImplOptions.NoInlining)]
             set
             {
                 m_IsBeingClean = value;
@@ -383,12 +367,10 @@ namespace CALNOREN
         private static bool m_IsBeingBackup = false;
         public static bool IsBeingBackup
         {
-            [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
                 return m_IsBeingBackup;
             }
-            [MethodImplAttribute(MethodImplOptions.NoInlining)]
             set
             {
                 m_IsBeingBackup = value;
@@ -397,7 +379,6 @@ namespace CALNOREN
         /// <summary>
         /// A missing or non-numeric value gives 0.
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static int GetLastCheckErrorsNum()
         {
             int n = 0;
@@ -515,7 +496,6 @@ namespace CALNOREN
                 return m_FirstHardNo;
             }
         }
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static bool IsValidEmail(string strIn)
         {
             bool Result = false;
@@ -531,7 +511,6 @@ namespace CALNOREN
         }
         public static string GetAppPath
         {
-            [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
                 return Application.StartupPath + Path.DirectorySeparatorChar;
@@ -541,7 +520,6 @@ namespace CALNOREN
         /// Replaces every character Windows rejects in file names with an underscore, for example
         /// "a:b/c" becomes "a_b_c".
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static string AllocateFileName(string strFileName)
         {
             strFileName = strFileName.Replace("\\", "_");
@@ -560,7 +538,6 @@ namespace CALNOREN
         /// Returns true if the name contains any of the listed characters. Unlike AllocateFileName,
         /// a colon is not checked.
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static bool CheckInvalidFileName(string strFileName)
         {
             bool bResult = false;
@@ -582,7 +559,6 @@ namespace CALNOREN
         /// Appends full paths to listFile. An empty filter means all files; when bAll is set,
         /// subfolders are walked recursively, depth first. Access errors propagate to the caller.
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static void GetDirectoryFiles(string dirPath, List<string> listFile, string strFilter, bool bAll)
         {
             DirectoryInfo theFolder = new DirectoryInfo(dirPath);
@@ -616,14 +592,12 @@ namespace CALNOREN
         private static string m_ProductApplicationDataPath = null;
         public static string GetProductApplicationDataPath
         {
-            [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {  
                 return m_ProductApplicationDataPath;
             }
             // Setting the path also creates the folder, so every path built on it can assume the
             // folder exists.
-            [MethodImplAttribute(MethodImplOptions.NoInlining)]
             set
             {
                 m_ProductApplicationDataPath = value;
@@ -636,7 +610,6 @@ namespace CALNOREN
         private static string m_UserLocalApplicationDataPath = null;
         public static string GetUserLocalApplicationDataPath
         {
-            [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
                 if (m_UserLocalApplicationDataPath == null)
@@ -650,7 +623,6 @@ namespace CALNOREN
         private static string m_UserApplicationDataPath = null;
         public static string GetUserApplicationDataPath
         {
-            [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
                 if (m_UserApplicationDataPath == null)
@@ -663,7 +635,6 @@ namespace CALNOREN
         private static string m_UserFavoritesPath = null;
         public static string GetUserFavoritesPath
         {
-            [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
                 if (m_UserFavoritesPath == null)
@@ -680,7 +651,6 @@ namespace CALNOREN
         /// </summary>
         public static string GetRegBackupPathInc
         {
-            [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
                 m_RegBackupPathInc = GetProductApplicationDataPath + "\\RegBackupInc";
@@ -695,7 +665,6 @@ namespace CALNOREN
         private static string m_RegBackupPathAll = null;
         public static string GetRegBackupPathAll
         {
-            [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
                 m_RegBackupPathAll = GetProductApplicationDataPath + "\\RegBackupAll";
@@ -709,7 +678,6 @@ namespace CALNOREN
         private static string m_AppUpdate = null;
         public static string GetAppUpdate
         {
-            [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
                 m_AppUpdate = GetProductApplicationDataPath + CO.PATH_UPDATE;
@@ -723,7 +691,6 @@ namespace CALNOREN
         private static string m_System32Path = null;
         public static string GetSystem32Path
         {
-            [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
                 if (m_System32Path == null)
@@ -736,7 +703,6 @@ namespace CALNOREN
         private static string m_UserStartupPath = null;
         public static string GetUserStartupPath
         {
-            [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
                 if (m_UserStartupPath == null)
@@ -749,7 +715,6 @@ namespace CALNOREN
         private static string m_UserName = null;
         public static string GetUserName
         {
-            [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
                 if (m_UserName == null)
@@ -762,7 +727,6 @@ namespace CALNOREN
         private static string m_InternetCachePath = null;
         public static string GetUserInternetCachePath
         {
-            [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
                 if (m_InternetCachePath == null)
@@ -779,7 +743,6 @@ namespace CALNOREN
         /// </summary>
         private static INIClass m_IniFileUserOption = null;
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static void InitIniFileUserOption()
         {
             // The settings file sits in the registry folder under the user data path, so
@@ -791,7 +754,6 @@ namespace CALNOREN
             }
         }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static string ReadOptionUser(string sSectiong, string sKey)
         {
             if (m_IniFileUserOption == null)
@@ -801,7 +763,6 @@ namespace CALNOREN
             string value = m_IniFileUserOption.IniReadValue(sSectiong, sKey);//读出用户设置数据
             return value;
         }
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static void WriteOptionUser(string sSectiong, string sKey, object objValue)
         {
             if (m_IniFileUserOption == null)
@@ -816,7 +777,6 @@ namespace CALNOREN
         /// </summary>
         public static bool Is64BitOS
         {
-            [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
                 return IntPtr.Size == 8 ? true : false;
@@ -828,7 +788,6 @@ namespace CALNOREN
         /// </summary>
         public static RegScanner.Scanner.ScannerSectionType[] GetScannerSectionType
         {
-            [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
                 return new RegScanner.Scanner.ScannerSectionType[] {
@@ -853,7 +812,6 @@ namespace CALNOREN
         }
         public static bool GetIsUserAnAdmin
         {
-            [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
                 IntPtr AdministratorsGroup;
@@ -890,7 +848,6 @@ namespace CALNOREN
         /// </summary>
         public static bool GetIsUserAnAdmin2
         {
-            [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
                 WindowsIdentity identity = WindowsIdentity.GetCurrent();
@@ -907,7 +864,6 @@ namespace CALNOREN
         /// A file that does not exist counts as deleted. Read-only and other attributes are cleared
         /// first, because File.Delete fails on read-only files.
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static bool DeleteFile(string strFullFileName)
         {
             if (!File.Exists(strFullFileName))
@@ -927,17 +883,14 @@ namespace CALNOREN
             }
             return result;
         }
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static bool FileExist(string strFullFileName)
         {
             return File.Exists(strFullFileName);
         }
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static bool DirectoryExist(string strFullPathName)
         {
             return Directory.Exists(strFullPathName);
         }
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static bool CreateDirectory(string strFullPathName)
         {
             bool result = false;
@@ -951,7 +904,6 @@ namespace CALNOREN
             }
             return result;
         }
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static void RunSystemCommand(string strExeName, bool bShow)
         {
             // WinExec show flag: 0 hides the window, 1 shows it normally. WinExec does not wait
@@ -967,7 +919,6 @@ namespace CALNOREN
         /// Extracts the .exe path quoted after a "-I " switch, for example -I "C:\x\a.exe" gives
         /// C:\x\a.exe; no match gives an empty string.
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static string GetFullFileName(string strInput)
         {
             string strResult = string.Empty;
@@ -986,7 +937,6 @@ namespace CALNOREN
         /// are skipped, but a subfolder still holding files makes Directory.Delete throw, which
         /// ends the whole pass.
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static void DeleteFiles(string strFolder)
         {
             try
@@ -1024,7 +974,6 @@ namespace CALNOREN
         /// Sets the user data path, which also creates it, then makes sure the registry and
         /// download-error subfolders exist. It must run before settings or update files are used.
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         internal static void CheckUserFolder()
         {
             GetProductApplicationDataPath  = GetUserApplicationDataPath + @"\CALNOREN";
@@ -1040,7 +989,6 @@ namespace CALNOREN
         }
         public static string GetProductCode
         {
-            [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
                 return CO.APPNAME;
@@ -1049,14 +997,12 @@ namespace CALNOREN
 
         public static string GetProductGUIDCode
         {
-            [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
                 return CO.UNINSTALLCODE;
             }
         }
 
-        [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public CMM()
         { }
     }

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using CALNOREN;
 
@@ -19,7 +18,6 @@ namespace CALNOREN
 
         private ContentAlignment m_TextAlign = ContentAlignment.MiddleLeft;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Label()
         {
             // The brush is created once, and its color is refreshed from ForeColor on every paint.
@@ -32,12 +30,10 @@ namespace CALNOREN
         [Browsable(true)]
         public bool AutoSizeAdv
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return m_AutoSize;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 // No Invalidate here, so the new setting shows at the next paint.
@@ -45,7 +41,6 @@ namespace CALNOREN
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnPaint(PaintEventArgs e)
         {
             m_SolidBrush.Color = ForeColor;
@@ -114,12 +109,10 @@ namespace CALNOREN
         [Description("显示文本")]
         public string Text
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return base.Text;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 base.Text = value;
@@ -151,12 +144,10 @@ namespace CALNOREN
         [Description("文本对齐方式")]
         public ContentAlignment TextAlign
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return m_TextAlign;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 m_TextAlign = value;

@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using CALNOREN.language.en;
 
 namespace CALNOREN
@@ -11,31 +10,26 @@ namespace CALNOREN
     {
         #region Tool Language
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string GetStringOptimizUC(string strLanTag)
         {
             return language.en.OptimizUC.ResourceManager.GetString(strLanTag);
         }
     
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string GetStringScanUC(string strLanTag)
         {
             return language.en.ScanUC.ResourceManager.GetString(strLanTag);
         }
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string GetStringOverviewUC(string strLanTag)
         {
             return language.en.OverviewUC.ResourceManager.GetString(strLanTag);
         }
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string GetStringCleanRegRubbishForm(string strLanTag)
         {
             return language.en.CleanRegRubbishForm.ResourceManager.GetString(strLanTag);
         }
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string GetStringBackupUC(string strLanTag)
         {
             // Callers pass control names such as "btnRestore" as tags, so renaming a control
@@ -43,32 +37,27 @@ namespace CALNOREN
             return language.en.BackupUC.ResourceManager.GetString(strLanTag);
         }
     
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string GetStringMainForm(string strLanTag)
         {
             return language.en.MainForm.ResourceManager.GetString(strLanTag);
         }
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string GetStringOptionForm(string strLanTag)
         {
             return language.en.OptionForm.ResourceManager.GetString(strLanTag);
         }
     
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string GetStringRegisterForm(string strLanTag)
         {
             return language.en.RegisterForm.ResourceManager.GetString(strLanTag);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string GetStringCommon(string strLanTag)
         {
             // Holds strings shared across forms rather than tied to one of them.
             return language.en.Common.ResourceManager.GetString(strLanTag);
         }
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string GetStringRegisterInfoForm(string strLanTag)
         {
             return language.en.RegisterInfoForm.ResourceManager.GetString(strLanTag);

@@ -27,7 +27,6 @@ namespace CALNOREN
         /// <param name="eRegType"></param>
         /// <param name="strPath"></param>
         /// <returns></returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static RegistryKey OpenSubKey(RegType eRegType, string strPath)
         {
             // An enum value outside the listed cases leaves the key null. Null also comes back
@@ -67,7 +66,6 @@ namespace CALNOREN
         /// <param name="eRegType"></param>
         /// <param name="strPath"></param>
         /// <returns></returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static RegistryKey OpenSubKeyWithWrite(RegType eRegType, string strPath)
         {
             // Uses the same hive mapping as OpenSubKey but opens the key writable. Without write
@@ -106,7 +104,6 @@ namespace CALNOREN
         /// <param name="regKey"></param>
         /// <param name="strPath"></param>
         /// <returns></returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static RegistryKey OpenSubKey(RegistryKey regKey, string strPath)
         {
             // A null parent short-circuits to null, so calls can be chained without checks in
@@ -131,7 +128,6 @@ namespace CALNOREN
         /// <param name="regKey"></param>
         /// <param name="strPath"></param>
         /// <returns></returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static RegistryKey OpenSubKeyWithWrite(RegistryKey regKey, string strPath)
         {
             if (regKey == null)
@@ -153,7 +149,6 @@ namespace CALNOREN
         /// </summary>
         /// <param name="regKey"></param>
         /// <returns></returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string[] GetSubKeyNames(RegistryKey regKey)
         {
             if (regKey == null)
@@ -176,7 +171,6 @@ namespace CALNOREN
         /// </summary>
         /// <param name="regKey"></param>
         /// <returns></returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static string[] GetValueNames(RegistryKey regKey)
         {
             if (regKey == null)
@@ -199,7 +193,6 @@ namespace CALNOREN
         /// <param name="key"></param>
         /// <param name="strName"></param>
         /// <returns></returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetValue(RegistryKey key, string strName)
         {
             // A null key and a missing name both yield null. The catch covers the null key.
@@ -219,7 +212,6 @@ namespace CALNOREN
         /// <param name="key"></param>
         /// <param name="strName"></param>
         /// <returns></returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static bool DeleteValue(RegistryKey key, string strName)
         {
             try
@@ -241,7 +233,6 @@ namespace CALNOREN
         /// <param name="key"></param>
         /// <param name="strName"></param>
         /// <returns></returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static bool DeleteValueWithClose(RegistryKey key, string strName)
         {
             try

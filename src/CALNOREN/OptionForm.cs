@@ -8,7 +8,6 @@ namespace CALNOREN
 {
     internal class OptionForm : BaseForm
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public OptionForm()
         {
             this.InitializeComponent();
@@ -16,7 +15,6 @@ namespace CALNOREN
             InitControlLan();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public OptionForm(int tabSelectIndex)
         {
             InitializeComponent();
@@ -37,7 +35,6 @@ namespace CALNOREN
             InitControlLan();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitControlLan()
         {
             //Form               
@@ -165,7 +162,6 @@ namespace CALNOREN
             chkAutoRun.Checked = CheckAutoRun();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnOK_Click(object sender, EventArgs e)
         {
             // This is the inverse of the load mapping. An unchecked box stores -1, and an
@@ -217,7 +213,6 @@ namespace CALNOREN
             Close();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetAutoRun(bool bAutoRun)
         {
             if (bAutoRun)
@@ -239,7 +234,6 @@ namespace CALNOREN
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private bool CheckAutoRun()
         {
             // Start with system is detected only by the presence of CALNOREN.lnk in the user's Startup
@@ -250,13 +244,11 @@ namespace CALNOREN
             return false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnCancel_Click(object sender, EventArgs e)
         {
             Close();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -272,7 +264,6 @@ namespace CALNOREN
         /// Required method for Designer support - do not modify
         /// the contents of this method with the code editor.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             this.btnCancel = new ButtonAdvB();

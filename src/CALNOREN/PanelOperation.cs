@@ -5,7 +5,6 @@ namespace CALNOREN
 {
     public partial class PanelOperation: UserControl
     {
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public PanelOperation()
         {
             InitializeComponent();
@@ -13,12 +12,10 @@ namespace CALNOREN
 
         public override Color BackColor
         {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
                 return base.BackColor;
             }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 base.BackColor = value;

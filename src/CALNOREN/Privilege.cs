@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using System.Runtime.CompilerServices;
 
 namespace CALNOREN
 {
@@ -96,7 +95,6 @@ namespace CALNOREN
         /// returns true when the token lacks the privilege, reporting ERROR_NOT_ALL_ASSIGNED only
         /// through GetLastError.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool Open(string strName)
         {
             bool retVal;
@@ -120,7 +118,6 @@ namespace CALNOREN
         /// <summary>
         /// open the privilege
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void Open()
         {
             // The list is built once on the first call and reused afterwards.

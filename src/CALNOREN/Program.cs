@@ -11,7 +11,6 @@ namespace CALNOREN
         /// <summary>The program's version number, sent with bug reports.</summary>
         internal const int iCurrentVersion = 1;
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         [STAThread]
         static void Main(string[] arrgs)
         {
@@ -55,7 +54,6 @@ namespace CALNOREN
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
         {
             Exception error = (Exception)e.ExceptionObject;
@@ -68,7 +66,6 @@ namespace CALNOREN
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)
         {
             AppearError(e.Exception.ToString());
@@ -78,7 +75,6 @@ namespace CALNOREN
         /// 接受到了未捕获异常信息
         /// </summary>
         /// <param name="strData"></param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static void AppearError(string strData)
         {
             // The report runs on a background thread, so an unfinished report does not keep the
@@ -92,7 +88,6 @@ namespace CALNOREN
         /// 启动异常处理线程
         /// </summary>
         /// <param name="objData"></param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static void StartError(object objData)
         {
             BugReportor record = new BugReportor();
@@ -103,7 +98,6 @@ namespace CALNOREN
         /// <summary>
         /// 检查是否有需要进行的操作
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static bool CheckExistNeedToUpdate()
         {
             bool bResult = false;

@@ -1,5 +1,4 @@
 using Microsoft.Win32;
-using System.Runtime.CompilerServices;
 
 namespace CALNOREN
 {

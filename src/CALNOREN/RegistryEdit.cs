@@ -13,7 +13,6 @@ namespace CALNOREN
         /// </summary>
         /// <param name="reg">注册表项信息</param>
         /// <returns>键值</returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public string GetOneValue(RegistryClass reg)
         {
             // Stays null when the key or value is absent: GetValue then yields null, ToString
@@ -31,7 +30,6 @@ namespace CALNOREN
             }
             return str;
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public string[] GetAllValues(RegistryClass reg)
         {
             string[] valueNames;
@@ -52,7 +50,6 @@ namespace CALNOREN
             }
             return valueNames;
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public string[] GetAllSubKeys(RegistryClass reg)
         {
             string[] subKeyNames;
@@ -76,7 +73,6 @@ namespace CALNOREN
         /// <remarks>
         /// 当指定项不存在时，自动创建项
         /// </remarks>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool SetValue(RegistryClass reg)
         {
             try
@@ -89,7 +85,6 @@ namespace CALNOREN
                 return false;
             }
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool SetSubKey(RegistryClass reg)
         {
             try
@@ -120,7 +115,6 @@ namespace CALNOREN
         /// <remarks>
         /// 当指定项不存在时，自动创建项
         /// </remarks>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool DeleteValue(RegistryClass reg)
         {
             try
@@ -137,7 +131,6 @@ namespace CALNOREN
                 return false;
             }
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool DeleteSubKey(RegistryClass reg)
         {
             try
@@ -164,7 +157,6 @@ namespace CALNOREN
         /// </summary>
         /// <param name="KeyPath">键完整路径名称</param>
         /// <returns>根键项名程</returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string GetRootName(string KeyPath)
         {
             // Returns the text before the first backslash. A null or empty path gives "", which
@@ -189,7 +181,6 @@ namespace CALNOREN
         /// 当指定目录不存在时,自动新建目录; for reading (bWritable false) it is opened read-only
         /// and not created.
         /// </remarks>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RegistryKey GetKey(string KeyPath, bool bWritable = true)
         {
             RegistryKey objResult = null;

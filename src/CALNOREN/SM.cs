@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using System.Drawing;
-using System.Runtime.CompilerServices;
 
 namespace CALNOREN
 {
@@ -10,24 +9,20 @@ namespace CALNOREN
     /// </summary>
     class SM
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ShowError(string sCaption, string sDesc)
         {
             MessageBox.Show(sDesc, sCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ShowError(string sCaption, string sDesc, IWin32Window w)
         {
             MessageBox.Show(w, sDesc, sCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ShowInfo(string sCaption, string sDesc)
         {
             MessageBox.Show(sDesc, sCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ShowInfo(object objDesc)
         {
             // A null objDesc throws NullReferenceException here before any box is shown.
@@ -36,7 +31,6 @@ namespace CALNOREN
             MessageBox.Show(sDesc, sCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static DialogResult ShowQuestion(string sDesc, MessageBoxDefaultButton button)
         {
             string sCaption = "询问";
@@ -45,14 +39,12 @@ namespace CALNOREN
             return MessageBox.Show(sDesc, sCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question, button);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static DialogResult ShowQuestion(string sDesc, MessageBoxDefaultButton button, IWin32Window w)
         {
             string sCaption = "询问";
             return MessageBox.Show(w, sDesc, sCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question, button);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static DialogResult ShowQuestionWithCancel(string sDesc, MessageBoxDefaultButton button)
         {
             string sCaption = "询问";
@@ -60,13 +52,11 @@ namespace CALNOREN
             return MessageBox.Show(sDesc, sCaption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, button);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ShowStop(string sCaption, string sDesc)
         {
             MessageBox.Show(sDesc, sCaption, MessageBoxButtons.OK, MessageBoxIcon.Stop);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void ShowStop(string sDesc)
         {
             string sCaption = "警告";
@@ -74,7 +64,6 @@ namespace CALNOREN
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void NewForm(string strText)
         {
             RichTextBox bb = new RichTextBox();
@@ -92,7 +81,6 @@ namespace CALNOREN
 
             }.Show();
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void NewForm(string strText, IWin32Window w)
         {
             RichTextBox bb = new RichTextBox();

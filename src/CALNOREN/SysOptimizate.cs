@@ -1,6 +1,5 @@
 using Microsoft.Win32;
 using System;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 namespace CALNOREN
@@ -59,7 +58,6 @@ namespace CALNOREN
         [DllImport("kernel32")]
         public static extern void GlobalMemoryStatus(ref SysOptimizate.MEMORY_INFO_X64 meminfo);
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public SysOptimizate()
         {
             // The struct must match the OS word size. Reading the 32-bit layout where the native
@@ -85,7 +83,6 @@ namespace CALNOREN
         /// writing. KeyPath goes straight to Registry.SetValue, which requires the path to begin
         /// with a root hive name such as HKEY_LOCAL_MACHINE.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private bool SetRegistryValue(bool isSetNew, string KeyPath, string ValueName, object setValue, object defaultValue, RegistryValueKind valueType)
         {
             bool flag = false;
@@ -118,7 +115,6 @@ namespace CALNOREN
         /// Registry value names are case-insensitive, so the match ignores case. An empty array
         /// always returns false.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static bool IfExistName(string[] arrValueNames, string strKeyName)
         {
             foreach (string strA in arrValueNames)
@@ -129,13 +125,11 @@ namespace CALNOREN
             return false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool XTWD_ShortenSoftwareErroTime(bool isNewValue)
         {
             return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(4254), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(4360), (object)ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(4392), (object)ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(4402), RegistryValueKind.String);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetXTWD_ShortenSoftwareErroTime()
         {
             bool flag = false;
@@ -163,13 +157,11 @@ namespace CALNOREN
             return flag;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool XTWD_AutoEndTasks(bool isNewValue)
         {
             return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(4514), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(4596), (object)ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(4624), (object)ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(4630), RegistryValueKind.String);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetXTWD_AutoEndTasks()
         {
             bool flag = false;
@@ -193,7 +185,6 @@ namespace CALNOREN
             return flag;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool XTWD_IoPageLockLimit(bool isNewValue)
         {
             int num;
@@ -221,7 +212,6 @@ namespace CALNOREN
             return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(4716), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(4890), (object)num, (object)0, RegistryValueKind.DWord);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetXTWD_IoPageLockLimit()
         {
             bool flag = false;
@@ -247,13 +237,11 @@ namespace CALNOREN
             return flag;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool XTWD_Win32PriorityControl(bool isNewValue)
         {
             return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(5100), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(5230), (object)38, (object)2, RegistryValueKind.DWord);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool XTWD_MaxCollectionCount(bool isNewValue)
         {
             // Writes two values under separate paths. The return value of the first write is
@@ -262,7 +250,6 @@ namespace CALNOREN
             return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(5412), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(5494), (object)ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(5528), (object)ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(5534), RegistryValueKind.String);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetXTWD_MaxCollectionCount()
         {
             bool flag = false;
@@ -286,13 +273,11 @@ namespace CALNOREN
             return flag;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool YHJM_MenuShowDelay(bool isNewValue)
         {
             return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(5642), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(5724), (object)ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(5754), (object)ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(5760), RegistryValueKind.String);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetYHJM_MenuShowDelay()
         {
             bool flag = false;
@@ -314,13 +299,11 @@ namespace CALNOREN
             return flag;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool YHJM_MinAnimate(bool isNewValue)
         {
             return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(5852), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(5962), (object)ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(5986), (object)ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(5992), RegistryValueKind.String);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetYHJM_MinAnimate()
         {
             bool flag = false;
@@ -342,13 +325,11 @@ namespace CALNOREN
             return flag;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool YHJM_AutoRestartShell(bool isNewValue)
         {
             return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(6102), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(6250), (object)1, (object)0, RegistryValueKind.DWord);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetYHJM_AutoRestartShell()
         {
             bool flag = false;
@@ -370,13 +351,11 @@ namespace CALNOREN
             return flag;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool YHJM_MenuShowDelay_New(bool isNewValue)
         {
             return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(6438), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(6602), (object)ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(6632), (object)ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(6638), RegistryValueKind.String);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetYHJM_MenuShowDelay_New()
         {
             bool flag = false;
@@ -398,13 +377,11 @@ namespace CALNOREN
             return flag;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool YHJM_DesktopProcess(bool isNewValue)
         {
             return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(6810), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(6950), (object)1, (object)0, RegistryValueKind.DWord);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetYHJM_DesktopProcess()
         {
             bool flag = false;
@@ -426,7 +403,6 @@ namespace CALNOREN
             return flag;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool YHJM_UserPreferencesMask(bool isNewValue)
         {
             // The tweak and the restore value are both 4-byte Binary masks.
@@ -435,7 +411,6 @@ namespace CALNOREN
             return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(7124), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(7206), (object)new byte[4] { (byte)176, (byte)50, (byte)3, (byte)128 }, (object)new byte[4] { (byte)190, (byte)62, (byte)7, (byte)128 }, RegistryValueKind.Binary);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetYHJM_UserPreferencesMask()
         {
             bool flag = false;
@@ -461,13 +436,11 @@ namespace CALNOREN
             return flag;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool WJXT_ShortenWaitingTime(bool isNewValue)
         {
             return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(7336), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(7442), (object)ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(7494), (object)ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(7506), RegistryValueKind.String);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetWJXT_ShortenWaitingTime()
         {
             bool flag = false;
@@ -489,13 +462,11 @@ namespace CALNOREN
             return flag;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool WJXT_LargeSystemCache(bool isNewValue)
         {
             return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(7652), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(7826), (object)1, (object)0, RegistryValueKind.DWord);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetWJXT_LargeSystemCache()
         {
             bool flag = false;
@@ -517,13 +488,11 @@ namespace CALNOREN
             return flag;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool WJXT_DisablePagingExecutive(bool isNewValue)
         {
             return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(8040), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(8214), (object)1, (object)0, RegistryValueKind.DWord);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetWJXT_DisablePagingExecutive()
         {
             bool flag = false;
@@ -545,7 +514,6 @@ namespace CALNOREN
             return flag;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool WJXT_OptimizationNTFS(bool isNewValue)
         {
             // Two values are written, but only the second write's success is returned. A failed
@@ -554,7 +522,6 @@ namespace CALNOREN
             return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(8628), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(8756), (object)1, (object)0, RegistryValueKind.DWord);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetWJXT_OptimizationNTFS()
         {
             bool flag = false;
@@ -576,13 +543,11 @@ namespace CALNOREN
             return flag;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool WJXT_AutoDebug(bool isNewValue)
         {
             return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(8958), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(9104), (object)ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(9116), (object)ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(9122), RegistryValueKind.String);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetWJXT_AutoDebug()
         {
             bool flag = false;
@@ -604,7 +569,6 @@ namespace CALNOREN
             return flag;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool WJXT_NotDoReport(bool isNewValue)
         {
             // Both values take 0 when set and 1 when restored. Only the second write's result is
@@ -613,7 +577,6 @@ namespace CALNOREN
             return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(9400), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(9526), (object)0, (object)1, RegistryValueKind.DWord);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetWJXT_NotDoReport()
         {
             bool flag = false;
@@ -635,7 +598,6 @@ namespace CALNOREN
             return flag;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool WLXT_AlwaysUnloadDLL(bool isNewValue)
         {
             // The value is passed as a boxed int but stored as a String kind, which matches the
@@ -643,7 +605,6 @@ namespace CALNOREN
             return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(9656), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(9798), (object)1, (object)0, RegistryValueKind.String);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetWLXT_AlwaysUnloadDLL()
         {
             bool flag = false;
@@ -665,13 +626,11 @@ namespace CALNOREN
             return flag;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool WLXT_LinkResolveIgnoreLinkInfo(bool isNewValue)
         {
             return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(9976), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(10134), (object)1, (object)0, RegistryValueKind.DWord);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetWLXT_LinkResolveIgnoreLinkInfo()
         {
             bool flag = false;
@@ -693,7 +652,6 @@ namespace CALNOREN
             return flag;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool WJXT_OptimazatePrefetcherService(bool isNewValue)
         {
             // String arguments are written with the DWord kind, so Registry.SetValue must convert
@@ -702,7 +660,6 @@ namespace CALNOREN
             return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(10370), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(10582), (object)ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(10618), (object)ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(10624), RegistryValueKind.DWord);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetWJXT_OptimazatePrefetcherService()
         {
             bool flag = false;
@@ -724,13 +681,11 @@ namespace CALNOREN
             return flag;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool WLXT_ForbidRemoteDesktop(bool isNewValue)
         {
             return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(10846), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(10984), (object)1, (object)0, RegistryValueKind.DWord);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetWLXT_ForbidRemoteDesktop()
         {
             bool flag = false;
@@ -752,14 +707,12 @@ namespace CALNOREN
             return flag;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool WLXT_MaxConnectionsPerServer(bool isNewValue)
         {
             // Set writes 32 and restore writes 10, both as DWord.
             return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(11170), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(11332), (object)32, (object)10, RegistryValueKind.DWord);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetWLXT_MaxConnectionsPerServer()
         {
             bool flag = false;
@@ -783,7 +736,6 @@ namespace CALNOREN
             return flag;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool WLXT_DefaultTTL(bool isNewValue)
         {
             // The first value gets 255552 when set and 32767 when restored. The second value gets
@@ -792,7 +744,6 @@ namespace CALNOREN
             return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(11774), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(11908), (object)128, (object)64, RegistryValueKind.DWord);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetWLXT_DefaultTTL()
         {
             bool flag = false;
@@ -814,7 +765,6 @@ namespace CALNOREN
             return flag;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool WLXT_EnablePMTUDiscovery(bool isNewValue)
         {
             // Both values take 1 when set and 0 when restored. Only the second write's result is
@@ -823,7 +773,6 @@ namespace CALNOREN
             return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(12266), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(12400), (object)1, (object)0, RegistryValueKind.DWord);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetWLXT_EnablePMTUDiscovery()
         {
             bool flag = false;
@@ -845,14 +794,12 @@ namespace CALNOREN
             return flag;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool WLXT_Tcp1323Opts(bool isNewValue)
         {
             // Set writes 3 and restore writes 1.
             return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(12584), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(12718), (object)3, (object)1, RegistryValueKind.DWord);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetWLXT_Tcp1323Opts()
         {
             bool flag = false;
@@ -874,7 +821,6 @@ namespace CALNOREN
             return flag;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool WLXT_TcpMaxDupAcks(bool isNewValue)
         {
             // The second write uses 2 for both set and restore, so only the first value actually
@@ -883,7 +829,6 @@ namespace CALNOREN
             return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(13026), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(13160), (object)2, (object)2, RegistryValueKind.DWord);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetWLXT_TcpMaxDupAcks()
         {
             bool flag = false;
@@ -905,14 +850,12 @@ namespace CALNOREN
             return flag;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool WLXT_NameSrvQueryTimeout(bool isNewValue)
         {
             // Set writes 3000 and restore writes 750, both as DWord.
             return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(13312), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(13446), (object)3000, (object)750, RegistryValueKind.DWord);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetWLXT_NameSrvQueryTimeout()
         {
             bool flag = false;
@@ -934,7 +877,6 @@ namespace CALNOREN
             return flag;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool WLXT_MaxCollectionCount(bool isNewValue)
         {
             // Three writes. The first two take 30 when set and 15 when restored. The third takes
@@ -944,7 +886,6 @@ namespace CALNOREN
             return this.SetRegistryValue(isNewValue, ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(13948), ECo8dAxFuP8Y8VDWW5.l.Ygi2Fh0hm(14082), (object)32, (object)16, RegistryValueKind.DWord);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetWLXT_MaxCollectionCount()
         {
             bool flag = false;

@@ -80,7 +80,6 @@ namespace CALNOREN
         #endregion
 
         #region 事件处理
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         void GetTaskPlanCenter_ShowNotifyPop(string strPopInfo)
         {
             // Windows applies its own minimum display time, so the 1 ms timeout asks for the
@@ -92,7 +91,6 @@ namespace CALNOREN
         /// 资源更新器完成事件处理
         /// </summary>
         /// <param name="bSuccess"></param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         void clsAppUpdater_Finished(bool bSuccess)
         {
             if (m_MainForm.InvokeRequired)
@@ -134,7 +132,6 @@ namespace CALNOREN
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         void cmsNotify_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
             // Separators carry no Tag and are ignored here.
@@ -165,7 +162,6 @@ namespace CALNOREN
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         void notifyIcon_MouseClick(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
@@ -180,7 +176,6 @@ namespace CALNOREN
         /// 打开或隐藏主窗体
         /// </summary>
         /// <param name="bShowMainForm"></param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void OpenForm(bool bShowMainForm)
         {
             // With false the form is only minimised and Show is not called, so it remains unseen
@@ -201,7 +196,6 @@ namespace CALNOREN
         /// 加载右键菜单
         /// </summary>
         /// <param name="cmsNotify"></param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void AddMenuItem(ContextMenuStrip cmsNotify)
         {
             // The tags set here are the exact strings cmsNotify_ItemClicked dispatches on.
@@ -218,7 +212,6 @@ namespace CALNOREN
         /// <param name="cmsNotify"></param>
         /// <param name="strText"></param>
         /// <param name="strTag"></param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void CreateMenuItem(ContextMenuStrip cmsNotify, string strText, string strTag)
         {
             ToolStripMenuItem tsItem = null;
@@ -231,7 +224,6 @@ namespace CALNOREN
         /// 创建菜单分割线
         /// </summary>
         /// <param name="cmsNotify"></param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void CreateSeparator(ContextMenuStrip cmsNotify)
         {
             ToolStripSeparator tsSeparator = new ToolStripSeparator();
@@ -242,7 +234,6 @@ namespace CALNOREN
         /// <summary>
         /// 关闭所有程序
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void CloseApplication()
         {
             // The icon is disposed before exiting so it does not linger in the tray.
@@ -257,7 +248,6 @@ namespace CALNOREN
         /// 杀死不需要的多余进程
         /// </summary>
         /// <param name="strProcessName"></param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void KillExtraApp(string strProcessName)
         {
             Process[] myProcesses = Process.GetProcesses();

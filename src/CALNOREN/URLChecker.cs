@@ -18,7 +18,6 @@ namespace CALNOREN
         /// <summary>
         /// 检查URL
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void Check(string strUrl)
         {
             // A background thread does not keep the process alive, so a check still pending at
@@ -32,7 +31,6 @@ namespace CALNOREN
         /// <summary>
         /// 开始检查URL
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void StartCheck(object objUrl)
         {
             long length = 0L;
@@ -68,7 +66,6 @@ namespace CALNOREN
 		/// <summary>
 		/// 开始检查URL
 		/// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool Check(string strUrl, string strCookie)
         {
             long length = 0L;

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using ICSharpCode.SharpZipLib.Zip;
-using System.Runtime.CompilerServices;
 
 namespace CALNOREN
 {
@@ -16,7 +15,6 @@ namespace CALNOREN
         /// <param name="strSoures">要解压的 zip 文件。</param>
         /// <param name="strTarget">要解压到的目录。</param>
         /// <returns>是否解压出了条目。</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool UnZip(string strSoures, string strTarget)
         {
             // Set true once an entry's file is written.

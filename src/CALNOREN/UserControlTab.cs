@@ -23,19 +23,18 @@ namespace CALNOREN
 
 		internal event WorkActionDelegate WorkAction
 		{
-			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
 				aj = (WorkActionDelegate)Delegate.Combine(aj, value);
 			}
-			[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
+			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
 				aj = (WorkActionDelegate)Delegate.Remove(aj, value);
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal virtual void Active()
 		{
 		}
@@ -44,7 +43,6 @@ namespace CALNOREN
 		/// Overrides must call this base method, or WorkAction subscribers never hear the state
 		/// change.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal virtual void Work(WorkState eWorkState)
 		{
 			if (aj != null)

@@ -1,5 +1,4 @@
 using System.Resources;
-using System.Runtime.CompilerServices;
 using System.CodeDom.Compiler;
 using System.Diagnostics;
 using System.ComponentModel;
@@ -23,7 +22,6 @@ namespace CALNOREN.language.en
 
         private static CultureInfo resourceCulture;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal Common()
         {
         }
@@ -32,7 +30,6 @@ namespace CALNOREN.language.en
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public static ResourceManager ResourceManager
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 if (object.ReferenceEquals(resourceMan, null))
@@ -49,12 +46,10 @@ namespace CALNOREN.language.en
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public static CultureInfo Culture
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return resourceCulture;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 resourceCulture = value;
@@ -64,7 +59,6 @@ namespace CALNOREN.language.en
         ///   查找类似 Backup Successfully 的本地化字符串。
         public static string MsgBackupSuccess
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(StringTable.Get(136430), resourceCulture);
@@ -74,7 +68,6 @@ namespace CALNOREN.language.en
         ///   查找类似 Being Backup ... 的本地化字符串。
         public static string MsgBeingBackup
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(StringTable.Get(136466), resourceCulture);
@@ -84,7 +77,6 @@ namespace CALNOREN.language.en
         ///   查找类似 Clearing Invalid Registry, Please Wait... 的本地化字符串。
         public static string MsgBeingCleanReg
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(StringTable.Get(136498), resourceCulture);
@@ -94,7 +86,6 @@ namespace CALNOREN.language.en
         ///   查找类似 Clean Registry Successfully 的本地化字符串。
         public static string MsgCleanRegSuccess
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(StringTable.Get(136534), resourceCulture);
@@ -104,7 +95,6 @@ namespace CALNOREN.language.en
         ///   查找类似 Update.dat Missing! Please Change Update Url! 的本地化字符串。
         public static string MsgUpdate
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(StringTable.Get(136574), resourceCulture);

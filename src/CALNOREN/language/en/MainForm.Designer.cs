@@ -1,6 +1,5 @@
 namespace CALNOREN.language.en
 {
-    using System.Runtime.CompilerServices;
     using System.CodeDom.Compiler;
     using System.ComponentModel;
     using System.Diagnostics;
@@ -13,7 +12,6 @@ namespace CALNOREN.language.en
         private static CultureInfo resourceCulture;
         private static ResourceManager resourceMan;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         internal MainForm()
         {
         }
@@ -21,12 +19,10 @@ namespace CALNOREN.language.en
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public static CultureInfo Culture
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return resourceCulture;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 resourceCulture = value;
@@ -35,7 +31,6 @@ namespace CALNOREN.language.en
 
         public static string btnHelp
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(EncryptedStrings.Get(133940), resourceCulture);
@@ -44,7 +39,6 @@ namespace CALNOREN.language.en
 
         public static string btnRegister
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(EncryptedStrings.Get(133958), resourceCulture);
@@ -53,7 +47,6 @@ namespace CALNOREN.language.en
 
         public static string btnSetting
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(EncryptedStrings.Get(133984), resourceCulture);
@@ -63,7 +56,6 @@ namespace CALNOREN.language.en
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public static ResourceManager ResourceManager
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 if (ReferenceEquals(resourceMan, null))
@@ -77,7 +69,6 @@ namespace CALNOREN.language.en
 
         public static string tabBackup
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(EncryptedStrings.Get(134008), resourceCulture);
@@ -86,7 +77,6 @@ namespace CALNOREN.language.en
 
         public static string tabOerview
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(EncryptedStrings.Get(134030), resourceCulture);
@@ -95,7 +85,6 @@ namespace CALNOREN.language.en
 
         public static string tabOptimiz
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(EncryptedStrings.Get(134054), resourceCulture);
@@ -104,7 +93,6 @@ namespace CALNOREN.language.en
 
         public static string tabScan
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return ResourceManager.GetString(EncryptedStrings.Get(134078), resourceCulture);
