@@ -5,8 +5,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using CALNOREN.Properties;
 using ECo8dAxFuP8Y8VDWW5;
-using Microsoft.Win32;
-using RegScanner;
 
 namespace CALNOREN
 {

@@ -3,7 +3,6 @@ namespace CALNOREN
     using System;
     using System.ComponentModel;
     using System.Drawing;
-    using System.Drawing.Drawing2D;
     using System.Windows.Forms;
 
     /// <summary>

@@ -1,8 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using CALNOREN;
 
 namespace CALNOREN
 {

@@ -1,5 +1,3 @@
-using CALNOREN.language.en;
-
 namespace CALNOREN
 {
     /// <summary>

@@ -2,7 +2,6 @@ using IWshRuntimeLibrary;
 using System;
 using System.IO;
 using System.Text;
-using System.Windows.Forms;
 
 namespace CALNOREN
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Security.Cryptography;
 using System.Text;
+using System.Runtime.CompilerServices;
 
 namespace CALNOREN
 {
@@ -13,6 +14,7 @@ namespace CALNOREN
         /// generate the key
         /// </summary>
         /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static String GenerateKey()
         {
             // DES keys are 8 bytes. ASCII decoding turns each byte above 0x7F into '?', so the
@@ -26,6 +28,7 @@ namespace CALNOREN
         /// </summary>
         /// <param name="str1">The string1</param>
         /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string ChangeToMd5(string str1)
         {
             string cl1 = "";
@@ -43,6 +46,7 @@ namespace CALNOREN
         /// </summary>
         /// <param name="bytes">The array of bytes</param>
         /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static String encodeHex(byte[] bytes)
         {
             // Two hex digits per byte, so a 16-byte MD5 hash gives 32 characters.

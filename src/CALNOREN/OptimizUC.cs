@@ -1,6 +1,5 @@
 #region Using Directives
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 #endregion

@@ -1,8 +1,6 @@
 using System;
-using System.Windows.Forms;
 using System.IO;
 using System.Runtime.CompilerServices;
-using System.ComponentModel;
 
 namespace CALNOREN
 {

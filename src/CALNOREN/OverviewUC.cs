@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using System.Timers;
 using System.Drawing.Drawing2D;
 using System.Diagnostics;
-using ICSharpCode.SharpZipLib.Zip;
 
 namespace CALNOREN
 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Threading;
 using System.Collections.Generic;
-using System.Security.Principal;
 using System.Drawing.Drawing2D;
 using RegScanner;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using CALNOREN.Properties;
-using ECo8dAxFuP8Y8VDWW5;
 
 namespace CALNOREN
 {
