@@ -24,7 +24,7 @@ namespace CALNOREN
 
 		public string m_BackFullFileName;
 
-		private RestoreRegeditDelegate ai;
+		private RestoreRegeditDelegate m_RestoreRegedit;
 
 		private IContainer components;
 
@@ -87,29 +87,26 @@ namespace CALNOREN
 			if (isBeingBackup)
 			{
 				picBackuping.Visible = true;
-				btnRestore.Enabled = (btnRemove.Enabled = false);
+				btnRestore.Enabled = btnRemove.Enabled = false;
 			}
 			else
 			{
 				picBackuping.Visible = false;
-				btnRestore.Enabled = (btnRemove.Enabled = true);
+				btnRestore.Enabled = btnRemove.Enabled = true;
 			}
 		}
 
 		private void btnRemove_Click(object sender, EventArgs e)
 		{
-			checked
+			Control parent = Parent;
+			// No is the default button, so pressing Enter keeps the file.
+			if (MessageBox.Show(Language.GetStringBackupUC("DelConfirmContext"), Language.GetStringBackupUC("DelConfirmTitle"), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
 			{
-				Control parent = Parent;
-				// No is the default button, so pressing Enter keeps the file.
-				if (MessageBox.Show(Language.GetStringBackupUC("DelConfirmContext"), Language.GetStringBackupUC("DelConfirmTitle"), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
-				{
-					Application.DoEvents();
-					CMM.DeleteFile(m_BackFullFileName);
-					// Removing the row does not dispose it. parent is null if the row was never
-					// added to a container.
-					parent.Controls.Remove(this);
-				}
+				Application.DoEvents();
+				CMM.DeleteFile(m_BackFullFileName);
+				// Removing the row does not dispose it. parent is null if the row was never
+				// added to a container.
+				parent.Controls.Remove(this);
 			}
 		}
 
@@ -119,12 +116,12 @@ namespace CALNOREN
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				ai = (RestoreRegeditDelegate)Delegate.Combine(ai, value);
+				m_RestoreRegedit += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				ai = (RestoreRegeditDelegate)Delegate.Remove(ai, value);
+				m_RestoreRegedit -= value;
 			}
 		}
 
@@ -133,9 +130,9 @@ namespace CALNOREN
 		{
 			if (CMM.RegisterUser)
 			{
-				if (ai != null)
+				if (m_RestoreRegedit != null)
 				{
-					ai(m_BackFullFileName);
+					m_RestoreRegedit(m_BackFullFileName);
 				}
 				return;
 			}

@@ -20,16 +20,16 @@ namespace CALNOREN
         /// </summary>
         public event ButtonClickDelegate ButtonClickEvent
         {
-            // Subscribers are stored in bp, which stays null while nobody is subscribed; every
-            // raise below checks for null first.
-            add { bp += value; }
-            remove { bp -= value; }
+            // Subscribers are stored in m_ButtonClick, which stays null while nobody is subscribed;
+            // every raise below checks for null first.
+            add { m_ButtonClick += value; }
+            remove { m_ButtonClick -= value; }
         }
 
         private Pen m_PenDotted;
         private Color m_LineColor = Color.Gray;
 
-        private ButtonClickDelegate bp = null;
+        private ButtonClickDelegate m_ButtonClick = null;
         private OverView m_InfoView = null;
 
         /// <summary>
@@ -204,9 +204,9 @@ namespace CALNOREN
         {
             // Listeners receive the button's Name, so handlers must match on these names:
             // "btnScan", "btnOptimize", "btnBackup".
-            if (bp != null)
+            if (m_ButtonClick != null)
             {
-                bp(btnScan.Name);
+                m_ButtonClick(btnScan.Name);
             }
         }
 
@@ -215,17 +215,17 @@ namespace CALNOREN
         /// </summary>
         private void btnOptimize_Click(object sender, EventArgs e)
         {
-            if (bp != null)
+            if (m_ButtonClick != null)
             {
-                bp(btnOptimize.Name);
+                m_ButtonClick(btnOptimize.Name);
             }
         }
 
         private void btnBackup_Click(object sender, EventArgs e)
         {
-            if (bp != null)
+            if (m_ButtonClick != null)
             {
-                bp(btnBackup.Name);
+                m_ButtonClick(btnBackup.Name);
             }
         }
 

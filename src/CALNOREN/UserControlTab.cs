@@ -17,19 +17,19 @@ namespace CALNOREN
 			Finished
 		}
 
-		private WorkActionDelegate aj;
+		private WorkActionDelegate m_WorkAction;
 
 		internal event WorkActionDelegate WorkAction
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				aj = (WorkActionDelegate)Delegate.Combine(aj, value);
+				m_WorkAction += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				aj = (WorkActionDelegate)Delegate.Remove(aj, value);
+				m_WorkAction -= value;
 			}
 		}
 
@@ -43,9 +43,9 @@ namespace CALNOREN
 		/// </summary>
 		internal virtual void Work(WorkState eWorkState)
 		{
-			if (aj != null)
+			if (m_WorkAction != null)
 			{
-				aj(eWorkState);
+				m_WorkAction(eWorkState);
 			}
 		}
 	}
