@@ -204,15 +204,15 @@ namespace CALNOREN
             return bResult;
         }
 
-        private void CreateDirtory(String path)
+        private void CreateParentDirectories(String path)
         {
             if (!CMM.FileExist(path))
             {
-                String[] arrult = path.Split('\\');
+                String[] arrParts = path.Split('\\');
                 String str = String.Empty;
-                for (int i = 0; i < arrult.Length - 1; i++)
+                for (int i = 0; i < arrParts.Length - 1; i++)
                 {
-                    str = str + arrult[i].Trim() + @"\";
+                    str = str + arrParts[i].Trim() + @"\";
                     if (!CMM.DirectoryExist(str))
                         CMM.CreateDirectory(str);
                 }

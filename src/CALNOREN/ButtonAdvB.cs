@@ -265,7 +265,7 @@ namespace CALNOREN
 
             get { return m_ColorForeMouseLeave; }
         }
-        #endregion  Endof Properties
+        #endregion  End of Properties
         #region Events
 
         /// <summary>

@@ -229,7 +229,7 @@ namespace CALNOREN
                     string strValue = "";
                     if (CheckUpdateListExist())
                     {
-                        StreamReader sReader = new StreamReader(GetProductApplicationDataPath + CO.UPATE_LASTUPDATE_FILE);
+                        StreamReader sReader = new StreamReader(GetProductApplicationDataPath + CO.UPDATE_LASTUPDATE_FILE);
                         bool usefulLogFind = false;
                         while ((strValue = sReader.ReadLine()) != null)
                         {
@@ -754,22 +754,22 @@ namespace CALNOREN
             }
         }
 
-        public static string ReadOptionUser(string sSectiong, string sKey)
+        public static string ReadOptionUser(string sSection, string sKey)
         {
             if (m_IniFileUserOption == null)
             {
                 return "";
             }
-            string value = m_IniFileUserOption.IniReadValue(sSectiong, sKey);//读出用户设置数据
+            string value = m_IniFileUserOption.IniReadValue(sSection, sKey);//读出用户设置数据
             return value;
         }
-        public static void WriteOptionUser(string sSectiong, string sKey, object objValue)
+        public static void WriteOptionUser(string sSection, string sKey, object objValue)
         {
             if (m_IniFileUserOption == null)
             {
                 return;
             }
-            m_IniFileUserOption.IniWriteValue(sSectiong, sKey, objValue);
+            m_IniFileUserOption.IniWriteValue(sSection, sKey, objValue);
         }
         /// <summary>
         /// True only when this process runs as 64-bit; a 32-bit process on 64-bit Windows reports

@@ -15,7 +15,7 @@ namespace CALNOREN
 
         /// <summary>The update list in the product's data folder, copied from UPDATE_APPFILE.</summary>
         public const string UPDATE_LIST_FILE = @"\UpdateList.txt";
-        public const string UPATE_LASTUPDATE_FILE = @"\UpdateList.txt";
+        public const string UPDATE_LASTUPDATE_FILE = @"\UpdateList.txt";
         public const string UPDATE_APPFILE = "UpdateList.txt";
         public const string UPDATE_PRODUCTCODE = APPNAME + " ";
         public const string UPDATE_VER = "Version ";

@@ -8,7 +8,7 @@ namespace CALNOREN
     public class LnkFileLib
     {
         /// <summary>
-        /// Copy of the shortcut's readable fields. WindowSyle is never filled in by GetLnkFileInfo
+        /// Copy of the shortcut's readable fields. WindowStyle is never filled in by GetLnkFileInfo
         /// and stays 0.
         /// </summary>
         public struct LnkPara
@@ -20,7 +20,7 @@ namespace CALNOREN
             public string IconLocation;
             public string TargetPath;
             public string WorkingDirectory;
-            public int WindowSyle;
+            public int WindowStyle;
         }
         /// <summary>
         /// 获取Lnk快捷方式的目标路径

@@ -529,7 +529,7 @@ namespace CALNOREN
             CMM.WriteOptionUser("RegistryScan", "ScanRegErrorNum", iErrorNum.ToString());
             //刷新主面板
             overviewUC1.InfoView.LastRegScanTime = lastScanTime;
-            overviewUC1.InfoView.LastScanRegErroeNum = iErrorNum;
+            overviewUC1.InfoView.LastScanRegErrorNum = iErrorNum;
             overviewUC1.RefreshView();
         }
 
@@ -560,7 +560,7 @@ namespace CALNOREN
             CMM.WriteOptionUser("RegistryScan", "ScanRegErrorNum", iErrorNum.ToString());
             //刷新主面板
             overviewUC1.InfoView.LastRegScanTime = lastScanTime;
-            overviewUC1.InfoView.LastScanRegErroeNum = iErrorNum;
+            overviewUC1.InfoView.LastScanRegErrorNum = iErrorNum;
             overviewUC1.RefreshView();
         }
 

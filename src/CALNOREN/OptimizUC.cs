@@ -527,13 +527,13 @@ namespace CALNOREN
         /// </summary>
         /// <param name="lv">要更新的listview控件</param>
         /// <param name="lvItem">要更新的lvItem</param>
-        /// <param name="bSucess">优化或者恢复操作是否成功</param>
+        /// <param name="bSuccess">优化或者恢复操作是否成功</param>
         ///<param name="bOptimize">优化标志</param>
-        private void UpDateListView(ListView lv, ListViewItem lvItem, bool bSucess, bool bOptimize)
+        private void UpDateListView(ListView lv, ListViewItem lvItem, bool bSuccess, bool bOptimize)
         {
             // This writes SubItems[1], so it relies on the state column added while loading; a row
             // without it would throw here.
-            if (bSucess)
+            if (bSuccess)
             {
                 // 如果优化或恢复操作成功
                 if (bOptimize == true)

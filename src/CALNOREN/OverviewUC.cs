@@ -101,7 +101,7 @@ namespace CALNOREN
         private void InitStruct()
         {
             m_InfoView.NeedSysOptimize = false;
-            m_InfoView.LastScanRegErroeNum = CMM.GetLastCheckErrorsNum();
+            m_InfoView.LastScanRegErrorNum = CMM.GetLastCheckErrorsNum();
             int.TryParse(CMM.ReadOptionUser("RegistryClean", "CleanRegNum"), out m_InfoView.TotalRegNum);
             m_InfoView.NeedSysOptimize = false;
             // 注册表扫描
@@ -138,7 +138,7 @@ namespace CALNOREN
                 s = Language.GetStringOverviewUC("RegScanHis");
                 // The "RegScanHis" text takes the last error count as {0}; for example, 12 errors
                 // fill that slot with "12".
-                labAdvScan.RightText = string.Format(s,m_InfoView.LastScanRegErroeNum);
+                labAdvScan.RightText = string.Format(s,m_InfoView.LastScanRegErrorNum);
             }
 
             // An empty optimize time together with a pending optimization shows the disabled
@@ -1005,7 +1005,7 @@ namespace CALNOREN
         public class OverView
         {
             public string LastRegScanTime;
-            public int LastScanRegErroeNum;
+            public int LastScanRegErrorNum;
             public int TotalRegNum;
             public bool NeedSysOptimize;
             public string LastOptimizeTime;

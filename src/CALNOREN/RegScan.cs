@@ -27,7 +27,7 @@ namespace CALNOREN
         {
             //Registry
             internal long AutoCleanTime;
-            internal long AutoRackupTime;
+            internal long AutoBackupTime;
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace CALNOREN
         {
             //Registry
             internal double AutoCleanTimeTick;
-            internal double AutoRackupTimeTick;
+            internal double AutoBackupTimeTick;
         }
         private StructAutoCheck m_StructAutoCheck = new StructAutoCheck();
         private StructAutoTimeTickCount m_StructAutoTimeTickCount = new StructAutoTimeTickCount();
@@ -59,13 +59,13 @@ namespace CALNOREN
         {
             //Registry
             m_StructAutoCheck.AutoCleanTime = Paras.AutoCleanTime;
-            m_StructAutoCheck.AutoRackupTime = Paras.AutoBackupTime;
+            m_StructAutoCheck.AutoBackupTime = Paras.AutoBackupTime;
         }
 
         public void InitStructAutoTimeTickCount()
         {
             //Registry
-            m_StructAutoTimeTickCount.AutoRackupTimeTick = LoadTimeTickCount("RegistryBackup", "LastRegBackupTime");
+            m_StructAutoTimeTickCount.AutoBackupTimeTick = LoadTimeTickCount("RegistryBackup", "LastRegBackupTime");
             m_StructAutoTimeTickCount.AutoCleanTimeTick = LoadTimeTickCount("RegistryScan", "LastRegScanTime");
         }
         public static void InitCenter()
@@ -93,7 +93,7 @@ namespace CALNOREN
         {
             //Registry
             m_StructAutoTimeTickCount.AutoCleanTimeTick += 1;
-            m_StructAutoTimeTickCount.AutoRackupTimeTick += 1;
+            m_StructAutoTimeTickCount.AutoBackupTimeTick += 1;
         }
 
         private void DoCheck()
@@ -128,19 +128,19 @@ namespace CALNOREN
 
                 }
             }
-            if (m_StructAutoCheck.AutoRackupTime != -1)
+            if (m_StructAutoCheck.AutoBackupTime != -1)
             {
-                if (m_StructAutoTimeTickCount.AutoRackupTimeTick >= m_StructAutoCheck.AutoRackupTime)
+                if (m_StructAutoTimeTickCount.AutoBackupTimeTick >= m_StructAutoCheck.AutoBackupTime)
                 {
                     // Deferring here also returns from DoCheck; this is the last block, so nothing
                     // else is skipped now, but anything added below it would be.
                     if (CMM.IsBeingClean || CMM.IsBeingScan)
                     {
-                        m_StructAutoTimeTickCount.AutoRackupTimeTick -= 300;
+                        m_StructAutoTimeTickCount.AutoBackupTimeTick -= 300;
                         return;
                     }
 
-                    m_StructAutoTimeTickCount.AutoRackupTimeTick = 0;
+                    m_StructAutoTimeTickCount.AutoBackupTimeTick = 0;
                     if (ShowNotifyPop != null)
                     {
                         ShowNotifyPop(Language.GetStringCommon("SystemTip"));
@@ -164,13 +164,13 @@ namespace CALNOREN
         /// Returns the minutes since the stored time. A missing or unparsable value gives 10000
         /// minutes, which makes the task due at once for any threshold up to about a week.
         /// </summary>
-        private double LoadTimeTickCount(string sSectiong, string sKey)
+        private double LoadTimeTickCount(string sSection, string sKey)
         {
             double TotalTime = 0;
             DateTime lastChecktime = DateTime.MinValue;
             // A failed parse leaves lastChecktime at DateTime.MinValue, which the next check
             // treats as "never run".
-            DateTime.TryParse(CMM.ReadOptionUser(sSectiong, sKey), out lastChecktime);
+            DateTime.TryParse(CMM.ReadOptionUser(sSection, sKey), out lastChecktime);
             try
             {
                 if (lastChecktime != DateTime.MinValue)
@@ -190,7 +190,7 @@ namespace CALNOREN
 #region Registry
         
         public delegate void FinishScanDelegate(string lastScanTime, int iErrorNum);
-        private RegScanner.Scanner m_RegScaner;
+        private RegScanner.Scanner m_RegScanner;
         private DataView m_ScanResultView;
         public event FinishScanDelegate FinishScan;
 
@@ -209,17 +209,17 @@ namespace CALNOREN
 
             try
             {
-                m_RegScaner = new RegScanner.Scanner();
-                m_RegScaner.InvalidKey += new RegScanner.Scanner.InvalidKeyDelegate(m_RegScaner_InvalidKey);
-                m_RegScaner.StartScanPath += new RegScanner.Scanner.StartScanPathDelegate(m_RegScaner_StartScanPath);
+                m_RegScanner = new RegScanner.Scanner();
+                m_RegScanner.InvalidKey += new RegScanner.Scanner.InvalidKeyDelegate(m_RegScanner_InvalidKey);
+                m_RegScanner.StartScanPath += new RegScanner.Scanner.StartScanPathDelegate(m_RegScanner_StartScanPath);
                 Array arrScanType = Enum.GetValues(typeof(RegScanner.Scanner.ScannerSectionType));
                 foreach (RegScanner.Scanner.ScannerSectionType s in arrScanType)
                 {
-                    m_RegScaner.Start(s, null);
+                    m_RegScanner.Start(s, null);
                 }
 
                 // The cleaning step runs only when the scanner counted at least one item.
-                if (m_RegScaner.GetItemNumTotal > 0)
+                if (m_RegScanner.GetItemNumTotal > 0)
                 {
                     CleanRegistry();
                 }
@@ -238,7 +238,7 @@ namespace CALNOREN
                 string strLastScanTime = System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
                 if (FinishScan != null)
                 {
-                    FinishScan(strLastScanTime, Convert.ToInt32(m_RegScaner.GetItemNumTotal));
+                    FinishScan(strLastScanTime, Convert.ToInt32(m_RegScanner.GetItemNumTotal));
                 }
             }
         }
@@ -294,7 +294,7 @@ namespace CALNOREN
         /// Called by the scanner for each invalid entry; adds one row, already checked, to the
         /// result view.
         /// </summary>
-        void m_RegScaner_InvalidKey(RegScanner.Scanner clsScanner, string strProblem, string strRegPath, string strBaseKey, string strSubKey, string strValueName)
+        void m_RegScanner_InvalidKey(RegScanner.Scanner clsScanner, string strProblem, string strRegPath, string strBaseKey, string strSubKey, string strValueName)
         {
             DataRowView dr = m_ScanResultView.AddNew();
             dr["Checked"] = true;
@@ -309,7 +309,7 @@ namespace CALNOREN
             dr.EndEdit();
         }
 
-        void m_RegScaner_StartScanPath(int iTotal)
+        void m_RegScanner_StartScanPath(int iTotal)
         {
            
         }

@@ -11,7 +11,7 @@ namespace CALNOREN
 {
     public partial class ScanUC : UserControlTab
     {
-        private enum ScanerState
+        private enum ScannerState
         {
             None = 0,
             Running = 1,
@@ -26,7 +26,7 @@ namespace CALNOREN
 
         private Thread m_ScanThread = null;
         private List<Scanner.ScannerSectionType> m_ScannerSectionType = null;
-        private Scanner m_RegScaner;
+        private Scanner m_RegScanner;
         private ScanItemCollection m_ScanItemCollection;
 
         private ButtonAdv btnStartScan;
@@ -187,11 +187,11 @@ namespace CALNOREN
                 }
             }
 
-            foreach (Control tmepcontrol in panRegistryStatus.Controls)
+            foreach (Control tempControl in panRegistryStatus.Controls)
             {
-                if (tmepcontrol is Label || tmepcontrol is System.Windows.Forms.Label || tmepcontrol is CheckBoxAdv || tmepcontrol is ButtonAdvB || tmepcontrol is CheckBoxScan)
+                if (tempControl is Label || tempControl is System.Windows.Forms.Label || tempControl is CheckBoxAdv || tempControl is ButtonAdvB || tempControl is CheckBoxScan)
                 {
-                    tmepcontrol.Text = Language.GetStringScanUC(tmepcontrol.Name);
+                    tempControl.Text = Language.GetStringScanUC(tempControl.Name);
                 }
             }
 
@@ -226,7 +226,7 @@ namespace CALNOREN
             myScanResultTable.Columns.Add("BaseKey", typeof(string));
             myScanResultTable.Columns.Add("SubKey", typeof(string));
             myScanResultTable.Columns.Add("FileName", typeof(string));
-            // These column names are the keys filled in m_RegScaner_InvalidKey. The result and
+            // These column names are the keys filled in m_RegScanner_InvalidKey. The result and
             // cleaning forms read the same view.
             this.m_ScanResultView = myScanResultTable.DefaultView;
 
@@ -243,11 +243,11 @@ namespace CALNOREN
         /// </summary>
         private void InitScanItemOriginalText()
         {
-            foreach (Control myCotrol in scanItem1.Controls)
+            foreach (Control myControl in scanItem1.Controls)
             {
-                if (typeof(CheckBoxScan).Equals(myCotrol.GetType()))
+                if (typeof(CheckBoxScan).Equals(myControl.GetType()))
                 {
-                    ((CheckBoxScan)myCotrol).OriginalText = myCotrol.Text;
+                    ((CheckBoxScan)myControl).OriginalText = myControl.Text;
                 }
             } 
         }
@@ -328,12 +328,12 @@ namespace CALNOREN
                     m_StepWidth = 0;
                     SetStateStep(0);
                 }));
-                this.m_RegScaner = new Scanner();
-                this.m_RegScaner.FinishedScan += new Scanner.FinishedScanDelegate(m_RegScaner_FinishedScan);
-                this.m_RegScaner.UpdatePath += new Scanner.UpdateScannerPathDelegate(m_RegScaner_UpdatePath);
-                this.m_RegScaner.InvalidKey += new Scanner.InvalidKeyDelegate(m_RegScaner_InvalidKey);
+                this.m_RegScanner = new Scanner();
+                this.m_RegScanner.FinishedScan += new Scanner.FinishedScanDelegate(m_RegScanner_FinishedScan);
+                this.m_RegScanner.UpdatePath += new Scanner.UpdateScannerPathDelegate(m_RegScanner_UpdatePath);
+                this.m_RegScanner.InvalidKey += new Scanner.InvalidKeyDelegate(m_RegScanner_InvalidKey);
        
-                this.m_RegScaner.StartScanPath += new Scanner.StartScanPathDelegate(m_RegScaner_StartScanPath);
+                this.m_RegScanner.StartScanPath += new Scanner.StartScanPathDelegate(m_RegScanner_StartScanPath);
 
                 // CheckBoxScanList and SectionList are parallel, so index i in one always matches
                 // index i in the other. Only checked items are scanned, in the order they were
@@ -348,7 +348,7 @@ namespace CALNOREN
 
                         // The checkbox is passed to the scanner and comes back through GetObjValue
                         // in the scanner events, so each event can update its own item.
-                        this.m_RegScaner.Start(m_ScanItemCollection.SectionList[i],
+                        this.m_RegScanner.Start(m_ScanItemCollection.SectionList[i],
                          m_ScanItemCollection.CheckBoxScanList[i]);
                     }
                 }
@@ -356,7 +356,7 @@ namespace CALNOREN
                 // thread, and the total found picks which end state is shown.
                 this.BeginInvoke(new MethodInvoker(delegate
                 {
-                    if (m_RegScaner.GetItemNumTotal > 0)
+                    if (m_RegScanner.GetItemNumTotal > 0)
                     {
                         FinishedScanningWithRubbishState();
                     }
@@ -386,19 +386,19 @@ namespace CALNOREN
             }
 
             //记录本次扫描表错误数
-            m_TotalErrorsNum = Convert.ToInt32(m_RegScaner.GetItemNumTotal);
+            m_TotalErrorsNum = Convert.ToInt32(m_RegScanner.GetItemNumTotal);
             string lastScanTime = System.DateTime.Now.ToString();
 
             //扫描完成时触发事件
             if (FinishScan != null)
             {
-                this.Invoke(FinishScan, lastScanTime, Convert.ToInt32(m_RegScaner.GetItemNumTotal));
+                this.Invoke(FinishScan, lastScanTime, Convert.ToInt32(m_RegScanner.GetItemNumTotal));
             }
         }
         #endregion
 
         #region 扫描时各种事件
-        private void m_RegScaner_StartScanPath(int iTotal)
+        private void m_RegScanner_StartScanPath(int iTotal)
         {
             m_StepTotal++;
             
@@ -418,16 +418,16 @@ namespace CALNOREN
         /// 开始扫描新段落
         /// </summary>
         /// <param name="strSectionName">段落代表的项</param>
-        private void m_RegScaner_StartNewSection(string strSectionName)
+        private void m_RegScanner_StartNewSection(string strSectionName)
         {
             
         }
 
-        private void m_RegScaner_FinishedScan(RegScanner.Scanner clsScanner, RegScanner.Scanner.ScannerState scannerState)
+        private void m_RegScanner_FinishedScan(RegScanner.Scanner clsScanner, RegScanner.Scanner.ScannerState scannerState)
         {
             if (this.InvokeRequired)
             {
-                this.Invoke(new Scanner.FinishedScanDelegate(m_RegScaner_FinishedScan), clsScanner, scannerState);
+                this.Invoke(new Scanner.FinishedScanDelegate(m_RegScanner_FinishedScan), clsScanner, scannerState);
                 return;
             }
             CheckBoxScan currCheckBox = (CheckBoxScan)clsScanner.GetObjValue;
@@ -448,7 +448,7 @@ namespace CALNOREN
         /// 当扫描每一项时的更新路径触发
         /// </summary>
         /// <param name="strPath"></param>
-        private void m_RegScaner_UpdatePath(string strPath)
+        private void m_RegScanner_UpdatePath(string strPath)
         {
             this.m_ScanningPath = "正在扫描 : " + strPath;
             panScanning.BeginInvoke(new MethodInvoker(panScanning.Invalidate));
@@ -482,11 +482,11 @@ namespace CALNOREN
         /// <param name="strBaseKey">基键</param>
         /// <param name="strSubKey">子键</param>
         /// <param name="strValueName">值名称</param>
-        private void m_RegScaner_InvalidKey(RegScanner.Scanner clsScanner, string strProblem, string strRegPath, string strBaseKey, string strSubKey, string strValueName)
+        private void m_RegScanner_InvalidKey(RegScanner.Scanner clsScanner, string strProblem, string strRegPath, string strBaseKey, string strSubKey, string strValueName)
         {
             if (this.InvokeRequired)
             {
-                this.Invoke(new Scanner.InvalidKeyDelegate(m_RegScaner_InvalidKey), clsScanner, strProblem, strRegPath, strBaseKey, strSubKey, strValueName);
+                this.Invoke(new Scanner.InvalidKeyDelegate(m_RegScanner_InvalidKey), clsScanner, strProblem, strRegPath, strBaseKey, strSubKey, strValueName);
                 return;
             }
             CheckBoxScan currCheckBox = (CheckBoxScan)clsScanner.GetObjValue;
@@ -654,7 +654,7 @@ namespace CALNOREN
             ScanResultForm myForm = new ScanResultForm(this.m_ScanResultView);
             if (myForm.ShowDialog() == DialogResult.OK)
             {//查看清除垃圾
-                this.ShowCleanRegBubbishForm(false);
+                this.ShowCleanRegRubbishForm(false);
             }
         }
 
@@ -673,11 +673,11 @@ namespace CALNOREN
                     // The flag is reset before the form opens, so later manual cleans show the
                     // normal form.
                     this.m_AutoCleanErrors = false; //直接清除垃圾
-                    this.ShowCleanRegBubbishForm(true);
+                    this.ShowCleanRegRubbishForm(true);
                 }
                 else
                 {
-                    this.ShowCleanRegBubbishForm(false);
+                    this.ShowCleanRegRubbishForm(false);
                 }
             }
             else
@@ -700,7 +700,7 @@ namespace CALNOREN
         /// 弹出 清理中心 窗口
         /// </summary>
         /// <param name="bAutoCloseForm">是否自动关闭窗口</param>
-        private void ShowCleanRegBubbishForm(bool bAutoCloseForm)
+        private void ShowCleanRegRubbishForm(bool bAutoCloseForm)
         {
             CleanRegRubbishForm myForm;
             // true opens the cleaning form in the mode that closes by itself. In both modes the

@@ -12,17 +12,17 @@ namespace CALNOREN
         /// <summary>
         /// 解压缩一个 zip 文件。
         /// </summary>
-        /// <param name="strSoures">要解压的 zip 文件。</param>
+        /// <param name="strSource">要解压的 zip 文件。</param>
         /// <param name="strTarget">要解压到的目录。</param>
         /// <returns>是否解压出了条目。</returns>
-        public bool UnZip(string strSoures, string strTarget)
+        public bool UnZip(string strSource, string strTarget)
         {
             // Set true once an entry's file is written.
             bool _result = false;
             string PasswordWrite1 = "979253dv7qlfd1z93s43wuomaqgch";
 
             // A missing source returns false before the target folder is created.
-            if (!File.Exists(strSoures))
+            if (!File.Exists(strSource))
             {
                 return (false);
             }
@@ -32,7 +32,7 @@ namespace CALNOREN
                 Directory.CreateDirectory(strTarget);
             }
 
-            using (FileStream fs = File.OpenRead(strSoures))
+            using (FileStream fs = File.OpenRead(strSource))
             {
                  ZipEntry theEntry = null;
                  ZipFile zipFile;
@@ -69,7 +69,7 @@ namespace CALNOREN
                                 // A second reader is needed because external attributes are stored
                                 // only in the central directory, not in the local header the
                                 // stream reads.
-                                zipFile = new ZipFile(strSoures);
+                                zipFile = new ZipFile(strSource);
                                 // Overwrites an existing file. An archive need not list the
                                 // folders of its files, so the parent folder is made first.
                                 Directory.CreateDirectory(Path.GetDirectoryName(path));
