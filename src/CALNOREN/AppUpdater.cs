@@ -76,11 +76,9 @@ namespace CALNOREN
                 Int64 FxVerS = Convert.ToInt64(strFxVerS.Replace("V", "").Trim());
 
                 // Get Server Package URL
-                String sPackageUrl = null;
-                String sPackageName = null;
-                sPackageName = m_MainSetServer.Tables["Update"].DefaultView[0].Row["Package"].ToString();
+                String sPackageName = m_MainSetServer.Tables["Update"].DefaultView[0].Row["Package"].ToString();
 
-                sPackageUrl = strVersionUrl + "/Package/" + sPackageName;
+                String sPackageUrl = strVersionUrl + "/Package/" + sPackageName;
 
                 //If no Local Update.xml File
                 //Then, Download Server Package directly
@@ -108,11 +106,11 @@ namespace CALNOREN
                     return;
                 }
 
-                string m_PackageFolder = CMM.GetAppUpdate + "Package";
-                string m_PatchSetupFolder = CMM.GetAppUpdate + "Patch";
+                string strPackageFolder = CMM.GetAppUpdate + "Package";
+                string strPatchSetupFolder = CMM.GetAppUpdate + "Patch";
 
                 // A package that does not unpack ends the check as failed.
-                bool bUnzipped = UnZipFiles(m_PackageFolder, m_PatchSetupFolder);
+                bool bUnzipped = UnZipFiles(strPackageFolder, strPatchSetupFolder);
                 if (Finished != null)
                     Finished(bUnzipped);
 
@@ -140,9 +138,7 @@ namespace CALNOREN
 
         private bool LoadLocalXml()
         {
-            bool bResult = false;
-
-            bResult = CMM.FileExist(strLocalXmlFile);
+            bool bResult = CMM.FileExist(strLocalXmlFile);
 
             //if no update.xml file, copy it.
             if (!bResult)
@@ -209,12 +205,12 @@ namespace CALNOREN
             if (!CMM.FileExist(path))
             {
                 String[] arrParts = path.Split('\\');
-                String str = String.Empty;
+                String strFolder = String.Empty;
                 for (int i = 0; i < arrParts.Length - 1; i++)
                 {
-                    str = str + arrParts[i].Trim() + @"\";
-                    if (!CMM.DirectoryExist(str))
-                        CMM.CreateDirectory(str);
+                    strFolder = strFolder + arrParts[i].Trim() + @"\";
+                    if (!CMM.DirectoryExist(strFolder))
+                        CMM.CreateDirectory(strFolder);
                 }
             }
         }

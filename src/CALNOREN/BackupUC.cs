@@ -532,29 +532,29 @@ namespace CALNOREN
         {
             get
             {
-                // Precondition: at least one matching file, or LongDirectory[0] throws. Each name
+                // Precondition: at least one matching file, or arrTimestamps[0] throws. Each name
                 // without extension must parse as Int64.
-                String[] FileName = Directory.GetFiles(CMM.GetRegBackupPathInc, SConfig.UserRegImitationEdit + "*");   //获得目录下的所有文件
-                int i, count = FileName.Length;
+                String[] arrFileNames = Directory.GetFiles(CMM.GetRegBackupPathInc, SConfig.UserRegImitationEdit + "*");   //获得目录下的所有文件
+                int i, count = arrFileNames.Length;
                 int j = 0;
-                long[] LongDirectory = new long[count];
+                long[] arrTimestamps = new long[count];
                 for (i = 0; i < count; i++)
                 {
                     //得到时间戳临时变量
-                    LongDirectory[i] = System.Int64.Parse(Path.GetFileNameWithoutExtension(FileName[i]));  //将时间由文件名转换为时间戳
+                    arrTimestamps[i] = System.Int64.Parse(Path.GetFileNameWithoutExtension(arrFileNames[i]));  //将时间由文件名转换为时间戳
                 }
                 // Only a strictly greater value replaces the maximum, so on ties the first file
                 // wins. Example: 5, 9, 7 gives index 1.
-                long Max_Dir = LongDirectory[0];  //用时间戳临时寄存器,记录最新时间，先默认假设数组第0个时间就是最晚的
+                long lNewest = arrTimestamps[0];  //用时间戳临时寄存器,记录最新时间，先默认假设数组第0个时间就是最晚的
                 for (i = 1; i < count; i++)       //在数组范围内找出最晚的那个时间和数组脚标
                 {
-                    if (LongDirectory[i] > Max_Dir)
+                    if (arrTimestamps[i] > lNewest)
                     {
                         j = i;
-                        Max_Dir = LongDirectory[i];
+                        lNewest = arrTimestamps[i];
                     }
                 }
-                return FileName[j];              //返回最晚时间的文件名
+                return arrFileNames[j];              //返回最晚时间的文件名
             }
         }
         /// <summary>
@@ -569,14 +569,14 @@ namespace CALNOREN
                 // The UI thread handles pending messages first, so the closed dialog is repainted
                 // before the synchronous restore blocks it.
                 Application.DoEvents();
-                String per = GetLastFullFileName;
+                String strLastFile = GetLastFullFileName;
                 RegScanner.Scanner rcScanner = new RegScanner.Scanner();
-                Boolean isResult = rcScanner.StartRestore(per);
+                Boolean isResult = rcScanner.StartRestore(strLastFile);
                 if (isResult == true)
                 {
                     // The record is removed only after a successful restore, so the same change
                     // cannot be undone twice. The next newest file becomes the target.
-                    System.IO.File.Delete(per);   //删除备份文件防止误操作
+                    System.IO.File.Delete(strLastFile);   //删除备份文件防止误操作
                     MessageBox.Show(Language.GetStringBackupUC("RstdiagMessage3"), Language.GetStringBackupUC("MainFormTitle"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else

@@ -56,14 +56,13 @@ namespace CALNOREN
         protected override void OnPaint(PaintEventArgs pe)
         {
             Graphics graphics = pe.Graphics;  //获取绘图面画布;
-            SizeF sfText = new SizeF();
-            sfText = graphics.MeasureString(this.m_Text, this.m_TextFont);  //测量Text;
+            SizeF sfText = graphics.MeasureString(this.m_Text, this.m_TextFont);  //测量Text;
             Brush objText = this.Enabled ? this.m_BrushText : this.m_BrushDisabledText;
             // Centres the text. With Width 100 and a measured text width of 40, iX = 50 - 20 = 30.
             // The extra 1 on Y draws the text one pixel lower.
             int iX = this.Width / 2 - Convert.ToInt32(sfText.Width / 2);
             int iY = this.Height / 2 - Convert.ToInt32(sfText.Height / 2);
-            graphics.DrawString(this.m_Text, this.m_TextFont, objText, (float)iX, (float)(iY + 1));
+            graphics.DrawString(this.m_Text, this.m_TextFont, objText, iX, iY + 1);
             // The base call comes after the text is drawn, so Paint subscribers draw after it and
             // on top of it.
             base.OnPaint(pe);

@@ -43,8 +43,7 @@ namespace CALNOREN
         {
             m_SolidBrush.Color = ForeColor;
             Graphics graph = e.Graphics;
-            SizeF sizeStr = new SizeF();
-            sizeStr = graph.MeasureString(Text, Font);
+            SizeF sizeStr = graph.MeasureString(Text, Font);
             // Text wider than the control always widens it, whatever AutoSizeAdv says. AutoSizeAdv
             // additionally shrinks the control to the text width. Changing Width here causes
             // another layout and paint.

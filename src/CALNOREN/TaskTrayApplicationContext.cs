@@ -214,8 +214,7 @@ namespace CALNOREN
         /// <param name="strTag"></param>
         private void CreateMenuItem(ContextMenuStrip cmsNotify, string strText, string strTag)
         {
-            ToolStripMenuItem tsItem = null;
-            tsItem = new ToolStripMenuItem(Language.GetStringCommon(strText));
+            ToolStripMenuItem tsItem = new ToolStripMenuItem(Language.GetStringCommon(strText));
             tsItem.Tag = strTag;
             cmsNotify.Items.Add(tsItem);
         }
