@@ -7,14 +7,14 @@ using System.Drawing;
 namespace CALNOREN
 {
     /// <summary>
-    /// ³ÌÐò½á¹ûÎÄÕÂÀà
+    /// 程序结果文章类
     /// </summary>
     public partial class ScanResultForm : BaseForm
     {
         /// <summary>
-        /// ³ÌÐò½á¹ûÎÄÕÂ
+        /// 程序结果文章
         /// </summary>
-        /// <param name="scanResultView">Õû»úÉ¨Ãè½á¹ûÊÓÍ¼</param>
+        /// <param name="scanResultView">整机扫描结果视图</param>
         public ScanResultForm
         (
             DataView scanResultView
@@ -26,15 +26,15 @@ namespace CALNOREN
 
             this.Opacity = 0;
 
-            // Ìí¼ÓÍÏ×§¿Ø¼þ
+            // 添加拖拽控件
             DragControl.SetDrag(this);
             // The title label is made draggable as well, so the form can be moved by its header.
             DragControl.SetDrag(label1);
 
-            // ×¢²áÊÂ¼þ
+            // 注册事件
             this.Shown += new EventHandler(ScanResultForm_Shown);
 
-            // Ìí¼Óµ½Á¬½Ó´óÐ¡Îª7Ïî
+            // 添加到连接大小为7项
             m_arrScanResultItem = new ScanResultItem[]{
                 scanResultItem1, scanResultItem2, 
                 scanResultItem3, scanResultItem4, 
@@ -44,10 +44,10 @@ namespace CALNOREN
         }
 
         /// <summary>
-        /// ÏÔÊ¾Ê±ÊÂ¼þ
+        /// 显示时事件
         /// </summary>
-        /// <param name="sender">·¢ËÍÊÂ¼þÕßÊµÏÖ</param>
-        /// <param name="e">ÊÂ¼þ²ÎÊýÀà½Ó¿ÚÊµÏÖ</param>
+        /// <param name="sender">发送事件者实现</param>
+        /// <param name="e">事件参数类接口实现</param>
         [System.Reflection.Obfuscation(Exclude=true)]
         private void ScanResultForm_Shown
         (
@@ -55,10 +55,10 @@ namespace CALNOREN
             EventArgs e
         )
         {
-            // ÉèÖÃ¹ö¶¯Ìõ×î´óÖµ
+            // 设置滚动条最大值
             vScrollBar1.Maximum = m_ScanResultView.Count - 7;
 
-            // ÉèÖÃ¹ö¶¯Ìõ×îÐ¡Öµ
+            // 设置滚动条最小值
             vScrollBar1.Minimum = 0;
 
             // Both steps are one row, so a click on the arrow or the track moves the page by a
@@ -66,37 +66,37 @@ namespace CALNOREN
             vScrollBar1.LargeChange = 1;
             vScrollBar1.SmallChange = 1;
 
-            // ¹ö¶¯Ìõ¸Ä±äÊÂ¼þ
+            // 滚动条改变事件
             vScrollBar1.ValueChanged += new EventHandler(vScrollBar1_ValueChanged);
 
-            // ¹ö¶¯Ìõ½øÈëÊÂ¼þ
+            // 滚动条进入事件
             vScrollBar1.MouseEnter += new EventHandler(vScrollBar1_MouseEnter);
 
-            // ¹ö¶¯Ìõ³ö¿ªÊÂ¼þ
+            // 滚动条出开事件
             vScrollBar1.MouseLeave += new EventHandler(vScrollBar1_MouseLeave);
 
-            // Ö§³Ö¹ö¶¯ÂÖµÄÊÂ¼þ
+            // 支持滚动轮的事件
             panDetail.MouseWheel += new MouseEventHandler(panDetail_MouseWheel);
 
-            // ÕâÊÇÒ»¸ö¹²ÓÃµÄÊÂ¼þ
+            // 这是一个共用的事件
             foreach(ScanResultItem item in m_arrScanResultItem)
             {
-                // Ë«»÷ÊÂ¼þ
+                // 双击事件
                 item.DoubleClick += new EventHandler(scanResultItem1_DoubleClick);
 
-                // Ñ¡ÔñÐÔ¸Ä±äÊÂ¼þ
+                // 选择性改变事件
                 item.CheckedChange += new ScanResultItem.CheckedChangeDelegate(scanResultItem1_CheckedChange);
 
-                // ·â×°¿Ø¼þ½øÈëÊÂ¼þ,ÓÃÓÚ¿ØÖÆÐ£×¼°ü×°¿Ø¼þµÄÌõÄ¿ÊÇ·ñ±»Ñ¡ÖÐ
+                // 封装控件进入事件,用于控制校准包装控件的条目是否被选中
                 item.MouseEnter += new EventHandler(scanResultItem1_MouseEnter);
             }
         }
 
         /// <summary>
-        /// ·â×°¿Ø¼þË«»÷ÊÂ¼þ,ÓÃÓÚ¶¨Î»RegedtEdit±à¼­Æ÷ÖÐ×¢²á±íµÄÏî
+        /// 封装控件双击事件,用于定位RegedtEdit编辑器中注册表的项
         /// </summary>
-        /// <param name="sender">·¢ËÍÊÂ¼þÕßÊµÏÖ</param>
-        /// <param name="e">ÊÂ¼þ²ÎÊýÀà½Ó¿ÚÊµÏÖ</param>
+        /// <param name="sender">发送事件者实现</param>
+        /// <param name="e">事件参数类接口实现</param>
         [System.Reflection.Obfuscation(Exclude=true)]
         private void scanResultItem1_DoubleClick
         (
@@ -108,15 +108,15 @@ namespace CALNOREN
             string key = item.KeyText;
             string valueName = item.ValueText;
 
-            // ×¢²á±í¶¨Î»
+            // 注册表定位
             RegScanner.RegEditGo.GoTo(key, valueName);
         }
 
         /// <summary>
-        /// ·â×°¿Ø¼þÑ¡ÔñÐÔ¸Ä±äÊÂ¼þ,·â×°¿Ø¼þ±»Ñ¡ÖÐºó½«¿ªÆô¡°È«²¿¼ÓÎÞÓÃ³öÀ´¡±°´Å¥
+        /// 封装控件选择性改变事件,封装控件被选中后将开启“全部加无用出来”按钮
         /// </summary>
-        /// <param name="sender">·¢ËÍÊÂ¼þÕßÊµÏÖ</param>
-        /// <param name="bCheck">ÆäÖµÊÇ·ñ±»Ñ¡ÖÐ</param>
+        /// <param name="sender">发送事件者实现</param>
+        /// <param name="bCheck">其值是否被选中</param>
         [System.Reflection.Obfuscation(Exclude=true)]
         private void scanResultItem1_CheckedChange
         (
@@ -124,7 +124,7 @@ namespace CALNOREN
             bool bCheck
         )
         {
-            // Ñ¡ÖÐµÄ×¢²á±íÏî¼ûÕûÐÐÑ¡ÖÐ¼ÇÂ¼
+            // 选中的注册表项见整行选中记录
             sender.GetDataRowView.Row["Selected"] = bCheck;
             // EndEdit commits the change to the row, so filters and later scans of the table see
             // the new value.
@@ -145,10 +145,10 @@ namespace CALNOREN
         }
 
         /// <summary>
-        /// ·â×°¿Ø¼þ½øÈëÊÂ¼þ,ÓÃÓÚ¿ØÖÆÐ£×¼°ü×°¿Ø¼þµÄÌõÄ¿ÊÇ·ñ±»Ñ¡ÖÐ
+        /// 封装控件进入事件,用于控制校准包装控件的条目是否被选中
         /// </summary>
-        /// <param name="sender">·¢ËÍÊÂ¼þÕßÊµÏÖ</param>
-        /// <param name="e">ÊÂ¼þ²ÎÊýÀà½Ó¿ÚÊµÏÖ</param>
+        /// <param name="sender">发送事件者实现</param>
+        /// <param name="e">事件参数类接口实现</param>
         [System.Reflection.Obfuscation(Exclude=true)]
         private void scanResultItem1_MouseEnter
         (
@@ -156,15 +156,15 @@ namespace CALNOREN
             EventArgs e
         )
         {
-            // ÉèÖÃ¹ö¶¯ÌõÊÇ·ñ¿É¼û
+            // 设置滚动条是否可见
             m_VScrollBarEnabled = true;
         }
 
         /// <summary>
-        /// ¹ö¶¯Ìõ³ö¿ªÊÂ¼þ,Éè¶¨Ð£×¼°ü×°¿Ø¼þ±»Ñ¡ÖÐ¿É¼û
+        /// 滚动条出开事件,设定校准包装控件被选中可见
         /// </summary>
-        /// <param name="sender">·¢ËÍÊÂ¼þÕßÊµÏÖ</param>
-        /// <param name="e">ÊÂ¼þ²ÎÊýÀà½Ó¿ÚÊµÏÖ</param>
+        /// <param name="sender">发送事件者实现</param>
+        /// <param name="e">事件参数类接口实现</param>
         [System.Reflection.Obfuscation(Exclude=true)]
         private void vScrollBar1_MouseLeave
         (
@@ -172,15 +172,15 @@ namespace CALNOREN
             EventArgs e
         )
         {
-            // ÉèÖÃ¹ö¶¯Ìõ²»¸øÐ£×¼°ü×°¿Ø¼þ±»Ñ¡ÖÐµÄÌõÄ¿Ê¹Óà
+            // 设置滚动条不给校准包装控件被选中的条目使余
             m_VScrollBarEnabled = false;
         }
 
         /// <summary>
-        /// Ö§³Ö¹ö¶¯ÂÖµÄÊÂ¼þ,
+        /// 支持滚动轮的事件,
         /// </summary>
-        /// <param name="sender">·¢ËÍÊÂ¼þÕßÊµÏÖ</param>
-        /// <param name="e">ÊÂ¼þ²ÎÊýÀà½Ó¿ÚÊµÏÖ</param>
+        /// <param name="sender">发送事件者实现</param>
+        /// <param name="e">事件参数类接口实现</param>
         [System.Reflection.Obfuscation(Exclude=true)]
         private void panDetail_MouseWheel
         (
@@ -195,7 +195,7 @@ namespace CALNOREN
                 return;
             }
 
-            // Divide the movement by 120 to position the cursor an index for following calculation¡£
+            // Divide the movement by 120 to position the cursor an index for following calculation。
             int iScrollCount = -e.Delta / 120;
             // A wheel notch reports a Delta of 120, so one notch moves one row. The sign is
             // flipped so that wheeling down (Delta -120) gives +1 and moves to later rows.
@@ -209,10 +209,10 @@ namespace CALNOREN
         }
 
         /// <summary>
-        /// ¹ö¶¯Ìõ½øÈëÊÂ¼þ
+        /// 滚动条进入事件
         /// </summary>
-        /// <param name="sender">·¢ËÍÊÂ¼þÕßÊµÏÖ</param>
-        /// <param name="e">ÊÂ¼þ²ÎÊýÀà½Ó¿ÚÊµÏÖ</param>
+        /// <param name="sender">发送事件者实现</param>
+        /// <param name="e">事件参数类接口实现</param>
         [System.Reflection.Obfuscation(Exclude=true)]
         private void vScrollBar1_MouseEnter
         (
@@ -220,15 +220,15 @@ namespace CALNOREN
             EventArgs e
         )
         {
-            // ÉèÖÃ¹ö¶¯Ìõ¿É¼û
+            // 设置滚动条可见
             m_VScrollBarEnabled = true;
         }
 
         /// <summary>
-        /// ¹ö¶¯Ìõ¸Ä±äÊÂ¼þ,´¥·¢¼ÆÊ±Æ÷Ò»´ÎÊÂ¼þ
+        /// 滚动条改变事件,触发计时器一次事件
         /// </summary>
-        /// <param name="sender">·¢ËÍÊÂ¼þÕßÊµÏÖ</param>
-        /// <param name="e">ÊÂ¼þ²ÎÊýÀà½Ó¿ÚÊµÏÖ</param>
+        /// <param name="sender">发送事件者实现</param>
+        /// <param name="e">事件参数类接口实现</param>
         [System.Reflection.Obfuscation(Exclude=true)]
         private void vScrollBar1_ValueChanged
         (
@@ -243,10 +243,10 @@ namespace CALNOREN
         }
 
         /// <summary>
-        /// ¸ú¹ö¶¯Ìõ¸Ä±äÊÂ¼þÅäºÏ,ÒÔ±ÜÃâ¹ö¶¯Ê±¸¡Ôì,¶¨Ê±Ò»¶Îºä¶Ñ²Ù×÷
+        /// 跟滚动条改变事件配合,以避免滚动时浮造,定时一段轰堆操作
         /// </summary>
-        /// <param name="sender">·¢ËÍÊÂ¼þÕßÊµÏÖ</param>
-        /// <param name="e">ÊÂ¼þ²ÎÊýÀà½Ó¿ÚÊµÏÖ</param>
+        /// <param name="sender">发送事件者实现</param>
+        /// <param name="e">事件参数类接口实现</param>
         [System.Reflection.Obfuscation(Exclude=true)]
         private void timer1_Tick
         (
@@ -264,21 +264,21 @@ namespace CALNOREN
 
             ShowData(iRowIndex);
 
-            // ±¾¶«Î÷±ØÐë¼Ó,·ñÔòÁ¢¿Ì»æÖÆ
+            // 本东西必须加,否则立刻绘制
             this.Refresh();
         }
 
         /// <summary>
-        /// ½«½á¹ûÏÔÊ¾³öÀ´
+        /// 将结果显示出来
         /// </summary>
-        /// <param name="iRowIndex">´Ó×Ô¼ºÍ·¿ªÊ¼µÄÐÐË÷ÒýÖµ</param>
+        /// <param name="iRowIndex">从自己头开始的行索引值</param>
         [System.Reflection.Obfuscation(Exclude=true)]
         private void ShowData
         (
             int iRowIndex
         )
         {
-            // ÉÏÑ­»·µÄÖÕÖ¹ÐÐ£¨³¬½ç£©
+            // 上循环的终止行（超界）
             if (iRowIndex >= m_ScanResultView.Count)
             {
                 // A start index past the end of the view hides all seven slots.
@@ -287,11 +287,11 @@ namespace CALNOREN
                 return;
             }
 
-            // Ò»
+            // 一
             scanResultItem1.SetText(m_ScanResultView[iRowIndex]);
             scanResultItem1.Visible = true;
 
-            // ¶þ
+            // 二
             iRowIndex ++;
 
             if (iRowIndex >= m_ScanResultView.Count)
@@ -306,7 +306,7 @@ namespace CALNOREN
             scanResultItem2.SetText(m_ScanResultView[iRowIndex]);
             scanResultItem2.Visible = true;
 
-            // Èý
+            // 三
             iRowIndex ++;
 
             if (iRowIndex >= m_ScanResultView.Count)
@@ -319,7 +319,7 @@ namespace CALNOREN
             scanResultItem3.SetText(m_ScanResultView[iRowIndex]);
             scanResultItem3.Visible = true;
 
-            // ËÄ
+            // 四
             iRowIndex ++;
 
             if (iRowIndex >= m_ScanResultView.Count)
@@ -332,7 +332,7 @@ namespace CALNOREN
             scanResultItem4.SetText(m_ScanResultView[iRowIndex]);
             scanResultItem4.Visible = true;
 
-            // Îå
+            // 五
             iRowIndex ++;
 
             if (iRowIndex >= m_ScanResultView.Count)
@@ -345,7 +345,7 @@ namespace CALNOREN
             scanResultItem5.SetText(m_ScanResultView[iRowIndex]);
             scanResultItem5.Visible = true;
 
-            // Áù
+            // 六
             iRowIndex ++;
 
             if (iRowIndex >= m_ScanResultView.Count)
@@ -358,7 +358,7 @@ namespace CALNOREN
             scanResultItem6.SetText(m_ScanResultView[iRowIndex]);
             scanResultItem6.Visible = true;
 
-            // Æß
+            // 七
             iRowIndex ++;
 
             if (iRowIndex >= m_ScanResultView.Count)
@@ -373,7 +373,7 @@ namespace CALNOREN
         }
 
         /// <summary>
-        /// °ÑÃ»ÓÐÊý¾ÝµÄµ¥Ôª¿Ø¼þÒþ²Ø£¬²¢Çå¿ÕÕâÐ©¿Ø¼þÊý¾Ý£¬¼ÓÈë»Øµ÷±äÁ¿±í
+        /// 把没有数据的单元控件隐藏，并清空这些控件数据，加入回调变量表
         /// </summary>
         /// <param name="iStartIndex"></param>
         [System.Reflection.Obfuscation(Exclude=true)]
@@ -391,9 +391,9 @@ namespace CALNOREN
         }
 
         /// <summary>
-        /// ÖÆ×÷×ó²à¶¯Ì¬Á´½ÓÁÐ±í
+        /// 制作左侧动态链接列表
         /// </summary>
-        /// <param name="e">ÊÂ¼þ²ÎÊýÀà½Ó¿ÚÊµÏÖ</param>
+        /// <param name="e">事件参数类接口实现</param>
         [System.Reflection.Obfuscation(Exclude=true)]
         protected override void OnLoad
         (
@@ -406,14 +406,14 @@ namespace CALNOREN
             base.OnLoad(e);
         }
 
-        // ×ó²à¶¯Ì¬Á´½ÓÁÐ±í
+        // 左侧动态链接列表
         /// <summary>
-        /// Ìí¼ÓÒ»²¿·ÖÊý¾Ýµ½ÁÐ±íÓÒ²à
+        /// 添加一部分数据到列表右侧
         /// </summary>
         [System.Reflection.Obfuscation(Exclude=true)]
         private void AddSection()
         {
-            // Õû×¢²á±í×¢²áÏî
+            // 整注册表注册项
 
             ListViewItemAdv item = new ListViewItemAdv();
             item.ForeColor = Color.Red;
@@ -454,24 +454,24 @@ namespace CALNOREN
                 this.lstScanItem.Items.Add(item);
             }
 
-            // »Ö¸´»ù±¾ÊÓÍ¼£¬È«²¿½á¹û¸ø³öÀ´
+            // 恢复基本视图，全部结果给出来
             m_ScanResultView.RowFilter = null;
 
-            // Èç¹ûÕûÂÛÎÄÄ³ÏîÊÇÑ¡ÖÐµÄ£¬É¨Ãèµ½µÄ·ÖÀà½á¹ûÖÐ¶¼Ó¦¸ÃÊÇÒÑÑ¡ÖÐµÄ£¬Èç¹ûÓÐÊ£Óà£¬ÔòÁ¢¿Ì±»È¡Ïû
+            // 如果整论文某项是选中的，扫描到的分类结果中都应该是已选中的，如果有剩余，则立刻被取消
             SetupCleanButtonState();
 
-            // ÏÈÏÔÊ¾ÊÓÍ¼µÄÇ°Æß¸ö½á¹û
+            // 先显示视图的前七个结果
             ShowData(0);
 
-            // ±¾¶«Î÷±ØÐë¼Óµ½ÕâÀïÐÂ¿ÉÏÔÊ¾ÆÁÄ»
+            // 本东西必须加到这里新可显示屏幕
             this.Refresh();
 
-            // ×ó²à¹ö¶¯ÏîÑ¡ÔñÊÂ¼þ
+            // 左侧滚动项选择事件
             this.lstScanItem.SelectedIndexChanged += new EventHandler(lstScanItem_SelectedIndexChanged);
         }
 
         /// <summary>
-        /// °´ÕÕµ±Ç°ÊÓÍ¼½á¹ûÊ¹Çå³ýÓÃµÄÆ½Ãæ°´Å¥Êµ±
+        /// 按照当前视图结果使清除用的平面按钮实
         /// </summary>
         [System.Reflection.Obfuscation(Exclude=true)]
         private void SetupCleanButtonState()
@@ -493,7 +493,7 @@ namespace CALNOREN
         }
 
         /// <summary>
-        /// ÖØÐÂÉèÖÃÄý½á°´Å¥ÊôÐÔĞëÒªÊ±
+        /// 重新设置凝结按钮属性须要时
         /// </summary>
         [System.Reflection.Obfuscation(Exclude=true)]
         private void SetupSelectAllButtonState()
@@ -524,9 +524,9 @@ namespace CALNOREN
         }
 
         /// <summary>
-        /// ÖØÐÂÉèÖÃÄý½á°´Å¥ÊôÐÔĞëÒªÊ±
+        /// 重新设置凝结按钮属性须要时
         /// </summary>
-        /// <param name="bChecked">°´Å¥ÊôÐÔ</param>
+        /// <param name="bChecked">按钮属性</param>
         [System.Reflection.Obfuscation(Exclude=true)]
         private void SetupSelectAllButtonStateOnlyChecked
         (
@@ -542,10 +542,10 @@ namespace CALNOREN
         }
 
         /// <summary>
-        /// ×ó²à¹ö¶¯ÏîÑ¡ÔñÊÂ¼þ
+        /// 左侧滚动项选择事件
         /// </summary>
-        /// <param name="sender">·¢ËÍÊÂ¼þÕßÊµÏÖ</param>
-        /// <param name="e">ÊÂ¼þ²ÎÊýÀà½Ó¿ÚÊµÏÖ</param>
+        /// <param name="sender">发送事件者实现</param>
+        /// <param name="e">事件参数类接口实现</param>
         [System.Reflection.Obfuscation(Exclude=true)]
         private void lstScanItem_SelectedIndexChanged
         (
@@ -574,10 +574,10 @@ namespace CALNOREN
                 m_ScanResultView.RowFilter = "SectionName='" + strRowFilter + "'";
             }
 
-            // È¡Ïû¹ö¶¯ÊÂ¼þ
+            // 取消滚动事件
             vScrollBar1.ValueChanged -= vScrollBar1_ValueChanged;
 
-            // ÍÏ×§°´Å¥
+            // 拖拽按钮
             if (m_ScanResultView.Count < 8)
             {
                 // With seven rows or fewer, everything fits on one page, so the bar is pinned to
@@ -594,42 +594,42 @@ namespace CALNOREN
                 vScrollBar1.Value = 0;
             }
 
-            // ÄÚÈÝÎÞ½á¹û
+            // 内容无结果
             if (m_ScanResultView.Count < 1)
             {
-                // ¼ÓÎÞÓÃ°´Å¥
+                // 加无用按钮
                 btnClean.Enabled = false;
 
-                // È«²¿Ñ¡ÔñÖ¸Ê¾
+                // 全部选择指示
                 chkSelectAll.Enabled = false;
             }
             else
             {
-                // È«²¿Ñ¡ÔñÖ¸Ê¾
+                // 全部选择指示
                 chkSelectAll.Enabled = true;
 
-                // ÖØÐÂÉèÖÃÄý½á°´Å¥ÊôÐÔĞëÒªÊ±
+                // 重新设置凝结按钮属性须要时
                 SetupSelectAllButtonState();
             }
 
-            // °´ÕÕµ±Ç°ÊÓÍ¼½á¹ûÊ¹Çå³ýÓÃµÄÆ½Ãæ°´Å¥Êµ±
+            // 按照当前视图结果使清除用的平面按钮实
             SetupCleanButtonState();
 
-            // ²É¼¯½á¹û²¢²ÅÆÔÀ¼
+            // 采集结果并才圃兰
             ShowData(0);
 
-            // ±¾¶«Î÷±ØÐë¼Ó,·ñÔòÁ¢¿ÌË¢ÐÂ,²¢²»ÆÕ¼°
+            // 本东西必须加,否则立刻刷新,并不普及
             this.Refresh();
 
-            // »Ö¸´¹ö¶¯ÊÂ¼þ
+            // 恢复滚动事件
             vScrollBar1.ValueChanged += new EventHandler(vScrollBar1_ValueChanged);
         }
 
         /// <summary>
-        /// ¼ÓÎÞÓÃ°´Å¥
+        /// 加无用按钮
         /// </summary>
-        /// <param name="sender">·¢ËÍÊÂ¼þÕßÊµÏÖ</param>
-        /// <param name="e">ÊÂ¼þ²ÎÊýÀà½Ó¿ÚÊµÏÖ</param>
+        /// <param name="sender">发送事件者实现</param>
+        /// <param name="e">事件参数类接口实现</param>
         [System.Reflection.Obfuscation(Exclude=true)]
         private void btnClean_Click
         (
@@ -637,14 +637,14 @@ namespace CALNOREN
             EventArgs e
         )
         {
-            // ÓÐÐ§×¢²á
+            // 有效注册
             if (CMM.RegisterUser)
             {
                 // Setting DialogResult closes the modal form and reports OK to the caller. For an
                 // unregistered user, the form stays open behind the register dialog.
                 this.DialogResult = DialogResult.OK;
             }
-            // ÓÃ»§Î´×¢²á,Î´×¢²áÔòÅ×³ö×¢²á´°¿Ú
+            // 用户未注册,未注册则抛出注册窗口
             else
             {
                 new RegisterForm().ShowDialog();
@@ -652,9 +652,9 @@ namespace CALNOREN
         }
 
         /// <summary>
-        /// È«²¿Ñ¡Ôñ£¬È«²¿È¡ÏûÑ¡Ôñ¿Ø¼þ
+        /// 全部选择，全部取消选择控件
         /// </summary>
-        /// <param name="e">ÊÂ¼þ²ÎÊýÀà½Ó¿Ú</param>
+        /// <param name="e">事件参数类接口</param>
         [System.Reflection.Obfuscation(Exclude=true)]
         private void chkSelectAll_CheckedChange
         (
@@ -663,7 +663,7 @@ namespace CALNOREN
         {
             bool bChecked = chkSelectAll.Checked;
 
-            // Ñ¡ÖÐµÄ×¢²á±íÏî¼ûÕûÐÐÑ¡ÖÐ¼ÇÂ¼
+            // 选中的注册表项见整行选中记录
             foreach (DataRowView dr in m_ScanResultView)
             {
                 // Only rows visible under the current filter are changed. Other categories keep
@@ -672,7 +672,7 @@ namespace CALNOREN
                 dr.EndEdit();
             }
 
-            // ¸æËË¸±¿â,Ñ¡°Ñ°ÑËüÇå³ýµôÊÇ¸³Óè¿Í»§¡°È«²¿¼ÓÎÞÓÃ³öÀ´¡±ÒåÎñ
+            // 告怂副库,选把把它清除掉是赋予客户“全部加无用出来”义务
             foreach (ScanResultItem item in m_arrScanResultItem)
             {
                 // The seven visible slots are updated too, since they hold their own Checked
@@ -703,43 +703,43 @@ namespace CALNOREN
             }
         }
 
-        // ×ó²à¶¯Ì¬Á´½ÓÁÐ±í
+        // 左侧动态链接列表
         /// <summary>
-        /// ×ó²à¶¯Ì¬Á´½ÓÁÐ±íÏîÄ¿Àà
+        /// 左侧动态链接列表项目类
         /// </summary>
         private class ListViewItemAdv : ListViewItem
         {
-            // ÏîÄ¿Âß¼­
+            // 项目逻辑
             /// <summary>
-            /// ÏîÄ¿Ìí¼ÓÊÂ¼þÎÄ×ÖÊôÐÔ
+            /// 项目添加事件文字属性
             /// </summary>
             public string OriginalText
             {
                 get{ return m_OriginalText;}
                 set{ m_OriginalText = value;}
             }
-            // ÏîÄ¿±äÁ¿
+            // 项目变量
             /// <summary>
-            /// ÏîÄ¿Ìí¼ÓÊÂ¼þÎÄ×ÖÊôÐÔ
+            /// 项目添加事件文字属性
             /// </summary>
             private string m_OriginalText;
         }
 
-        // ×ó²à¶¯Ì¬Á´½ÓÁÐ±í
+        // 左侧动态链接列表
         /// <summary>
-        /// ·ÖÀà¹ö¶¯ÁÐ±í±äÁ¿ÊôÐÔ
+        /// 分类滚动列表变量属性
         /// </summary>
         private DataView m_ScanResultView;
 
         /// <summary>
-        /// ½á¹ûÏÔÊ¾µ¥Ôª¿Ø¼þÊý×éÊÓÍ¼
+        /// 结果显示单元控件数组视图
         /// </summary>
         private ScanResultItem[] m_arrScanResultItem;
 
-        // ÊÂ¼þ±äÁ¿
-        // ×÷ÓÃ:ÓÃÓÚ¿ØÖÆ×¢²á±íÏî±»Ñ¡ÖÐÊôÐÔ¿É¼ûÉè¶¨
+        // 事件变量
+        // 作用:用于控制注册表项被选中属性可见设定
         /// <summary>
-        /// ¹ö¶¯Ìõ¿É¼ûÊôÐÔ¿É¼ûÉè¶¨
+        /// 滚动条可见属性可见设定
         /// </summary>
         private bool m_VScrollBarEnabled;
     }
