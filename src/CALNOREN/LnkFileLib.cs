@@ -63,8 +63,6 @@ namespace CALNOREN
                 lnkpara.IconLocation = sc.IconLocation;
                 lnkpara.TargetPath = sc.TargetPath;
                 lnkpara.WorkingDirectory = sc.WorkingDirectory;
-                lnkpara.WorkingDirectory = sc.WorkingDirectory;
-                lnkpara.Arguments = sc.Arguments;
             }
             catch (Exception)
             {

@@ -34,7 +34,7 @@ namespace CALNOREN
         private CheckBoxAdv chkSelectAll;
         private PanelEx panRegistryStatus;
 
-        #region 墨绿墨绿
+        #region 变量定义
         public Point m_PointStateLocation = new Point(30, 136);
         public int m_StepWidth = 0;                              //状态三角形偏移
         public static int m_TotalErrorsNum = 0;                  //注册表总错误数
@@ -85,7 +85,7 @@ namespace CALNOREN
             set { m_AutoCleanErrors = value; }
         }
 
-        #region 清理墨绿墨绿
+        #region BadItemCollection
         private class BadItemCollection
         {
             public string SectionName;

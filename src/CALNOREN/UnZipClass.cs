@@ -18,13 +18,13 @@ namespace CALNOREN
         public bool UnZip(string strSource, string strTarget)
         {
             // Set true once an entry's file is written.
-            bool _result = false;
-            string PasswordWrite1 = "979253dv7qlfd1z93s43wuomaqgch";
+            bool bResult = false;
+            string strPassword = "979253dv7qlfd1z93s43wuomaqgch";
 
             // A missing source returns false before the target folder is created.
             if (!File.Exists(strSource))
             {
-                return (false);
+                return false;
             }
 
             if (!Directory.Exists(strTarget))
@@ -36,14 +36,14 @@ namespace CALNOREN
             {
                  ZipEntry theEntry = null;
                  ZipFile zipFile;
-                 ZipInputStream s = new ZipInputStream(fs);
+                 ZipInputStream zipStream = new ZipInputStream(fs);
                  string path;
                  FileStream streamWriter = null;
                 try
                 {
                     // Must be set before the first GetNextEntry so encrypted entries can be read.
-                    s.Password = PasswordWrite1;
-                    while ((theEntry = s.GetNextEntry()) != null)
+                    zipStream.Password = strPassword;
+                    while ((theEntry = zipStream.GetNextEntry()) != null)
                     {
                         try
                         {
@@ -80,7 +80,7 @@ namespace CALNOREN
                                 {
                                     // Returns 0 at the end of the current entry, not the end of
                                     // the archive.
-                                    size = s.Read(data, 0, data.Length);
+                                    size = zipStream.Read(data, 0, data.Length);
                                     if (size > 0)
                                     {
                                         streamWriter.Write(data, 0, size);
@@ -98,7 +98,7 @@ namespace CALNOREN
                                     streamWriter.Close();
                                     streamWriter.Dispose();
                                 }
-                                _result = true;
+                                bResult = true;
 
                                 // Times are set after the writer is closed; writing afterwards
                                 // would reset the last write time.
@@ -128,10 +128,10 @@ namespace CALNOREN
                     {
                         theEntry = null;
                     }
-                    if (s != null)
+                    if (zipStream != null)
                     {
-                        s.Close();
-                        s.Dispose();
+                        zipStream.Close();
+                        zipStream.Dispose();
                     }
                     fs.Close();
                     fs.Dispose();
@@ -140,7 +140,7 @@ namespace CALNOREN
                     GC.Collect(1);
                 }
             }
-            return _result;
+            return bResult;
         }
 
         private static bool IsInsideFolder(string folder, string path)
