@@ -195,7 +195,7 @@ namespace CALNOREN
                 return;
             }
 
-            // Divide the movement by 120 to position the cursor an index for following calculation。
+            // Divide the movement by 120 to position the cursor an index for following calculation.
             int iScrollCount = -e.Delta / 120;
             // A wheel notch reports a Delta of 120, so one notch moves one row. The sign is
             // flipped so that wheeling down (Delta -120) gives +1 and moves to later rows.
